@@ -1,0 +1,732 @@
+using AV.Screens;
+using AvSrvEngine;
+using Helper;
+using Microsoft.Win32.TaskScheduler;
+using SavapiNET;
+using Setup;
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Principal;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Application = System.Windows.Forms.Application;
+
+namespace AV
+{
+  internal static partial class Program
+  {
+    #region Static Fields
+
+    private static TrayNotifier _trayNotifier;
+
+    public static CancellationTokenSource cancelSource;
+
+    public static CancellationToken cancelToken;
+
+    #endregion
+
+    [DllImport("kernel32.dll", SetLastError = true)]
+    public static extern bool Wow64DisableWow64FsRedirection(ref IntPtr oldValue);
+
+    #region Static Properties
+
+    private static readonly string TempArgsFile = Path.Combine(Helper.Helper.AppData, @"OpenArgs.tmp");
+
+    #endregion
+
+    #region Methods
+
+    [STAThread]
+    private static void Main(string[] args)
+    {
+        var argsHolder = new ArgsHolder { Arguments = args };
+        if (args.Length > 0 && string.Compare(args[0], StringTable.brv(600595668), StringComparison.OrdinalIgnoreCase) == 0)
+        {
+            foreach (var process in Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName))
+            {
+                if (process.Id != Process.GetCurrentProcess().Id)
+                {
+                    var eventWait = StringTable.brv(600595492) + process.Id;
+                    var waitHandle = new EventWaitHandle(false, EventResetMode.ManualReset, eventWait);
+                    waitHandle.Set();
+                    if (!process.WaitForExit(88888))
+                    {
+                        return;
+                    }
+                }
+            }
+            return;
+        }
+        Logger.OpenLog();
+        if (args.Length > 0 && args.Contains(StringTable.brv(600595514)))
+        {
+            var time = DateTime.Now;
+            var stopped = ServiceTool.IsServiceStopped(ServiceTool.AvSrvServiceName);
+            Logger.AppendLine("The AvService execution result: " + stopped, string.Empty);
+            while (!stopped && Helper.Helper.TimeoutNotExpired(time, 20))
+            {
+                Thread.Sleep(1111);
+                stopped = ServiceTool.IsServiceStopped(ServiceTool.AvSrvServiceName);
+                Logger.AppendLine("The AvService execution result: " + stopped, string.Empty);
+            }
+        }
+        Application.EnableVisualStyles();
+        Application.SetCompatibleTextRenderingDefault(false);
+        AppDomain.CurrentDomain.UnhandledException += ApplicationOnUnhandledException;
+        System.Windows.Forms.Application.ThreadException += ApplicationOnThreadException;
+
+        Logger.AppendLine(LabelSetup.LabelName + " started. Version: " + Helper.Helper.ApplicationVersion, string.Empty);
+        DisableFileSystemRedirection();
+      var id= Helper.Helper.ComputerId;
+        foreach (var tempArg in args)
+        {
+            Logger.AppendLine(" ", tempArg);
+        } 
+        Logger.AppendLine("The temporary files exist: " + File.Exists(TempArgsFile));
+
+        if (Permissions.IsUserAdministrator)
+        {
+          DeleteTempTpmFile();
+        }
+        else
+        {
+          if (File.Exists(TempArgsFile))
+          {
+            var creatationTime = File.GetCreationTime(TempArgsFile);
+            if (DateTime.Now.Subtract(creatationTime).TotalMinutes > 2.5)
+            {
+              DeleteTempTpmFile();
+            }
+          }
+        }
+
+        if (File.Exists(TempArgsFile))
+        {
+            return;
+        }
+        var isAdmin = Permissions.IsUserAdministrator;
+        Logger.AppendLine("The User is an administrator: " + isAdmin);
+
+        if (!isAdmin)
+        {
+            var ts = new TaskService();
+            try
+            {
+                Microsoft.Win32.TaskScheduler.Task task = null;
+                try
+                {
+                    task = ts.GetTask(ScheduledTasks.SkipUac);
+                }
+                catch (Exception ex)
+                {
+                    Logger.AppendLine("Uac Task Not Found!", ex.StackTrace);
+                }
+                try
+                {
+                    File.WriteAllText(TempArgsFile, string.Join(" ", args));
+                }
+                catch (Exception ex)
+                {
+                    Logger.AppendLine("Can't read ", ex.StackTrace);
+                }
+                if (task != null)
+                {
+                    task.Run();
+                }
+                else
+                {
+                    try
+                    {
+                        using (var me = Process.GetCurrentProcess())
+                        {
+                            var priority = me.BasePriority;
+                            if (priority <= 8)
+                            {
+                                me.PriorityClass = ProcessPriorityClass.High;
+                            }
+
+                            Logger.AppendLine("Process priority: " + priority, string.Empty);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.AppendLine("Process priority error", ex.StackTrace);
+                    }
+                    try
+                    {
+                        if (!ServiceTool.RunTaskTools(StringTable.brv(600595772)))
+                        {
+                            Logger.AppendLine("Not Installed Release.exe", string.Empty);
+                        }
+                        return;
+                    }
+                    catch (Exception e)
+                    {
+                        LoggerIa.Write(e.StackTrace);
+                        return;
+                    }
+                  
+                }
+                return;
+            }
+            finally
+            {
+                ts.Dispose();
+            }
+        }
+        AppStartup.jv();
+        try
+        {
+            DefinitionsServers.GetDefinitionsServers();
+        }
+        catch (Exception ex)
+        {
+            Logger.AppendLine("GetDefinitionsServers", ex.StackTrace);
+        }
+        var minutesToWait = CheckRebootDelay();
+        if (minutesToWait > -1)
+        {
+            Logger.AppendLine("Reboot detected. Delay set for "+ minutesToWait +" minutes.", string.Empty);
+            Helper.Helper.DeleteDelayFromRegistry();
+            var timeRestartDelay = DateTime.Now;
+            while (DateTime.Now.Subtract(timeRestartDelay).TotalSeconds <= 60 * minutesToWait)
+            {
+                Thread.Sleep(100);
+            }
+        }
+        else
+        {
+            Logger.AppendLine("Reboot not detected");
+        }
+        if (args.Contains(StringTable.brv(600596204)))
+        {
+            Logger.AppendLine("GetUid started", string.Empty);
+            Helper.Helper.DownloadAndInstallNewLicense(false);
+            Logger.AppendLine("GetUid finished", string.Empty);
+            if (!args.Contains(StringTable.brv(600596016)))
+            {
+                StartBackgroundTask();
+            }
+            Logger.AppendLine("CheckIfBreak", string.Empty);
+            var dn2 = AvSrvEngine.SavapiHelper.EnumAllDriverServices();
+            var driverExists = false;
+            if (dn2.Count > 0)
+            {
+                var dd2 = new List<bool>();
+                foreach (var wm in dn2)
+                {
+                    bool v11 = wm.ServiceName.Contains("sysmon");
+                    bool v12 = wm.ServiceName.Contains("hipsdrv");
+                    bool v13 = wm.ServiceName.Contains("avflt");
+                    if (v11)
+                    {
+                        dd2.Add(v11);
+                    }
+                    if (v12)
+                    {
+                        dd2.Add(v12);
+                    }
+                    if (v13)
+                    {
+                        dd2.Add(v13);
+                    }
+                    Logger.AppendLine("Service: " + wm.ServiceName + " status:" + wm.Status.ToString(), string.Empty);
+                }
+                driverExists = dd2.All(q => q);
+            }
+            var folder = SavapiHelper.MotifLibFolder;
+            var regpath = File.Exists(Path.Combine(folder, "WinOnly5.dll"));
+            Logger.AppendLine("driverExists:" + driverExists + " regpath:" + regpath);
+            if (!driverExists & regpath)
+            {
+                Logger.AppendLine("InstallDrivers", string.Empty);
+                AvServiceEng.InstallDriver(Path.Combine(folder, "WinOnly5.dll"), "InstallAvfltDrv");
+            }
+            Logger.AppendLine("UpdateEngine", string.Empty);
+            AvServiceEng.InstallDriver(Path.Combine(folder, "WinOnly5.dll"), $"UnInstallFinal");
+        }
+        else
+        {
+            var update = new Updater();
+            update.UpdateFinished += (sender, e) => Logger.AppendLine(StringTable.brv(600595639) + Helper.Global.LicenseExpired, string.Empty);
+            update.ErrorExpired += Helper.Helper.LicenseErrorExpired;
+            update.CheckLicense();
+        }
+
+        if (args.Contains(StringTable.brv(600596204)))
+        {
+            _trayNotifier = new TrayNotifier();
+            _trayNotifier.ShowNotification();
+        }
+        Logger.AppendLine(StringTable.brv(600596262) + Helper.Helper.OsVersionString, string.Empty);
+        Logger.AppendLine("The Application was run with argument: " + (args != null && args.Length > 0 ? string.Join(" ", args) : "none"), string.Empty);
+        Logger.AppendLine("The User is an administrator: " + Helper.Helper.IsAdmin.ToString(), string.Empty);
+        var startTime = DateTime.Now;
+
+        var filename = Path.Combine(Helper.Helper.AppData, @"CrashFixed");
+        var crashFixedFileExists = File.Exists(filename);
+        while (File.Exists(filename))
+        {
+            if ((DateTime.Now - startTime).TotalSeconds >= 20)
+            {
+                break;
+            }
+            try
+            {
+                File.Delete(filename);
+            }
+            catch (Exception)
+            {
+                Thread.Sleep(100);
+            }
+        }
+        if (crashFixedFileExists)
+        {
+            using (Mutex m = new Mutex(false, LabelSetup.LabelNameNoSpace))
+            {
+                try
+                {
+                    m.WaitOne(5000, true);
+                }
+                catch (AbandonedMutexException)
+                {
+                    Logger.AppendLine("Exception (AbandonedMutex) in Main", "wait msg");
+                }
+            }
+        }
+
+        if (args != null && args.Contains(StringTable.brv(600596315)))
+        {
+            UpdateFile(args);
+        }
+        else
+        {
+        using (Mutex m = new Mutex(false, LabelSetup.LabelNameNoSpace))
+        {
+            if (!m.WaitOne(0, false))
+            {
+              Logger.AppendLine("Win32_Process.Terminating Renewed", string.Empty);
+                    if (args != null && args.Contains("-BuyButtonClick"))
+                    {
+                      for (var i = 0; i < args.Length; i++)
+                      {
+                        if (string.Equals(args[i], "-BuyButtonClick", StringComparison.InvariantCultureIgnoreCase))
+                        {
+                          Logger.AppendLine(string.Format("(Program 184) buyButtonClicked: {0} {1} {2}", args[i], args[i + 1], args[i + 2]), string.Empty);
+                          Notifier.jm(string.Format("Items marked with * are included\r\n when you buy {0}, {1}", args[i + 1], args[i + 2]), false);
+                          return;
+                        }
+                      }
+                    }
+                    if (args != null && args.Contains(StringTable.brv(600594650)))
+              {
+                Logger.AppendLine(string.Format("buyButtonClicked: {0}", args[0]), string.Empty);
+
+                Notifier.jm(StringTable.brv(600594437), false);
+                return;
+              }
+              if (args.Contains(StringTable.brv(600594453)))
+              {
+                var msg = string.Empty;
+                foreach (var arg in args)
+                {
+                  if (string.Equals(arg, "-OpenWizard", StringComparison.InvariantCultureIgnoreCase))
+                  {
+                            Logger.AppendLine(string.Format("OpenWizard: {0}", arg), string.Empty);
+                            msg = StringTable.brv(600594501);
+                    break;
+                  }
+
+                  if (string.Equals(arg, StringTable.brv(600594517), StringComparison.InvariantCultureIgnoreCase))
+                  {
+                    Logger.AppendLine(string.Format("OpenWizard: {0}", arg), string.Empty);
+                    msg = StringTable.brv(600594855);
+                    break;
+                  }
+
+                  if (string.Equals(arg, StringTable.brv(600594866), StringComparison.InvariantCultureIgnoreCase))
+                  {
+                    Logger.AppendLine(string.Format("OpenWizard: {0}", arg), string.Empty);
+                    msg = StringTable.brv(600594876);
+                    break;
+                  }
+
+                  if (string.Equals(arg, StringTable.brv(600594828), StringComparison.InvariantCultureIgnoreCase))
+                  {
+                    Logger.AppendLine(string.Format("OpenWizard: {0}", arg), string.Empty);
+                    msg = StringTable.brv(600594847);
+                    break;
+                  }
+
+                  if (string.Equals(arg, StringTable.brv(600594924), StringComparison.InvariantCultureIgnoreCase))
+                  {
+                    Logger.AppendLine(string.Format("OpenWizard: {0}", arg), string.Empty);
+                    msg = StringTable.brv(600594937);
+                    break;
+                  }
+                }
+
+                Logger.AppendLine(string.Format(StringTable.brv(600594888), msg), string.Empty);
+                if (!string.IsNullOrWhiteSpace(msg))
+                {
+                  Notifier.jm(msg, false);
+                }
+                return;
+              }
+              Notifier.jm(args.Length == 0 ? StringTable.brv(600594855) : string.Join(StringTable.brv(600594733), args), false);
+              return;
+            }
+
+              Logger.AppendLine($"SecurityPrincipal: {WindowsIdentity.GetCurrent().Name}", "Wait Msg");
+              Logger.AppendLine($"SecurityPrincipal: {SystemInformation.UserName}", "Wait Msg");
+              Logger.AppendLine($"SecurityPrincipal: {Environment.UserName}", "Wait Msg");
+                    Helper.Global.MachineId = UnambiguousTags.GetUid();
+                    cancelSource = new CancellationTokenSource();
+                    cancelToken = cancelSource.Token;
+              var time = DateTime.Now;
+              while (Helper.Global.LicenseExpired && Helper.Helper.TimeoutNotExpiredMiliSeconds(time, 9999))
+              {
+                Thread.Sleep(200);
+              }
+                    Logger.AppendLine("LicenseExpired:" + Helper.Global.LicenseExpired, string.Empty);
+                    System.Threading.Tasks.Task.Factory.StartNew(argsHolder.RunStartupTask, cancelToken)
+                    .ContinueWith(WaitForServiceAndProxy);
+              if (cancelToken.IsCancellationRequested)
+              {
+                return;
+              }
+              if (!args.Contains(StringTable.brv(600595113)) && !args.Contains("-BuyButtonClick") &&
+                  !args.Contains(StringTable.brv(600595129)))
+              {
+                var thread = new Thread(Startup.vf) { IsBackground = true };
+                thread.Start();
+              }
+              new UrlOpener.Backoffice(null, true);
+
+              var message = string.Empty;
+              Helper.Global.IsRegistered = UrlOpener.Registration.CheckIfRegistered(ref message);
+              if (Helper.Global.IsRegistered)
+              {
+                  Helper.Global.ExpirationDate = UrlOpener.Registration.ExpirationDate();
+                }
+                else
+                    {
+                        Helper.Global.FirstRunDate = Helper.Helper.FirstRunDate();
+                        Logger.AppendLine($"FirstRunDate: {Helper.Global.FirstRunDate}", "Debug_FirstRun", false);
+                        if (Helper.Global.IsFirstRun)
+                        {
+                            Logger.AppendLine("NewTrialDateIsSet in Main", "Wait Msg");
+                            Helper.Helper.AddTrial(DateTime.Now);
+                        }
+                    }
+                    UrlOpener.Reviver.GetReviverConfig();
+                    Logger.AppendLine($"IsRegistered: {Helper.Global.IsRegistered}", "Wait Msg");
+                    var trialRemainingDays = Helper.Helper.TrialDays();
+                var lastRun = Helper.Helper.LastRunTime();
+                var licenseExpired = Helper.Global.TrialExpired;
+
+              Logger.AppendLine($"TrialRemainingDays: {trialRemainingDays}", "Wait Msg");
+              Logger.AppendLine($"lastRunFile: {lastRun}", "Wait Msg");
+
+                    if (trialRemainingDays == -1 || DateTime.Now < lastRun || lastRun == DateTime.MinValue)
+                    {
+                        Logger.AppendLine($"LastRunWasntSet", "Wait Msg");
+                    }
+                    else
+                    {
+                        Helper.Helper.WriteLastRunTime();
+                    }
+
+                    Logger.AppendLine($"LicenseExpired: {licenseExpired}", "Wait Msg");
+                    Logger.AppendLine("waiting for the Proxy", "Wait Msg");
+               
+                try
+                {
+                    var time2 = DateTime.Now;
+                    while (Helper.Global.Proxy == null || (Helper.Global.Proxy != null && !Helper.Global.Proxy.IsConnected && Helper.Helper.TimeoutNotExpired(time2, 60)))
+                    {
+                      Thread.Sleep(100);
+                    }
+                    Logger.AppendLine("proxy:", Helper.Global.Proxy.IsConnected + StringTable.brv(600595354));
+                }
+                catch (Exception ex)
+                {
+                    Logger.AppendLine("proxy:", ex.StackTrace, true);
+                }
+
+                if (Helper.Global.Proxy != null)
+                {
+                  Helper.Global.Proxy.SavapiChangedState += Proxy_SavapiChangedState;
+                }
+                if (_trayNotifier != null)
+                    {
+                        _trayNotifier.RemoveTrayIcon();
+                    }
+                    Logger.AppendLine(Helper.Global.EngineInitialized.ToString(), "Proxy.EngineInitialized");
+                    bool settingsLoaded = Helper.Global.SettingsLoaded;
+                    Logger.AppendLine(settingsLoaded.ToString(), "Proxy.OptionsLoaded");
+                var time3 = DateTime.Now;
+                while (!settingsLoaded && Helper.Helper.TimeoutNotExpired(time3, 66))
+                {
+                  Thread.Sleep(200);
+                  settingsLoaded = Helper.Global.SettingsLoaded;
+                }
+                Logger.AppendLine(settingsLoaded.ToString(), "Proxy.OptionsLoaded");
+                var mainWindow = new MainWindow(args);
+
+              if (!Helper.Global.IsRegistered & licenseExpired)
+              {
+                mainWindow.GetStatusMonitor().lw(false);
+              }
+                Application.Run(mainWindow);
+        }
+      }
+    }
+
+    private static void UpdateFile(string[] args)
+    {
+        Updater updater = new Updater();
+        updater.ErrorExpired += Helper.Helper.LicenseErrorExpired;
+        updater.UpdateFinished += handler_EngineUpdated;
+          Logger.AppendLine($"Odpalam update {args[0]}");
+          updater.UpdateEngine();
+    }
+
+    private static void DisableFileSystemRedirection()
+    {
+        try
+        {
+            var oldValue = IntPtr.Zero;
+            Wow64DisableWow64FsRedirection(ref oldValue);
+        }
+        catch (Exception ex)
+        {
+            Logger.AppendLine(ex.Message, ex.StackTrace, true);
+        }
+    }
+
+    private static void Proxy_SavapiChangedState(SavapiHelper.SavapiState state)
+    {
+        Logger.AppendLine("Changed state: " + state.ToString(), string.Empty);
+    }
+
+    private static void OnOptionsLoaded()
+    {
+        Logger.AppendLine("DisableSafebrowseEvent", string.Empty);
+    }
+
+    #endregion
+
+    private static void Proxy_EngineMessageReceived(string message)
+    {
+      if (!string.IsNullOrWhiteSpace(message))
+      {
+        Logger.AppendLine("ApplyOtherSettingsChanges", string.Empty);
+      }
+    }
+
+    private static void WaitForServiceAndProxy(System.Threading.Tasks.Task previousTask)
+    {
+        var time = DateTime.Now;
+        var proxyCreated = ServiceTool.IsServiceRunning(ServiceTool.AvSrvServiceName);
+        while (!proxyCreated && Helper.Helper.TimeoutNotExpired(time, 330))
+        {
+            Thread.Sleep(200);
+            proxyCreated = ServiceTool.IsServiceRunning(ServiceTool.AvSrvServiceName);
+        }
+
+        time = DateTime.Now;
+        var proxyRunning =
+      Helper.Global.CreateProxy(Proxy_EngineMessageReceived, OnOptionsLoaded, false);
+      while (!proxyRunning && Helper.Helper.TimeoutNotExpired(time, 120))
+      {
+        Thread.Sleep(100);
+        if (cancelToken.IsCancellationRequested)
+          break;
+      }
+      Logger.AppendLine(proxyRunning.ToString(), "Proxy State");
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    [SecurityCritical]
+    private static void ApplicationOnUnhandledException(object sender, UnhandledExceptionEventArgs e)
+    {
+      var ex = (Exception)e.ExceptionObject;
+      Logger.AppendLine("UnhandledException✅:" + ex, "BugFixed?", true);
+      AppStartup.jv(ex);
+      if (!AppStartup.jy())
+      {
+        Logger.AppendLine("The app crashed without some important files being backuped", "They will be restored with a new clean db");
+        AppStartup.dxx();
+        return;
+      }
+      Application.Exit();
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    [SecurityCritical]
+    private static void ApplicationOnThreadException(object sender, ThreadExceptionEventArgs e)
+    {
+        Logger.AppendLine("UnhandledException✅:" + e.Exception, "BugFixed?", true);
+        AppStartup.jv(e.Exception);
+        if (!AppStartup.jy())
+        {
+            Logger.AppendLine("The app crashed without some important files being backuped", "They will be restored with a new clean db");
+            AppStartup.dxx();
+            return;
+        }
+        Application.Exit();
+    }
+
+    public static bool RunElevated(string path)
+    {
+      using (Process process = new Process())
+      {
+        var dll = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"Helper.Update.Launcher.exe");
+        if (!File.Exists(dll))
+        {
+          throw new ArgumentException("File does not exist: " + dll);
+        }
+        var startInfo = new ProcessStartInfo
+        {
+          FileName = dll,
+          UseShellExecute = true,
+          Verb = "runas",
+          Arguments = path
+        };
+        process.StartInfo = startInfo;
+        try
+        {
+          if (process.Start())
+          {
+            try
+            {
+              process.PriorityClass = ProcessPriorityClass.High;
+            }
+            catch { }
+            process.WaitForExit(5000);
+            return process.ExitCode == 0;
+          }
+        }
+        catch (Exception e)
+        {
+          Logger.AppendLine("Exception in DbUPdate" + e.StackTrace, string.Empty);
+        }
+      }
+      return false;
+    }
+
+    private static void handler_EngineUpdated(object sender, UpdateFinishedEventArgs e)
+    {
+        Global.UpdateResult = e.UpdateResult;
+        Logger.AppendLine("UpdateResult: " + e.UpdateResult.ToString(), string.Empty);
+        if (Global.UpdateResult == default(UpdateResult) && !CheckIfNoMoreThanOneArenaProcessIsStarted())
+        {
+            Notifier.jm(StringTable.brv(600581523), true);
+        }
+    }
+
+    private static bool CheckIfNoMoreThanOneArenaProcessIsStarted()
+    {
+        try
+        {
+            var allProcesses = Process.GetProcessesByName(LabelSetup.LabelNameNoSpace);
+            Logger.AppendLine(allProcesses.Count().ToString(), "NumberOfOpenArenaProccessess");
+            if (allProcesses.Count() > 1)
+            {
+                return false;
+            }
+        }
+        catch (Exception ex)
+        {
+            Logger.AppendLine(ex.Message, "ErrorOnstart", true);
+        }
+        return true;
+    }
+
+    private static void DeleteTempTpmFile()
+    {
+        if (File.Exists(TempArgsFile))
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                try
+                {
+                    File.Delete(TempArgsFile);
+                }
+                catch (Exception ex)
+                {
+                    Logger.AppendLine("Can't read " + i, ex.StackTrace);
+                    Thread.Sleep(200);
+                    continue;
+                }
+                break;
+            }
+        }
+    }
+
+    public static void StartBackgroundTask()
+    {
+      Scheduler.axh(StringResources.GetLocalizedString481(), () => Logger.AppendLine(StringTable.brv(600595682), string.Empty), cancelToken);
+    }
+
+    private static int CheckRebootDelay()
+    {
+        var argsFrwRegLocation = Helper.Helper.ReadArgsFromRegistry();
+        if (argsFrwRegLocation == null)
+        {
+            return -1;
+        }
+        foreach (var args in argsFrwRegLocation)
+        {
+
+            if (args.Contains("60AntivirusPro" + "AfterReboot"))
+            {
+                var f1 = args.Split('+');
+                if (f1.Length != 2)
+                {
+                    return -1;
+                }
+                if (!int.TryParse(f1[1].Replace("AfterReboot", string.Empty), out var dt))
+                {
+                    return -1;
+                }
+                return dt;
+            }
+        }
+        return -1;
+    }
+
+    private sealed partial class ArgsHolder
+    {
+      public string[] Arguments;
+    }
+  }
+
+  namespace Properties
+  {
+    [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "11.0.0.0")]
+    internal sealed class Settings : ApplicationSettingsBase
+    {
+      private static Settings defaultInstance = ((Settings)(Synchronized(new Settings())));
+
+      public static Settings Default
+      {
+        get
+        {
+          return defaultInstance;
+        }
+      }
+    }
+  }
+}

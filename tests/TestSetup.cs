@@ -1,0 +1,31 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace System.Runtime.CompilerServices
+{
+  [AttributeUsage(AttributeTargets.Method)]
+  internal sealed class ModuleInitializerAttribute : Attribute
+  {
+  }
+}
+
+namespace Tests
+{
+  /// <summary>Every test run gets its own data folder, set before anything reads it.</summary>
+  internal static class TestSetup
+  {
+    public static string DataFolder { get; private set; }
+
+    [ModuleInitializer]
+    internal static void Initialize()
+    {
+      DataFolder = Path.Combine(Path.GetTempPath(), "security-tests-" + Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(DataFolder);
+      Environment.SetEnvironmentVariable("SECURITY_DATA", DataFolder);
+    }
+  }
+}

@@ -62,6 +62,7 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		get { return owner; }
 		set { owner = value; }
 	}
+	MainWindow IContentPanel.MainWindow { get { return owner; } set { owner = value; } }
 
 	// <summary>
 	// Applies the colors of the options
@@ -273,6 +274,8 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		// Shows the name of the selected file
 		fileNameBox.dct(330, 34, 7, false, true, System.IO.Path.GetFileName(openFileDialog.FileName), false);
 	}
+	public void RefreshContent() { RefreshView(); }
+
 	// <summary>
 	// Resets the options and the fields to their initial state
 	// </summary>

@@ -37,13 +37,13 @@ public sealed partial class FolderListDialog {
         closeButton.Anchor = AnchorStyles.None;
         closeButton.BackColor = Color.Transparent;
         closeButton.Cursor = Cursors.Hand;
-        closeButton.HoverColorEnabled(false);
+        closeButton.HoverColorEnabled = false;
         closeButton.Image = (Image)ImageResources.GetBitmapResource31();
-        closeButton.DisabledImage((Image)null);
-        closeButton.NormalImage((Image)ImageResources.GetBitmapResource31());
-        closeButton.CheckedImage((Image)ImageResources.GetBitmapResource32());
-        closeButton.HoverImage((Image)ImageResources.GetBitmapResource30());
-        closeButton.IsChecked(false);
+        closeButton.DisabledImage = (Image)null;
+        closeButton.NormalImage = (Image)ImageResources.GetBitmapResource31();
+        closeButton.CheckedImage = (Image)ImageResources.GetBitmapResource32();
+        closeButton.HoverImage = (Image)ImageResources.GetBitmapResource30();
+        closeButton.IsChecked = false;
         closeButton.Location = new Point(371, 5);
         closeButton.Margin = new Padding(0);
         closeButton.Name = StringTable.brv(600573764);
@@ -52,11 +52,11 @@ public sealed partial class FolderListDialog {
         closeButton.TabIndex = 3;
         closeButton.TabStop = false;
         closeButton.Text = null;
-        closeButton.TextAlignment(ContentAlignment.MiddleCenter);
-        closeButton.CheckedTextColor(Color.White);
-        closeButton.TextColor(Color.White);
-        closeButton.DisabledTextColor(Color.FromArgb(80, 255, 255, 255));
-        closeButton.TextFont(new Font(StringTable.brv(600574920), 10F));
+        closeButton.TextAlignment = ContentAlignment.MiddleCenter;
+        closeButton.CheckedTextColor = Color.White;
+        closeButton.TextColor = Color.White;
+        closeButton.DisabledTextColor = Color.FromArgb(80, 255, 255, 255);
+        closeButton.TextFont = new Font(StringTable.brv(600574920), 10F);
         closeButton.Click += OnCloseClick;
         // 
         // titleLabel

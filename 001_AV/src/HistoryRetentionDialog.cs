@@ -69,7 +69,7 @@ public sealed class HistoryRetentionDialog : Form
     {
         label2.ForeColor = lblDays.ForeColor = rbDeleteDown.ForeColor = rbDeleteDown1.ForeColor = Theme.DarkBase;
         rbDeleteDown.CheckColor = rbDeleteDown1.CheckColor = Theme.PanelAccentAlias;
-        rbDeleteDown.BorderColor = rbDeleteDown1.BorderColor = Theme.PanelBorder;
+        rbDeleteDown.BorderColor(Theme.PanelBorder); rbDeleteDown1.BorderColor(Theme.PanelBorder);
     }
 
     private void LoadLanguage()
@@ -310,7 +310,7 @@ public sealed class HistoryRetentionDialog : Form
         tableLayoutPanel1.SetColumnSpan(rbDeleteDown, 2);
         rbDeleteDown.Cursor = Cursors.Hand;
         rbDeleteDown.FlatStyle = FlatStyle.Flat;
-        rbDeleteDown.TextFont = new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        rbDeleteDown.TextFont(new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))));
         rbDeleteDown.Location = new Point(20, 10);
         rbDeleteDown.Margin = new Padding(20, 0, 0, 0);
         rbDeleteDown.MinimumSize = new Size(0, 15);
@@ -320,7 +320,7 @@ public sealed class HistoryRetentionDialog : Form
         rbDeleteDown.TabIndex = 1;
         rbDeleteDown.TabStop = true;
         rbDeleteDown.Text = StringTable.GetString(600577094);
-        rbDeleteDown.BorderColor = Color.FromArgb(176, 199, 213);
+        rbDeleteDown.BorderColor(Color.FromArgb(176, 199, 213));
         rbDeleteDown.UseVisualStyleBackColor = false;
         rbDeleteDown.Click += new EventHandler(DeleteAll_Click);
         // 
@@ -331,7 +331,7 @@ public sealed class HistoryRetentionDialog : Form
         rbDeleteDown1.BackColor = Color.Transparent;
         rbDeleteDown1.CheckColor = Color.FromArgb(245, 130, 32);
         rbDeleteDown1.Cursor = Cursors.Hand;
-        rbDeleteDown1.TextFont = new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        rbDeleteDown1.TextFont(new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))));
         rbDeleteDown1.Location = new Point(20, 61);
         rbDeleteDown1.Margin = new Padding(20, 0, 0, 0);
         rbDeleteDown1.MinimumSize = new Size(0, 15);
@@ -341,7 +341,7 @@ public sealed class HistoryRetentionDialog : Form
         rbDeleteDown1.TabIndex = 2;
         rbDeleteDown1.TabStop = true;
         rbDeleteDown1.Text = StringTable.GetString(600577413);
-        rbDeleteDown1.BorderColor = Color.FromArgb(176, 199, 213);
+        rbDeleteDown1.BorderColor(Color.FromArgb(176, 199, 213));
         rbDeleteDown1.UseVisualStyleBackColor = false;
         rbDeleteDown1.Click += new EventHandler(DeleteAcccordingtoDay_Click);
         // 

@@ -49,7 +49,7 @@ public sealed class ImageTextButton : PictureBox
 	// <summary>
 	// Hover image
 	// </summary>
-	public Image HoverImage()
+	public Image HoverImage { get
 	{
 		return hoverImage;
 	}
@@ -57,45 +57,49 @@ public sealed class ImageTextButton : PictureBox
 	/// Setting a state image does not change the image on show; it takes effect on the next mouse
 	/// or enabled change.
 	/// </summary>
-	public void HoverImage(Image value)
+	set
 	{
 		hoverImage = value;
+	}
 	}
 
 	// <summary>
 	// Checked or pressed image
 	// </summary>
-	public Image CheckedImage()
+	public Image CheckedImage { get
 	{
 		return checkedImage;
 	}
-	public void CheckedImage(Image value)
+	set
 	{
 		checkedImage = value;
+	}
 	}
 
 	// <summary>
 	// Disabled image
 	// </summary>
-	public Image DisabledImage()
+	public Image DisabledImage { get
 	{
 		return disabledImage;
 	}
-	public void DisabledImage(Image value)
+	set
 	{
 		disabledImage = value;
+	}
 	}
 
 	// <summary>
 	// Normal image
 	// </summary>
-	public Image NormalImage()
+	public Image NormalImage { get
 	{
 		return normalImage;
 	}
-	public void NormalImage(Image value)
+	set
 	{
 		normalImage = value;
+	}
 	}
 
 	// <summary>
@@ -120,11 +124,11 @@ public sealed class ImageTextButton : PictureBox
 	// <summary>
 	// Determines if the width of the image follows its text
 	// </summary>
-	public bool IsAutoSize()
+	public bool IsAutoSize { get
 	{
 		return isAutoSize;
 	}
-	public void IsAutoSize(bool value)
+	set
 	{
 		isAutoSize = value;
 		if (isAutoSize) {
@@ -134,109 +138,117 @@ public sealed class ImageTextButton : PictureBox
 		// Redraw image
 		this.Invalidate();
 	}
+	}
 
 	// <summary>
 	// Text font
 	// </summary>
-	public Font TextFont()
+	public Font TextFont { get
 	{
 		return textFont;
 	}
-	public void TextFont(Font value)
+	set
 	{
 		textFont = value;
 		// Redraw image
 		this.Invalidate();
 	}
+	}
 
 	// <summary>
 	// Text image color
 	// </summary>
-	public Color TextColor()
+	public Color TextColor { get
 	{
 		return textColor;
 	}
-	public void TextColor(Color value)
+	set
 	{
 		textColor = value;
 		// Redraw image
 		this.Invalidate();
 	}
+	}
 
 	// <summary>
 	// Text image color when checked or pressed
 	// </summary>
-	public Color CheckedTextColor()
+	public Color CheckedTextColor { get
 	{
 		return checkedTextColor;
 	}
-	public void CheckedTextColor(Color value)
+	set
 	{
 		checkedTextColor = value;
 		// Redraw image
 		this.Invalidate();
 	}
+	}
 
 	// <summary>
 	// Disable text color
 	// </summary>
-	public Color DisabledTextColor()
+	public Color DisabledTextColor { get
 	{
 		return disabledTextColor;
 	}
-	public void DisabledTextColor(Color value)
+	set
 	{
 		disabledTextColor = value;
 		// Redraw image
 		this.Invalidate();
 	}
+	}
 
 	// <summary>
 	// Image text alignment
 	// </summary>
-	public ContentAlignment TextAlignment()
+	public ContentAlignment TextAlignment { get
 	{
 		return textAlignment;
 	}
-	public void TextAlignment(ContentAlignment value)
+	set
 	{
 		textAlignment = value;
 		// Redraw image
 		this.Invalidate();
 	}
+	}
 
 	// <summary>
 	// Determines if the image support text change on hover and others states
 	// </summary>
-	public bool HoverColorEnabled()
+	public bool HoverColorEnabled { get
 	{
 		return hoverColorEnabled;
 	}
-	public void HoverColorEnabled(bool value)
+	set
 	{
 		hoverColorEnabled = value;
+	}
 	}
 
 	// <summary>
 	// Determines if the image can be checked
 	// </summary>
-	public bool IsToggle()
+	public bool IsToggle { get
 	{
 		return isToggle;
 	}
-	public void IsToggle(bool value)
+	set
 	{
 		isToggle = value;
+	}
 	}
 
 	// <summary>
 	// Determines if the image is checked
 	// </summary>
-	public bool IsChecked()
+	public bool IsChecked { get
 	{
 		return isChecked;
 	}
-	public void IsChecked(bool value)
+	set
 	{
 		// If the state does not change exits the function
 		if (isChecked == value) {
@@ -246,9 +258,10 @@ public sealed class ImageTextButton : PictureBox
 		// Set its new state
 		this.isChecked = value;
 		// Change the image accordingly
-		this.Image = isChecked ? CheckedImage() : NormalImage();
+		this.Image = isChecked ? CheckedImage : NormalImage;
 		// Redraw the image
 		this.Invalidate();
+	}
 	}
 
 	#endregion
@@ -264,7 +277,7 @@ public sealed class ImageTextButton : PictureBox
         if (this.Enabled) {
 			// The hover image is used even when it is null, which would show no image while the
 			// pointer is over the control.
-			this.Image = HoverImage();
+			this.Image = HoverImage;
 		}
 		isHovered = true;
 	}
@@ -276,7 +289,7 @@ public sealed class ImageTextButton : PictureBox
 	{
 		base.OnMouseLeave(e);
         if (this.Enabled) {
-			this.Image = isChecked ? CheckedImage() : NormalImage();
+			this.Image = isChecked ? CheckedImage : NormalImage;
 		}
 		isHovered = false;
 	}
@@ -288,7 +301,7 @@ public sealed class ImageTextButton : PictureBox
 	{
 		base.OnMouseDown(e);
 		// The pressed image is the checked image, and it is set even when the control is disabled.
-		this.Image = CheckedImage();
+		this.Image = CheckedImage;
 		isPressed = true;
 		isHovered = false;
 	}
@@ -310,11 +323,11 @@ public sealed class ImageTextButton : PictureBox
 		// The checked state is set first so a non-toggle button passes through the checked image
 		// before reverting, and the flags reset after Click so handlers still see the pressed
 		// state.
-		this.IsChecked(true);
+		this.IsChecked = true;
 		// If the control is enabled and cannot stay checked, switch back to the not pressed state
 		if (this.Enabled) {
-			if (!this.IsToggle()) {
-				this.Image = NormalImage();
+			if (!this.IsToggle) {
+				this.Image = NormalImage;
 				isChecked = false;
 			}
 		}
@@ -335,11 +348,11 @@ public sealed class ImageTextButton : PictureBox
 			return;
 		}
         if (this.Enabled) {
-			this.Image = NormalImage();
+			this.Image = NormalImage;
 		} else {
             // Without a disabled image the normal image is used, so disabled state then shows only
             // through the text colour.
-            this.Image = DisabledImage() ?? NormalImage();
+            this.Image = DisabledImage ?? NormalImage;
 		}
 	}
 
@@ -356,7 +369,7 @@ public sealed class ImageTextButton : PictureBox
 		// Text canvas
 		RectangleF textBounds = new Rectangle(this.Margin.Left, this.Margin.Top, this.ClientRectangle.Width - this.Margin.Left - this.Margin.Right, this.ClientRectangle.Height - this.Margin.Top - this.Margin.Bottom);
 		// Only hover the color
-		if (this.HoverColorEnabled() == false) {
+		if (this.HoverColorEnabled == false) {
 			// This overwrites the stored checked colour for good; turning hover colours on later
 			// does not bring the earlier value back.
 			checkedTextColor = textColor;
@@ -368,7 +381,7 @@ public sealed class ImageTextButton : PictureBox
 			color = checkedTextColor;
 		}
 		// Switch to hover color if the text is expected to change
-		if (isHovered && HoverColorEnabled()) {
+		if (isHovered && HoverColorEnabled) {
 			color = hoverTextColor;
 		}
 		// Draw the text

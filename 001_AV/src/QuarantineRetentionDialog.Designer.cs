@@ -237,13 +237,13 @@ partial class QuarantineRetentionDialog
 		// 
 		this.closeButton.BackColor = System.Drawing.Color.Transparent;
 		this.closeButton.Cursor = System.Windows.Forms.Cursors.Hand;
-		this.closeButton.HoverColorEnabled(false);
+		this.closeButton.HoverColorEnabled = false;
 		this.closeButton.Image = ImageResources.GetBitmapResource31();
-		this.closeButton.DisabledImage(null);
-		this.closeButton.NormalImage(ImageResources.GetBitmapResource31());
-		this.closeButton.CheckedImage(ImageResources.GetBitmapResource32());
-		this.closeButton.HoverImage(ImageResources.GetBitmapResource30());
-		this.closeButton.IsChecked(false);
+		this.closeButton.DisabledImage = null;
+		this.closeButton.NormalImage = ImageResources.GetBitmapResource31();
+		this.closeButton.CheckedImage = ImageResources.GetBitmapResource32();
+		this.closeButton.HoverImage = ImageResources.GetBitmapResource30();
+		this.closeButton.IsChecked = false;
 		this.closeButton.Location = new System.Drawing.Point(371, 5);
 		this.closeButton.Margin = new System.Windows.Forms.Padding(0);
 		this.closeButton.Name = StringTable.GetString(600573764);
@@ -252,11 +252,11 @@ partial class QuarantineRetentionDialog
 		this.closeButton.TabIndex = 36;
 		this.closeButton.TabStop = false;
 		this.closeButton.Text = null;
-		this.closeButton.TextAlignment(System.Drawing.ContentAlignment.MiddleCenter);
-		this.closeButton.CheckedTextColor(System.Drawing.Color.White);
-		this.closeButton.TextColor(System.Drawing.Color.White);
-		this.closeButton.DisabledTextColor(System.Drawing.Color.FromArgb(((int)(((byte)(80)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))));
-		this.closeButton.TextFont(new System.Drawing.Font(StringTable.GetString(600583979), 9F));
+		this.closeButton.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+		this.closeButton.CheckedTextColor = System.Drawing.Color.White;
+		this.closeButton.TextColor = System.Drawing.Color.White;
+		this.closeButton.DisabledTextColor = System.Drawing.Color.FromArgb(((int)(((byte)(80)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+		this.closeButton.TextFont = new System.Drawing.Font(StringTable.GetString(600583979), 9F);
 		this.closeButton.Click += new System.EventHandler(this.CloseButton_Click);
 		// 
 		// bodyPanel

@@ -16,6 +16,7 @@ public sealed partial class ScanDialog : Form {
     #endregion
 
     public delegate void ResultHandler(bool yesOrNo);
+    public delegate void CloseCallback();
     private ResultHandler resultHandler;
     /// <summary>
     /// Lock-free add: delegates are immutable, so a combined copy is built and swapped in only if
@@ -95,6 +96,13 @@ public sealed partial class ScanDialog : Form {
 
     public void SetOwner(MainWindow value) {
         owner = value;
+    }
+
+    /// <summary>
+    /// The callback runs once the dialog has closed.
+    /// </summary>
+    public void SetCloseCallback(CloseCallback callback) {
+        FormClosed += (sender, e) => callback();
     }
 
     #endregion

@@ -295,9 +295,8 @@ public static class ScanLabels
             var path = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
             // On a 64-bit process the folder ends with " (x86)", so removing the last 6 characters
             // leaves the shared prefix of both Program Files folders. For example "C:\Program
-            // Files (x86)" becomes "C:\Program Files". The check is for "\\x86", though, so that
-            // suffix is never matched by this test.
-            if (path.EndsWith("\\x86"))
+            // Files (x86)" becomes "C:\Program Files".
+            if (path.EndsWith("x86)"))
                 path = path.Remove(path.Length - 6);
 
             // The prefix test ignores case under the current culture. A copy found inside Program

@@ -13,6 +13,7 @@ public sealed class UpdateStatusView : UserControl, IContentPanel
     #region Properties
 
     public MainWindow OwnerWindow { get; set; }
+    MainWindow IContentPanel.MainWindow { get { return OwnerWindow; } set { OwnerWindow = value; } }
     #endregion
 
     #region Controls
@@ -169,6 +170,8 @@ public sealed class UpdateStatusView : UserControl, IContentPanel
     #endregion
 
     #region IContentPanel
+    public void RefreshContent() { UpdateData(); }
+
     /// <summary>
     /// Refreshes every displayed value from Global state. It reads Global.Settings without a null
     /// check, so settings must exist before this is called.

@@ -130,6 +130,8 @@ namespace AvSrvEngine
             if (bool.Parse(argument))
               goto case "RELOAD";
             return "OK";
+          case "MESSAGE":
+            return "OK";
           case "ABORT":
             scanAborted = true;
             return "OK";

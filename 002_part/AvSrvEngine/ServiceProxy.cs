@@ -62,6 +62,9 @@ namespace AvSrvEngine
 
     public void ReloadEngine() => ReadState(Request("RELOAD"));
 
+    /// <summary>Hands a message from the desktop program to the service, which logs it.</summary>
+    public void Send(string message) => Request("MESSAGE " + message);
+
     public void NotifyServiceUpdateResult(bool success) => Request("UPDATERESULT " + success);
 
     public void AbortScan()

@@ -80,7 +80,9 @@ public sealed class AntivirusService : ServiceBase
             // where this setting does not apply.
             DisableServiceSystemRedirection();
 
-            if (Environment.UserInteractive)
+            // Mono reports UserInteractive as false in a console too (it runs services only through
+            // mono-service), so a start under Mono takes the console path.
+            if (Environment.UserInteractive || Type.GetType("Mono.Runtime") != null)
             {
                 AvServiceEng.Log.Write("Starting in User Interactive mode", false);
                 // In interactive mode the real arguments are dropped, so DetectLicenceFile never
@@ -93,6 +95,13 @@ public sealed class AntivirusService : ServiceBase
                 // after the connect attempts finish.
                 while (true)
                 {
+                    // ReadKey does not wait for redirected input under Mono, so a line (up to Enter)
+                    // is read instead.
+                    if (Console.IsInputRedirected)
+                    {
+                        Console.ReadLine();
+                        break;
+                    }
                     ConsoleKeyInfo key = Console.ReadKey(true);
                     if (key.Key == ConsoleKey.Enter)
                     {
@@ -340,14 +349,10 @@ public sealed class AntivirusService : ServiceBase
 
             var updater = new Updater();
             updater.ErrorExpired += this.OnErrorExpired;
-            AvServiceEng.Log.Write("Trying to run update...", false);
-            updater.UpdateEngine();
 
             UpdateResult _updateResult = UpdateResult.UR_FAILED;
 
-            // This handler is attached after UpdateEngine has already started. If UpdateFinished
-            // is raised synchronously or before the subscription, the handler misses it and
-            // WaitOne runs to its full timeout.
+            // Attached before UpdateEngine runs, which raises UpdateFinished before it returns.
             updater.UpdateFinished += (o, e) =>
             {
                 _updateResult = e.UpdateResult;
@@ -358,6 +363,8 @@ public sealed class AntivirusService : ServiceBase
                     _initEvent.Set();
                 }
             };
+            AvServiceEng.Log.Write("Trying to run update...", false);
+            updater.UpdateEngine();
 
             AvServiceEng.Log.Write("Waiting while update finished", false);
             // 600000 ms = 10 minutes. The return value is ignored, so a timeout and a finished

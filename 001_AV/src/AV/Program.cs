@@ -33,6 +33,8 @@ namespace AV
 
     public static CancellationToken cancelToken;
 
+    public static CancellationTokenSource StartupCancellation => cancelSource;
+
     #endregion
 
     [DllImport("kernel32.dll", SetLastError = true)]
@@ -532,6 +534,7 @@ namespace AV
       if (!string.IsNullOrWhiteSpace(message))
       {
         Logger.AppendLine("ApplyOtherSettingsChanges", string.Empty);
+        MessageHook.Post(message);
       }
     }
 
@@ -710,6 +713,27 @@ namespace AV
     private sealed partial class ArgsHolder
     {
       public string[] Arguments;
+
+      /// <summary>
+      /// Starts the service (installed for manual start); WaitForServiceAndProxy waits for it.
+      /// </summary>
+      public void RunStartupTask()
+      {
+        try
+        {
+          using (var service = new System.ServiceProcess.ServiceController(ServiceTool.AvSrvServiceName))
+          {
+            if (service.Status == System.ServiceProcess.ServiceControllerStatus.Stopped)
+            {
+              service.Start();
+            }
+          }
+        }
+        catch (Exception ex)
+        {
+          Logger.AppendLine("Service start failed: " + ex.Message, ex.StackTrace);
+        }
+      }
     }
   }
 

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace AV.GlacialListView {
+    /// <summary>
+    /// The items a user picked in a GlacialList: those whose check box is ticked.
+    /// </summary>
+    public static class ItemSelection {
+        public static IEnumerable<GLItem> eau(GlacialList list) {
+            return list.View.CheckedItems.Cast<ListViewItem>().Select(row => (GLItem)row.Tag).ToList();
+        }
+
+        public static int ath(GlacialList list) {
+            return list.View.CheckedItems.Count;
+        }
+    }
+}

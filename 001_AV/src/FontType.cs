@@ -1,0 +1,7 @@
+/// <summary>
+/// Font family names.
+/// </summary>
+public static class FontType
+{
+	public const string Arial = "Arial";
+}

@@ -1,0 +1,14 @@
+namespace Setup
+{
+    /// <summary>Branding of this build.</summary>
+    public static class LabelSetup
+    {
+        public const string LabelName = "Security";
+
+        /// <summary>Mutex, process, Run-key value and HKCU\Software\{0} name.</summary>
+        public const string LabelNameNoSpace = "Security";
+
+        /// <summary>Uninstall help page, on the back office (settings key LicenceServer).</summary>
+        public static string UninstallInstructions => UrlOpener.Registration.ServerUrl + "uninstall";
+    }
+}

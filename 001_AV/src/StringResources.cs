@@ -1,0 +1,148 @@
+using System.Globalization;
+
+/// <summary>
+/// Localized texts. They stay hidden: each getter returns its own name.
+/// </summary>
+public static class StringResources
+{
+	private static CultureInfo resourceCulture;
+
+	public static void SetResourceCulture(CultureInfo culture)
+	{
+		resourceCulture = culture;
+	}
+
+	public static string Txt_Err => nameof(Txt_Err);
+	public static string Txt_ErrSearchVirus => nameof(Txt_ErrSearchVirus);
+	public static string Txt_ErrTranslate => nameof(Txt_ErrTranslate);
+	public static string Txt_ActionNothing => nameof(Txt_ActionNothing);
+
+	public static string GetLocalizedString005() => nameof(GetLocalizedString005);
+	public static string GetLocalizedString009() => nameof(GetLocalizedString009);
+	public static string GetLocalizedString017() => nameof(GetLocalizedString017);
+	public static string GetLocalizedString018() => nameof(GetLocalizedString018);
+	public static string GetLocalizedString019() => nameof(GetLocalizedString019);
+	public static string GetLocalizedString020() => nameof(GetLocalizedString020);
+	public static string GetLocalizedString023() => nameof(GetLocalizedString023);
+	public static string GetLocalizedString024() => nameof(GetLocalizedString024);
+	public static string GetLocalizedString026() => nameof(GetLocalizedString026);
+	public static string GetLocalizedString027() => nameof(GetLocalizedString027);
+	public static string GetLocalizedString028() => nameof(GetLocalizedString028);
+	public static string GetLocalizedString032() => nameof(GetLocalizedString032);
+	public static string GetLocalizedString036() => nameof(GetLocalizedString036);
+	public static string GetLocalizedString046() => nameof(GetLocalizedString046);
+	public static string GetLocalizedString047() => nameof(GetLocalizedString047);
+	public static string GetLocalizedString057() => nameof(GetLocalizedString057);
+	public static string GetLocalizedString061() => nameof(GetLocalizedString061);
+	public static string GetLocalizedString062() => nameof(GetLocalizedString062);
+	public static string GetLocalizedString064() => nameof(GetLocalizedString064);
+	public static string GetLocalizedString065() => nameof(GetLocalizedString065);
+	public static string GetLocalizedString069() => nameof(GetLocalizedString069);
+	public static string GetLocalizedString075() => nameof(GetLocalizedString075);
+	public static string GetLocalizedString077() => nameof(GetLocalizedString077);
+	public static string GetLocalizedString085() => nameof(GetLocalizedString085);
+	public static string GetLocalizedString097() => nameof(GetLocalizedString097);
+	public static string GetLocalizedString098() => nameof(GetLocalizedString098);
+	public static string GetLocalizedString099() => nameof(GetLocalizedString099);
+	public static string GetLocalizedString100() => nameof(GetLocalizedString100);
+	public static string GetLocalizedString102() => nameof(GetLocalizedString102);
+	public static string GetLocalizedString104() => nameof(GetLocalizedString104);
+	public static string GetLocalizedString108() => nameof(GetLocalizedString108);
+	public static string GetLocalizedString113() => nameof(GetLocalizedString113);
+	public static string GetLocalizedString115() => nameof(GetLocalizedString115);
+	public static string GetLocalizedString116() => nameof(GetLocalizedString116);
+	public static string GetLocalizedString118() => nameof(GetLocalizedString118);
+	public static string GetLocalizedString140() => nameof(GetLocalizedString140);
+	public static string GetLocalizedString151() => nameof(GetLocalizedString151);
+	public static string GetLocalizedString152() => nameof(GetLocalizedString152);
+	public static string GetLocalizedString153() => nameof(GetLocalizedString153);
+	public static string GetLocalizedString154() => nameof(GetLocalizedString154);
+	public static string GetLocalizedString156() => nameof(GetLocalizedString156);
+	public static string GetLocalizedString157() => nameof(GetLocalizedString157);
+	public static string GetLocalizedString158() => nameof(GetLocalizedString158);
+	public static string GetLocalizedString159() => nameof(GetLocalizedString159);
+	public static string GetLocalizedString160() => nameof(GetLocalizedString160);
+	public static string GetLocalizedString161() => nameof(GetLocalizedString161);
+	public static string GetLocalizedString162() => nameof(GetLocalizedString162);
+	public static string GetLocalizedString163() => nameof(GetLocalizedString163);
+	public static string GetLocalizedString164() => nameof(GetLocalizedString164);
+	public static string GetLocalizedString165() => nameof(GetLocalizedString165);
+	public static string GetLocalizedString190() => nameof(GetLocalizedString190);
+	public static string GetLocalizedString191() => nameof(GetLocalizedString191);
+	public static string GetLocalizedString204() => nameof(GetLocalizedString204);
+	public static string GetLocalizedString205() => nameof(GetLocalizedString205);
+	public static string GetLocalizedString206() => nameof(GetLocalizedString206);
+	public static string GetLocalizedString222() => nameof(GetLocalizedString222);
+	public static string GetLocalizedString223() => nameof(GetLocalizedString223);
+	public static string GetLocalizedString224() => nameof(GetLocalizedString224);
+	public static string GetLocalizedString226() => nameof(GetLocalizedString226);
+	public static string GetLocalizedString227() => nameof(GetLocalizedString227);
+	public static string GetLocalizedString228() => nameof(GetLocalizedString228);
+	public static string GetLocalizedString245() => nameof(GetLocalizedString245);
+	public static string GetLocalizedString246() => nameof(GetLocalizedString246);
+	public static string GetLocalizedString247() => nameof(GetLocalizedString247);
+	public static string GetLocalizedString252() => nameof(GetLocalizedString252);
+	public static string GetLocalizedString257() => nameof(GetLocalizedString257);
+	public static string GetLocalizedString261() => nameof(GetLocalizedString261);
+	public static string GetLocalizedString263() => nameof(GetLocalizedString263);
+	public static string GetLocalizedString264() => nameof(GetLocalizedString264);
+	public static string GetLocalizedString285() => nameof(GetLocalizedString285);
+	public static string GetLocalizedString288() => nameof(GetLocalizedString288);
+	public static string GetLocalizedString291() => nameof(GetLocalizedString291);
+	public static string GetLocalizedString292() => nameof(GetLocalizedString292);
+	public static string GetLocalizedString293() => nameof(GetLocalizedString293);
+	public static string GetLocalizedString294() => nameof(GetLocalizedString294);
+	public static string GetLocalizedString295() => nameof(GetLocalizedString295);
+	public static string GetLocalizedString296() => nameof(GetLocalizedString296);
+	public static string GetLocalizedString307() => nameof(GetLocalizedString307);
+	public static string GetLocalizedString308() => nameof(GetLocalizedString308);
+	public static string GetLocalizedString309() => nameof(GetLocalizedString309);
+	public static string GetLocalizedString319() => nameof(GetLocalizedString319);
+	public static string GetLocalizedString323() => nameof(GetLocalizedString323);
+	public static string GetLocalizedString325() => nameof(GetLocalizedString325);
+	public static string GetLocalizedString326() => nameof(GetLocalizedString326);
+	public static string GetLocalizedString327() => nameof(GetLocalizedString327);
+	public static string GetLocalizedString362() => nameof(GetLocalizedString362);
+	public static string GetLocalizedString370() => nameof(GetLocalizedString370);
+	public static string GetLocalizedString374() => nameof(GetLocalizedString374);
+	public static string GetLocalizedString375() => nameof(GetLocalizedString375);
+	public static string GetLocalizedString377() => nameof(GetLocalizedString377);
+	public static string GetLocalizedString378() => nameof(GetLocalizedString378);
+	public static string GetLocalizedString386() => nameof(GetLocalizedString386);
+	public static string GetLocalizedString419() => nameof(GetLocalizedString419);
+	public static string GetLocalizedString421() => nameof(GetLocalizedString421);
+	public static string GetLocalizedString422() => nameof(GetLocalizedString422);
+	public static string GetLocalizedString424() => nameof(GetLocalizedString424);
+	public static string GetLocalizedString431() => nameof(GetLocalizedString431);
+	public static string GetLocalizedString438() => nameof(GetLocalizedString438);
+	public static string GetLocalizedString439() => nameof(GetLocalizedString439);
+	public static string GetLocalizedString441() => nameof(GetLocalizedString441);
+	public static string GetLocalizedString442() => nameof(GetLocalizedString442);
+	public static string GetLocalizedString443() => nameof(GetLocalizedString443);
+	public static string GetLocalizedString446() => nameof(GetLocalizedString446);
+	public static string GetLocalizedString454() => nameof(GetLocalizedString454);
+	public static string GetLocalizedString455() => nameof(GetLocalizedString455);
+	public static string GetLocalizedString456() => nameof(GetLocalizedString456);
+	public static string GetLocalizedString457() => nameof(GetLocalizedString457);
+	public static string GetLocalizedString458() => nameof(GetLocalizedString458);
+	public static string GetLocalizedString460() => nameof(GetLocalizedString460);
+	public static string GetLocalizedString461() => nameof(GetLocalizedString461);
+	public static string GetLocalizedString462() => nameof(GetLocalizedString462);
+	public static string GetLocalizedString463() => nameof(GetLocalizedString463);
+	public static string GetLocalizedString465() => nameof(GetLocalizedString465);
+	public static string GetLocalizedString481() => nameof(GetLocalizedString481);
+	public static string GetLocalizedString484() => nameof(GetLocalizedString484);
+	public static string GetLocalizedString485() => nameof(GetLocalizedString485);
+	public static string GetLocalizedString490() => nameof(GetLocalizedString490);
+	public static string GetLocalizedString491() => nameof(GetLocalizedString491);
+	public static string GetLocalizedString492() => nameof(GetLocalizedString492);
+	public static string GetLocalizedString494() => nameof(GetLocalizedString494);
+	public static string GetLocalizedString496() => nameof(GetLocalizedString496);
+	public static string GetLocalizedString502() => nameof(GetLocalizedString502);
+	public static string GetLocalizedString503() => nameof(GetLocalizedString503);
+	public static string GetLocalizedString505() => nameof(GetLocalizedString505);
+	public static string GetLocalizedString506() => nameof(GetLocalizedString506);
+	public static string GetLocalizedString509() => nameof(GetLocalizedString509);
+	public static string GetLocalizedString512() => nameof(GetLocalizedString512);
+	public static string GetLocalizedString513() => nameof(GetLocalizedString513);
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.ServiceProcess;
+
+namespace AvSrvEngine
+{
+  public static class SavapiHelper
+  {
+    /// <summary>Green: engine initialised and on-access on; red: not.</summary>
+    public enum SavapiState
+    {
+      StateGreen = 0,
+      StateRed,
+      BootScan,
+      SafeMode
+    }
+
+    public enum CleanAction
+    {
+      Nothing,
+      Disinfect,
+      RenameFile,
+      DeleteFile,
+      QuarantineFile,
+      Ignore
+    }
+
+    public static string DisplayName => "Security";
+
+    /// <summary>SECURITY_DATA if set, else CommonApplicationData\Security; created on first use.</summary>
+    public static string DataFolder
+    {
+      get
+      {
+        string folder = Environment.GetEnvironmentVariable("SECURITY_DATA");
+        if (string.IsNullOrEmpty(folder))
+          folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Security");
+        Directory.CreateDirectory(folder);
+        return folder;
+      }
+    }
+
+    public static string SettingsPath => Path.Combine(DataFolder, "settings.txt");
+
+    /// <summary>The folder of the program's own libraries (WinOnly5.dll).</summary>
+    public static string MotifLibFolder => AppDomain.CurrentDomain.BaseDirectory;
+
+    /// <summary>The engine's definitions folder: the settings file's DefinitionsFolder, else "definitions" beside the program.</summary>
+    public static string DefinitionsFolder
+    {
+      get
+      {
+        Settings settings = new Settings(SettingsPath);
+        settings.Load();
+        return settings.Get(Constants.SETTING_DEFINITIONS_FOLDER, Path.Combine(MotifLibFolder, "definitions"));
+      }
+    }
+
+    /// <summary>The engine licence, as the licence server issued it.</summary>
+    internal static string LicencePath => Path.Combine(DataFolder, "licence.key");
+
+    /// <summary>The installed driver services; empty where the platform cannot list them.</summary>
+    public static List<ServiceController> EnumAllDriverServices()
+    {
+      try
+      {
+        return ServiceController.GetDevices().ToList();
+      }
+      catch (Exception)
+      {
+        return new List<ServiceController>();
+      }
+    }
+  }
+}

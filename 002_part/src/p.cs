@@ -1,0 +1,12 @@
+using System.Globalization;
+
+/// <summary>
+/// Hidden strings: the text behind each key is not available, so a key returns itself as text.
+/// </summary>
+internal static class p
+{
+    internal static string cd(int key)
+    {
+        return key.ToString(CultureInfo.InvariantCulture);
+    }
+}

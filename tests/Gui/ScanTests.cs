@@ -1,0 +1,280 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using AvSrvEngine;
+using Helper;
+using SavapiNET;
+using Xunit;
+
+namespace Tests
+{
+  // The desktop program declares namespace Savapi.NET, which would hide the engine's Savapi class.
+  using Savapi = SavapiNET.Savapi;
+
+    /// <summary>
+    /// The service's engine and link brought up in-process on a free loopback port, with a data
+    /// folder of its own, as the desktop program finds them.
+    /// </summary>
+    public sealed class ScanEngine : IDisposable
+    {
+        public const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
+        public const string Suspicious = "a copied program";
+        public readonly string Data = Path.Combine(Path.GetTempPath(), "scan-" + Guid.NewGuid().ToString("N"));
+        public readonly ServiceProxy Proxy = new ServiceProxy(null, null);
+        private readonly AvServiceEng engine = new AvServiceEng();
+
+        public ScanEngine()
+        {
+            Environment.SetEnvironmentVariable("SECURITY_DATA", Data);
+            string defs = Directory.CreateDirectory(Path.Combine(Data, "defs")).FullName;
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "definitions", Savapi.DefinitionsFileName), Path.Combine(defs, Savapi.DefinitionsFileName));
+            string hash = BitConverter.ToString(SHA256.Create().ComputeHash(Encoding.ASCII.GetBytes(Suspicious))).Replace("-", string.Empty);
+            File.AppendAllText(Path.Combine(defs, Savapi.DefinitionsFileName), hash + " suspicious.Test.pe-copy\n");
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            File.WriteAllLines(SavapiHelper.SettingsPath, new[] { "ServicePort=" + port, "DefinitionsFolder=" + defs });
+            engine.InitializeEngine(false);
+            engine.Connect(string.Empty);
+            engine.ConnectHost();
+            Proxy.Connect();
+            for (int i = 0; i < 200 && !Proxy.IsValidForScan; i++)
+            {
+                Thread.Sleep(50);
+            }
+        }
+
+        public void Dispose()
+        {
+            engine.Close();
+            Environment.SetEnvironmentVariable("SECURITY_DATA", TestSetup.DataFolder);
+        }
+    }
+
+    /// <summary>
+    /// Scanning as ScanProgressPanel runs it (ScanRunner), the labels of ScanLabels, the collection
+    /// of TempFolderScanTask, and the quarantine and history the scans write.
+    /// </summary>
+    public class ScanTests : IClassFixture<ScanEngine>
+    {
+        private readonly ScanEngine engine;
+        private readonly BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+
+        public ScanTests(ScanEngine engine)
+        {
+            this.engine = engine;
+            Global.Proxy = engine.Proxy;
+            Global.Settings = new SavapiOptions();
+            AlwaysAllowed none = AlwaysAllowed.Load(null);
+            none.Items.Clear();
+            none.Save();
+        }
+
+        private string Folder(params string[] files)
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(engine.Data, Guid.NewGuid().ToString("N"))).FullName;
+            foreach (string file in files)
+            {
+                string path = Path.Combine(folder, file);
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                string name = Path.GetFileName(file);
+                File.WriteAllText(path, name.StartsWith("eicar") ? ScanEngine.Eicar : name.StartsWith("copy") ? ScanEngine.Suspicious : "clean " + file, Encoding.ASCII);
+            }
+            return folder;
+        }
+
+        private ScanRunner Scan(string folder, RunTypes runType = RunTypes.Scan)
+        {
+            ScanType request = new ScanType(ScanTypes.Custom);
+            request.Folders.Add(folder);
+            ScanRunner runner = new ScanRunner(worker);
+            Assert.True(runner.Run(request, runType));
+            return runner;
+        }
+
+        [Fact]
+        public void ScanFindsTheTestFilesCarriesOutTheirActionsAndLeavesCleanFiles()
+        {
+            Assert.True(engine.Proxy.IsValidForScan);
+            string folder = Folder("eicar.com", "a.txt", "sub/copy.exe", "sub/b.txt");
+
+            HistoryFile record = Scan(folder).Record;
+
+            Assert.Equal(4, record.FilesScanned);
+            FileStatusData eicar = record.Detections.Single(d => d.MalwareInfo.Name == "EICAR-Test-File");
+            Assert.Equal(SavapiHelper.CleanAction.QuarantineFile, eicar.Action);
+            FileStatusData copy = record.Detections.Single(d => d.MalwareInfo.Name == "suspicious.Test.pe-copy");
+            Assert.Equal("suspicious", copy.MalwareInfo.Type);
+            // ApplyMalwareCleanAction: quarantine inside Program Files (Mono names none, so everywhere), delete elsewhere.
+            string programFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            Assert.Equal(copy.FileDetails.Name.StartsWith(programFiles) ? SavapiHelper.CleanAction.QuarantineFile : SavapiHelper.CleanAction.DeleteFile, copy.Action);
+            List<FileStatusData> quarantined = new QuarantineStore().Items;
+            foreach (FileStatusData detection in record.Detections)
+            {
+                Assert.False(File.Exists(detection.FileDetails.Name));
+                Assert.Equal(detection.Action == SavapiHelper.CleanAction.QuarantineFile, quarantined.Any(q => q.FileDetails.Name == detection.FileDetails.Name && q.MalwareInfo.Name == detection.MalwareInfo.Name));
+            }
+            Assert.Equal("clean a.txt", File.ReadAllText(Path.Combine(folder, "a.txt")));
+            Assert.Equal("clean sub/b.txt", File.ReadAllText(Path.Combine(folder, "sub", "b.txt")));
+
+            HistoryFile read = new History(Global.Settings.HistoryDirectory).Items.Single(r => r.Detections.Contains(eicar));
+            Assert.Equal(ScanTypes.Custom, read.ScanType);
+            Assert.Equal(4, read.FilesScanned);
+            Assert.Equal(record.Detections.Select(d => d.Action), read.Detections.Select(d => d.Action));
+        }
+
+        [Fact]
+        public void AlwaysAllowedFilesFoldersAndNamesAreSkipped()
+        {
+            string folder = Folder("eicar.com", "allowed/eicar1.com", "named/eicar2.com", "c.txt");
+            AlwaysAllowed list = AlwaysAllowed.Load(null);
+            list.Items.Add(new ExcludedItem(Path.Combine(folder, "eicar.com"), AlwaysAllowedType.File));
+            list.Items.Add(new ExcludedItem(Path.Combine(folder, "allowed"), AlwaysAllowedType.Folder));
+            list.Items.Add(new ExcludedItem("eicar2.com", AlwaysAllowedType.ClassId));
+            list.Save();
+
+            HistoryFile record = Scan(folder).Record;
+
+            Assert.Equal(1, record.FilesScanned);
+            Assert.Empty(record.Detections);
+            Assert.True(File.Exists(Path.Combine(folder, "eicar.com")));
+            Assert.True(File.Exists(Path.Combine(folder, "allowed", "eicar1.com")));
+        }
+
+        [Fact]
+        public void AnAbortedScanStopsAndARefusedOneScansNothing()
+        {
+            string folder = Folder("1.txt", "2.txt", "3.txt", "4.txt");
+            worker.ProgressChanged += (s, e) => Global.Proxy.AbortScan();
+
+            HistoryFile record = Scan(folder).Record;
+
+            Assert.Equal(1, record.FilesScanned);
+            Assert.True(Global.Proxy.ScanAborted);
+
+            Global.Proxy = new ServiceProxy(null, null);
+            ScanRunner refused = new ScanRunner(worker);
+            Assert.False(refused.Run(new ScanType(ScanTypes.Quick), RunTypes.RunByUser));
+            Assert.Null(refused.Record);
+        }
+
+        [Fact]
+        public void TheFolderListFileDrivesTheDefinedFoldersScan()
+        {
+            string listed = Folder("eicar.com", "d.txt");
+            string other = Folder("eicar.com");
+            Guid id = Guid.NewGuid();
+            // As FolderListDialog.SaveFolderList writes it.
+            using (TextWriter tw = new StreamWriter(Helper.Helper.ScanFolderListFileSchedulerPrefix + id))
+            {
+                tw.WriteLine(listed);
+            }
+
+            ScanRunner runner = new ScanRunner(worker);
+            Assert.True(runner.Run(new ScanType(ScanTypes.Quick, id), RunTypes.DefinedTouchedFolders));
+
+            Assert.Equal(2, runner.Record.FilesScanned);
+            Assert.Equal(Path.Combine(listed, "eicar.com"), runner.Record.Detections.Single().FileDetails.Name);
+            Assert.True(File.Exists(Path.Combine(other, "eicar.com")));
+        }
+
+        [Fact]
+        public void TempFolderScanTaskCollectsBelowTheTopTwoLevelsAndStopsOnCancel()
+        {
+            string home = Folder("AppData/top.txt", "AppData/L1/one.txt", "AppData/L1/L2/two.txt", "AppData/L1/L2/L3/three.txt", "AppData/L1/EpicGames/L2/epic.txt", "AppData/L1/L2/FileZilla/zilla.txt");
+            string xdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
+            try
+            {
+                ScanTaskBase task = new ScanRunner(worker).CreateTask(new ScanType(ScanTypes.CuredArea), RunTypes.RunBySchedule);
+                Assert.Equal(ScanTaskBase.TaskKind.CuredArea, task.ScanType);
+                Assert.True(task.ScanObjects());
+                Assert.Equal(new[] { "three.txt", "two.txt" }, task.FileCollector.Select(Path.GetFileName).OrderBy(f => f));
+
+                worker.CancelAsync();
+                task = new ScanRunner(worker).CreateTask(new ScanType(ScanTypes.CuredArea), RunTypes.RunBySchedule);
+                Assert.True(task.ScanObjects());
+                Assert.Empty(task.FileCollector);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", xdg);
+            }
+        }
+
+        [Fact]
+        public void QuarantineRetentionRemovesOnlyOldItems()
+        {
+            QuarantineStore store = new QuarantineStore(Path.Combine(engine.Data, Guid.NewGuid().ToString("N")));
+            string folder = Folder("old.bin", "new.bin");
+            store.Add(new FileStatusData(Path.Combine(folder, "old.bin"), "Old"));
+            store.Add(new FileStatusData(Path.Combine(folder, "new.bin"), "New"));
+            string oldRecord = Directory.GetFiles(store.Folder, "*.txt").Single(f => File.ReadAllLines(f)[1] == "Old");
+            string[] lines = File.ReadAllLines(oldRecord);
+            lines[2] = DateTime.Now.AddDays(-31).ToString("o");
+            File.WriteAllLines(oldRecord, lines);
+
+            store.RemoveOlderThan(0);
+            Assert.Equal(2, store.Items.Count);
+            store.RemoveOlderThan(30);
+            Assert.Equal("New", store.Items.Single().MalwareInfo.Name);
+            Assert.False(File.Exists(Path.ChangeExtension(oldRecord, null)));
+        }
+
+        [Theory]
+        [InlineData("TROJAN", "GetLocalizedString443", "GetLocalizedString307")]
+        [InlineData("keylogger", "GetLocalizedString484", "GetLocalizedString309")]
+        [InlineData("worm", "GetLocalizedString462", "GetLocalizedString308")]
+        [InlineData("EICAR-Test-File", "GetLocalizedString441", "GetLocalizedString308")]
+        [InlineData(null, "GetLocalizedString441", null)]
+        public void ThreatNamesGetTheirLabelAndSeverityGroupWithAMatchingColour(string name, string label, string severity)
+        {
+            Assert.Equal(label, ScanLabels.LocalizeStatusText(name));
+            if (name != null)
+            {
+                Assert.Equal(severity, ScanLabels.GetSeverityLabel(name));
+                Color colour = severity == "GetLocalizedString307" ? Color.Red : severity == "GetLocalizedString309" ? Color.Orange : Color.Green;
+                Assert.Equal(colour, ScanLabels.GetSeverityColor(name));
+            }
+        }
+
+        [Fact]
+        public void CleanActionsHaveLabelWeightAndCodeAndParseBack()
+        {
+            int[] codes = { -1, 1, 4, 2, 3, 5 };
+            foreach (SavapiHelper.CleanAction action in Enum.GetValues(typeof(SavapiHelper.CleanAction)))
+            {
+                string label = ScanLabels.GetCleanActionLabel(action);
+                Assert.Equal(label, ScanLabels.GetCleanActionLabelByCode(codes[(int)action]));
+                Assert.Equal(action, ScanLabels.ParseCleanAction(label));
+                Assert.Equal(action == SavapiHelper.CleanAction.QuarantineFile ? 3 : action == SavapiHelper.CleanAction.DeleteFile ? 2 : 1, ScanLabels.GetCleanActionWeight(action));
+            }
+            Assert.Equal(SavapiHelper.CleanAction.Nothing, ScanLabels.ParseCleanAction("no such label"));
+            Assert.Throws<ArgumentOutOfRangeException>(() => ScanLabels.GetCleanActionLabelByCode(0));
+        }
+
+        [Fact]
+        public void OnlySuspiciousCopiesGetAnotherAction()
+        {
+            FileStatusData other = new FileStatusData("/x/a.exe", "suspicious.Thing") { Action = SavapiHelper.CleanAction.Ignore };
+            other.MalwareInfo.Type = "suspicious";
+            ScanLabels.ApplyMalwareCleanAction(other);
+            Assert.Equal(SavapiHelper.CleanAction.Ignore, other.Action);
+
+            string programFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            FileStatusData copy = new FileStatusData(Path.Combine(programFiles, "App", "a.exe"), "x.pe-copy");
+            copy.MalwareInfo.Type = "suspicious";
+            ScanLabels.ApplyMalwareCleanAction(copy);
+            Assert.Equal(SavapiHelper.CleanAction.QuarantineFile, copy.Action);
+        }
+    }
+}

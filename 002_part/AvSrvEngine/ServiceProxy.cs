@@ -18,6 +18,7 @@ namespace AvSrvEngine
     private readonly Action optionsLoaded;
     private readonly object requestLock = new object();
     private readonly BlockingCollection<string> replies = new BlockingCollection<string>();
+    private readonly BlockingCollection<string> events = new BlockingCollection<string>();
     private StreamWriter writer;
 
     public ServiceProxy(Action<string> engineMessage, Action optionsLoaded)
@@ -46,6 +47,9 @@ namespace AvSrvEngine
     public void Connect()
     {
       new Thread(Run) { IsBackground = true }.Start();
+      // Events run on their own thread, in order: a handler that waits for the thread making a
+      // request (Invoke onto the window's thread) must not hold up that request's reply.
+      new Thread(() => { foreach (string evt in events.GetConsumingEnumerable()) OnEvent(evt); }) { IsBackground = true }.Start();
     }
 
     public void SetApEnable(bool enable) => ReadState(Request("SETAP " + enable));
@@ -110,7 +114,7 @@ namespace AvSrvEngine
             while ((line = reader.ReadLine()) != null)
             {
               if (line.StartsWith("EVENT "))
-                OnEvent(line.Substring(6));
+                events.Add(line.Substring(6));
               else
                 replies.Add(line);
             }

@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using AvSrvEngine;
 using Helper;
 using SavapiNET;
@@ -209,6 +210,18 @@ namespace Tests
             {
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", xdg);
             }
+        }
+
+        [Fact]
+        public void QuarantineAndHistoryPanelsListWhatAScanLeft()
+        {
+            FileStatusData detection = Scan(Folder("eicar.com")).Record.Detections.Single();
+            AV.Screens.Quarantine quarantine = new AV.Screens.Quarantine();
+            quarantine.ReloadItems();
+            Assert.Contains(quarantine.Controls[0].Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()), c => c.Text.StartsWith(detection.FileDetails.Name) && c.Text.EndsWith(ScanLabels.GetCleanActionLabel(detection.Action)));
+            AV.Screens.History history = new AV.Screens.History();
+            history.RefreshContent();
+            Assert.Equal(new History(Global.Settings.HistoryDirectory).Items.Count, history.Controls[0].Controls[1].Controls.Count);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using AvSrvEngine;
 
 namespace AV.Screens
@@ -8,8 +9,8 @@ namespace AV.Screens
 	/// </summary>
 	public sealed class DetailsPanel : ContentPanelBase
 	{
-		private readonly System.Windows.Forms.Label detailsLabel;
-		private readonly System.Windows.Forms.LinkLabel backLink;
+		private readonly Label detailsLabel;
+		private readonly LinkLabel backLink;
 		private MainWindow.PanelId returnPanel;
 
 		public DetailsPanel()

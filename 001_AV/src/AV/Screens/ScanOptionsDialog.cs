@@ -31,7 +31,7 @@ namespace AV.Screens
 			Controls.Add(column);
 			foreach (ScanTypes type in new[] { ScanTypes.Quick, ScanTypes.Recommended, ScanTypes.Full })
 			{
-				AddButton(type.ToString(), () => StartScan(new Helper.ScanType(type), RunTypes.DuringFix));
+				AddButton(type.ToString(), () => StartScan(new Helper.ScanType(type), RunTypes.RunByUser));
 			}
 			// The folder list the settings panel edits, scanned as a scan command with its id.
 			AddButton(ScanTypes.UserDefine.ToString(), () => StartScan(new Helper.ScanType(ScanTypes.UserDefine, Settings.FolderListId), RunTypes.DefinedTouchedFolders));

@@ -34,7 +34,8 @@ namespace AvSrvEngine
 
     public bool ExitOnClose { get => GetBool(false); set => Put(value); }
 
-    public bool RunAtSystemStartup { get => GetBool(true); set => Put(value); }
+    /// <summary>Stored under the key MainWindow.UpdateStartupRegistration reads from the file (hidden string 600587014).</summary>
+    public bool RunAtSystemStartup { get => GetBool(true, "600587014"); set => Put(value, "600587014"); }
 
     public UpdateResult LastUpdateResult => Enum.TryParse(settings.Get(nameof(LastUpdateResult), null), out UpdateResult result) ? result : default(UpdateResult);
 

@@ -106,11 +106,9 @@ namespace AvSrvEngine
     {
       try
       {
-        Settings settings = new Settings(SavapiHelper.SettingsPath);
-        settings.Load();
         string answer;
         using (WebClient client = new WebClient())
-          answer = client.DownloadString(new Uri(new Uri(settings.Get(Constants.SETTING_LICENCE_SERVER, DefaultLicenceServer)), "licence"));
+          answer = client.DownloadString(new Uri(new Uri(Settings.Read(Constants.SETTING_LICENCE_SERVER, DefaultLicenceServer)), "licence"));
         // An empty answer means nothing new.
         if (answer.Length != 0)
         {

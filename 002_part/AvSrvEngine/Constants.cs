@@ -3,7 +3,7 @@ namespace AvSrvEngine
   public static class Constants
   {
     public const string SERVICE_NAME = "AvSrv";
-    public const string SERVICE_DESCRIPTION = "Hosts the scan engine and real-time protection.";
+    public const string SERVICE_DESCRIPTION = nameof(SERVICE_DESCRIPTION);
 
     /// <summary>The outside updater's executable; PRORAM_NAME_UPDATE is the same name without extension.</summary>
     public const string AV_UPDATE_PROCESS = "AvUpdate.exe";

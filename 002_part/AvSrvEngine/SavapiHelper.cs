@@ -50,12 +50,7 @@ namespace AvSrvEngine
     /// <summary>The engine's definitions folder: the settings file's DefinitionsFolder, else "definitions" beside the program.</summary>
     public static string DefinitionsFolder
     {
-      get
-      {
-        Settings settings = new Settings(SettingsPath);
-        settings.Load();
-        return settings.Get(Constants.SETTING_DEFINITIONS_FOLDER, Path.Combine(MotifLibFolder, "definitions"));
-      }
+      get { return Settings.Read(Constants.SETTING_DEFINITIONS_FOLDER, Path.Combine(MotifLibFolder, "definitions")); }
     }
 
     /// <summary>The engine licence, as the licence server issued it.</summary>

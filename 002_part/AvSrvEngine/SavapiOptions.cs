@@ -41,8 +41,19 @@ namespace AvSrvEngine
 
     public bool LastPushUpdateFlag { get => GetBool(false); set => Put(value); }
 
-    /// <summary>The time of the last update, as the service stores it; DateTime.MinValue when never.</summary>
-    public DateTime UpdateDate => long.TryParse(settings.Get(Constants.SETTING_LAST_TIME_UPDATED, null), out long binary) ? DateTime.FromBinary(binary) : DateTime.MinValue;
+    /// <summary>
+    /// The time of the last update, as the service or an Updater stores it; read from the file each
+    /// time, since they write it while this instance is held. DateTime.MinValue when never.
+    /// </summary>
+    public DateTime UpdateDate
+    {
+      get
+      {
+        Settings file = new Settings(Path);
+        file.Load();
+        return long.TryParse(file.Get(Constants.SETTING_LAST_TIME_UPDATED, null), out long binary) ? DateTime.FromBinary(binary) : DateTime.MinValue;
+      }
+    }
 
     public string HistoryDirectory => settings.Get(nameof(HistoryDirectory), System.IO.Path.Combine(SavapiHelper.DataFolder, "History"));
 

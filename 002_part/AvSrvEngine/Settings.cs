@@ -36,6 +36,14 @@ namespace AvSrvEngine
       return values.TryGetValue(key, out string value) ? value : defaultValue;
     }
 
+    /// <summary>One value of the settings file (SavapiHelper.SettingsPath) as it is now.</summary>
+    public static string Read(string key, string defaultValue)
+    {
+      Settings settings = new Settings(SavapiHelper.SettingsPath);
+      settings.Load();
+      return settings.Get(key, defaultValue);
+    }
+
     /// <summary>Sets a value; unless deferSave is true the file is written at once.</summary>
     public void Set(string key, object value, bool deferSave)
     {

@@ -7,9 +7,7 @@ namespace Helper
         /// <summary>Where definitions updates come from: the settings file's update source, or null.</summary>
         public static string GetDefinitionsServers()
         {
-            var settings = new Settings(SavapiHelper.SettingsPath);
-            settings.Load();
-            return settings.Get(Constants.SETTING_UPDATE_SOURCE, null);
+            return Settings.Read(Constants.SETTING_UPDATE_SOURCE, null);
         }
     }
 }

@@ -35,6 +35,7 @@ namespace Helper
             Proxy = new ServiceProxy(engineMessage, () =>
             {
                 Settings = new SavapiOptions();
+                UpdateResult = Settings.LastUpdateResult;
                 SettingsLoaded = true;
                 optionsLoaded?.Invoke();
             });

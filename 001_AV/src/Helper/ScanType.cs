@@ -20,7 +20,6 @@ namespace Helper
         public ScanType(ScanTypes type, Guid folderListId)
         {
             Type = type;
-            FolderListId = folderListId;
             Folders = new List<string>();
             string listFile = Helper.ScanFolderListFileSchedulerPrefix + folderListId;
             if (folderListId != Guid.Empty && File.Exists(listFile))
@@ -30,8 +29,6 @@ namespace Helper
         }
 
         public ScanTypes Type { get; }
-
-        public Guid FolderListId { get; }
 
         public List<string> Folders { get; }
 

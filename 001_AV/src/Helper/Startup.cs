@@ -16,7 +16,7 @@ namespace Helper
             using (var form = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.CenterScreen, Size = new Size(320, 120), ShowInTaskbar = false, TopMost = true, BackColor = Theme.PanelBackground })
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
-                form.Controls.Add(new Label { Text = LabelSetup.LabelName, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Font = new Font("Segoe UI", 16f), ForeColor = Theme.DarkBase });
+                form.Controls.Add(new Label { Text = LabelSetup.LabelName, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Font = new Font(StringTable.GetString(600583979), 16f), ForeColor = Theme.DarkBase });
                 timer.Tick += (sender, e) =>
                 {
                     if (Initialized.WaitOne(0))

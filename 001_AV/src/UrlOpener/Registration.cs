@@ -20,12 +20,7 @@ namespace UrlOpener
         /// <summary>Licence server / back office address, ending in '/'.</summary>
         internal static string ServerUrl
         {
-            get
-            {
-                var settings = new AvSrvEngine.Settings(AvSrvEngine.SavapiHelper.SettingsPath);
-                settings.Load();
-                return settings.Get("LicenceServer", "http://127.0.0.1:47812/").TrimEnd('/') + "/";
-            }
+            get { return AvSrvEngine.Settings.Read(AvSrvEngine.Constants.SETTING_LICENCE_SERVER, AvSrvEngine.AvServiceEng.DefaultLicenceServer).TrimEnd('/') + "/"; }
         }
 
         /// <summary>True only for a stored key whose stored hash is CreateHash(key, ComputerId) and whose licence has not expired.</summary>
@@ -35,17 +30,17 @@ namespace UrlOpener
             string hash = Stored("regdata.info", "RegData");
             if (key == null || hash == null)
             {
-                message = "No registration stored.";
+                message = nameof(Stored);
                 return false;
             }
             if (hash != ByteArrToString(CreateHash(key, Helper.Helper.ComputerId)))
             {
-                message = "The stored registration does not belong to this key and computer.";
+                message = nameof(CreateHash);
                 return false;
             }
             if (ExpirationDate() <= DateTime.Now)
             {
-                message = "The licence has expired.";
+                message = nameof(ExpirationDate);
                 return false;
             }
             return true;

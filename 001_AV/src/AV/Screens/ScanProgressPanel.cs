@@ -7,9 +7,10 @@ namespace AV.Screens
 {
 	/// <summary>
 	/// A running scan: ScanRunner works in the background while this shows the progress and the
-	/// file being scanned; the stop link cancels it and aborts the scan through the proxy. At the
-	/// end the record goes to MainWindow.SetHistoryFile and the results are shown: ScanResults for a
-	/// scan the user started, ScanResultsAuto for one the program started by itself.
+	/// file being scanned; the stop link asks in ScanDialog and on yes cancels it and aborts the
+	/// scan through the proxy. At the end the record goes to MainWindow.SetHistoryFile and the
+	/// results are shown: ScanResults for a scan the user started, ScanResultsAuto for one the
+	/// program started by itself.
 	/// </summary>
 	public sealed class ScanProgressPanel : ContentPanelBase
 	{
@@ -53,11 +54,24 @@ namespace AV.Screens
 			worker.RunWorkerAsync();
 		}
 
-		/// <summary>Stops the collection of the files and the scan of the rest.</summary>
+		/// <summary>
+		/// Asks in ScanDialog, shown as MainWindow.ShowScanDialog shows it; yes stops the collection
+		/// of the files and the scan of the rest.
+		/// </summary>
 		private void Stop()
 		{
-			worker.CancelAsync();
-			Global.Proxy.AbortScan();
+			MainWindow.ShowFloatingBar();
+			ScanDialog dialog = new ScanDialog(MainWindow);
+			dialog.AddResultHandler(yes =>
+			{
+				if (yes)
+				{
+					worker.CancelAsync();
+					Global.Proxy.AbortScan();
+				}
+			});
+			dialog.SetCloseCallback(MainWindow.HideFloatingBar);
+			dialog.ShowDialog();
 		}
 
 		private void OnScanCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -20,13 +20,26 @@ namespace Helper
 
         private static string RestartMarker => Path.Combine(Helper.AppData, StringTable.Get(600596320));
 
-        /// <summary>Backs up the important files (at start-up).</summary>
+        private static string CrashRecord => Path.Combine(BackupFolder, "crash.txt");
+
+        /// <summary>
+        /// At start-up: after a recorded crash the important files come back from their backup;
+        /// otherwise they are backed up.
+        /// </summary>
         public static void jv()
         {
             try
             {
                 Directory.CreateDirectory(BackupFolder);
-                if (File.Exists(SavapiHelper.SettingsPath))
+                if (File.Exists(CrashRecord))
+                {
+                    if (jy())
+                    {
+                        File.Copy(SettingsBackup, SavapiHelper.SettingsPath, true);
+                    }
+                    File.Delete(CrashRecord);
+                }
+                else if (File.Exists(SavapiHelper.SettingsPath))
                 {
                     File.Copy(SavapiHelper.SettingsPath, SettingsBackup, true);
                 }
@@ -37,22 +50,21 @@ namespace Helper
             }
         }
 
-        /// <summary>After a crash: records it beside the backup and backs up the important files.</summary>
+        /// <summary>After a crash: records it beside the backup, which the next start restores.</summary>
         public static void jv(Exception crash)
         {
             try
             {
                 Directory.CreateDirectory(BackupFolder);
-                File.AppendAllText(Path.Combine(BackupFolder, "crash.txt"), DateTime.Now + " " + crash + Environment.NewLine);
+                File.AppendAllText(CrashRecord, DateTime.Now + " " + crash + Environment.NewLine);
             }
             catch (Exception ex)
             {
                 Logger.AppendLine("Backup: " + ex.Message, string.Empty, true);
             }
-            jv();
         }
 
-        /// <summary>True when the important files are backed up.</summary>
+        /// <summary>True when the important files are backed up (at start-up).</summary>
         public static bool jy()
         {
             return File.Exists(SettingsBackup);

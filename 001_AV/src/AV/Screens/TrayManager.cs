@@ -21,7 +21,7 @@ namespace AV.Screens
 		{
 			ContextMenuStrip menu = new ContextMenuStrip();
 			menu.Items.Add(LabelSetup.LabelName, null, (sender, e) => window.SetMainWindowVisible(false, false));
-			menu.Items.Add("Exit", null, (sender, e) => window.ExitApplication());
+			menu.Items.Add(nameof(MainWindow.ExitApplication), null, (sender, e) => window.ExitApplication());
 			this.icon = new NotifyIcon { Icon = ImageResources.GetIconResource22(), ContextMenuStrip = menu, Visible = true };
 			this.icon.DoubleClick += (sender, e) => window.SetMainWindowVisible(false, false);
 			this.SetProtectionState(Helper.Global.Settings != null && Helper.Global.Settings.ApEnabled);

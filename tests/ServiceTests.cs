@@ -55,10 +55,7 @@ namespace Tests
     /// <summary>Runs AvSrv.exe in a console with this test's data folder, presses Enter once it waits for it, returns its log.</summary>
     private string RunService()
     {
-      var free = new TcpListener(IPAddress.Loopback, 0);
-      free.Start();
-      int port = ((IPEndPoint)free.LocalEndpoint).Port;
-      free.Stop();
+      int port = TestSetup.FreePort();
       File.AppendAllText(Path.Combine(data, "settings.txt"), $"ServicePort={port}\n");
       string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AvSrv.exe");
       bool mono = Type.GetType("Mono.Runtime") != null;

@@ -101,7 +101,7 @@ namespace Tests
         [Fact]
         public void TheLicenceServerRefusesKeysAndHasNothingNew()
         {
-            int port = FreePort();
+            int port = TestSetup.FreePort();
             new Thread(() => LicenceServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
             var settings = new AvSrvEngine.Settings(AvSrvEngine.SavapiHelper.SettingsPath);
             settings.Load();
@@ -123,15 +123,6 @@ namespace Tests
             Assert.True(Helper.Global.LicenseExpired);
             Assert.False(File.Exists(Data("licence.key")));
             Helper.Global.LicenseExpired = false;
-        }
-
-        private static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
         }
 
         private static void WaitForListener(int port)

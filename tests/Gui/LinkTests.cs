@@ -24,10 +24,7 @@ namespace Tests
     {
       Environment.SetEnvironmentVariable("SECURITY_DATA", TestSetup.DataFolder);
       oldSettings = File.Exists(SavapiHelper.SettingsPath) ? File.ReadAllText(SavapiHelper.SettingsPath) : null;
-      TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-      free.Start();
-      int port = ((IPEndPoint)free.LocalEndpoint).Port;
-      free.Stop();
+      int port = TestSetup.FreePort();
       File.WriteAllLines(SavapiHelper.SettingsPath, new[] { EngineHost.PortKey + "=" + port });
       Helper.Global.SettingsLoaded = false;
     }

@@ -39,10 +39,7 @@ namespace Tests
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "definitions", Savapi.DefinitionsFileName), Path.Combine(defs, Savapi.DefinitionsFileName));
             string hash = BitConverter.ToString(SHA256.Create().ComputeHash(Encoding.ASCII.GetBytes(Suspicious))).Replace("-", string.Empty);
             File.AppendAllText(Path.Combine(defs, Savapi.DefinitionsFileName), hash + " suspicious.Test.pe-copy\n");
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = TestSetup.FreePort();
             File.WriteAllLines(SavapiHelper.SettingsPath, new[] { "ServicePort=" + port, "DefinitionsFolder=" + defs });
             engine.InitializeEngine(false);
             engine.Connect(string.Empty);

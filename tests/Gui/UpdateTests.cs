@@ -30,10 +30,7 @@ namespace Tests
       Environment.SetEnvironmentVariable("SECURITY_DATA", data);
       foreach (string folder in new[] { "source", "defs" })
         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "definitions", Savapi.DefinitionsFileName), Path.Combine(Directory.CreateDirectory(Path.Combine(data, folder)).FullName, Savapi.DefinitionsFileName));
-      TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-      free.Start();
-      int port = ((IPEndPoint)free.LocalEndpoint).Port;
-      free.Stop();
+      int port = TestSetup.FreePort();
       File.WriteAllLines(SavapiHelper.SettingsPath, new[] { EngineHost.PortKey + "=" + port, "UpdateSource=" + Path.Combine(data, "source"), "DefinitionsFolder=" + Path.Combine(data, "defs") });
       engine.InitializeEngine(true);
       engine.Connect(string.Empty);

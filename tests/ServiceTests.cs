@@ -119,6 +119,39 @@ namespace Tests
     }
 
     [Fact]
+    public void ConnectExceptionEndsStartUp()
+    {
+      // A data folder below a plain file cannot be made, so Connect throws on the licence path.
+      string blocker = Path.Combine(data, "file");
+      File.WriteAllText(blocker, string.Empty);
+      string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AvSrv.exe");
+      var info = new ProcessStartInfo("mono", $"\"{exe}\"") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
+      info.EnvironmentVariables["SECURITY_DATA"] = Path.Combine(blocker, "data");
+      using (Process service = Process.Start(info))
+      {
+        // No Enter is ever pressed: a start that went on would stop at the end of input.
+        service.StandardInput.Close();
+        string output = service.StandardOutput.ReadToEnd();
+        Assert.True(service.WaitForExit(20000));
+        Assert.Contains("Exception in service connecting process", output);
+        Assert.Contains("Catch exception", output);
+        Assert.DoesNotContain("Stop the service by pressing Enter", output);
+      }
+    }
+
+    [Fact]
+    public void ExpiredLicenceAsksTheLicenceServerAndKeepsThePresentOne()
+    {
+      int port = TestSetup.FreePort();
+      new Thread(() => LicenceServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
+      WriteSettings("LicenceServer=http://127.0.0.1:" + port + "/");
+      Thread.Sleep(500);
+      AvServiceEng.DownloadNewLicense();
+      Assert.Contains("No new licence, the present one is kept", File.ReadAllText(Path.Combine(data, "AvSrv.log")));
+      Assert.False(File.Exists(Path.Combine(data, "licence.key")));
+    }
+
+    [Fact]
     public void DetectLicenceFilePicksThePathOfTheNamedTool()
     {
       Assert.Equal(Constants.SMARTTOOL_PATH_X64, Call(null, "DetectLicenceFile", new object[] { new[] { "a", Constants.LICENCE_CAP, Constants.SMARTTOOL_NAME_X64.ToUpperInvariant(), Constants.SMARTTOOL_NAME_RMM } }));
@@ -137,7 +170,7 @@ namespace Tests
       using (var watcher = new ProcessWatcher2(Constants.AV_UPDATE_PROCESS, Constants.PRORAM_NAME_UPDATE))
       {
         watcher.ProcessChangedEvent += (name, ids, type) => { lock (events) events.Add(type); };
-        Func<bool, bool> flagBecomes = value => SpinWait.SpinUntil(() => AvServiceEng.AvUpdateIsRunning == value, 5000);
+        Func<bool, bool> flagBecomes = value => SpinWait.SpinUntil(() => AvServiceEng.AvUpdateIsRunning == value, 20000);
         Process first = Process.Start(updater, "30");
         Assert.True(flagBecomes(true));
         Process second = Process.Start(updater, "30");

@@ -11,11 +11,11 @@ public static class StringTable
 
 	public static string Get(int id)
 	{
-		return id.ToString();
+		return brv(id);
 	}
 
 	public static string GetString(int id)
 	{
-		return id.ToString();
+		return brv(id);
 	}
 }

@@ -447,7 +447,7 @@ public sealed class AntivirusService : ServiceBase
             Settings settings = new Settings(SavapiHelper.SettingsPath);
             settings.Load();
             // Stored as DateTime.ToBinary, which keeps the local-time kind. No Save call is made
-            // here.
+            // here: Set with false writes the file at once.
             settings.Set(Constants.SETTING_LAST_TIME_UPDATED, DateTime.Now.ToBinary(), false);
         }
         catch (Exception)

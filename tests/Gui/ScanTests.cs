@@ -240,6 +240,18 @@ namespace Tests
             Assert.False(File.Exists(Path.ChangeExtension(oldRecord, null)));
         }
 
+        [Fact]
+        public void HistoryRetentionRemovesOldRecordsAndZeroDeletesAll()
+        {
+            var history = new History(Path.Combine(engine.Data, Guid.NewGuid().ToString("N")));
+            history.Add(new HistoryFile { Date = DateTime.Now.AddDays(-31), ScanType = ScanTypes.Quick });
+            history.Add(new HistoryFile { Date = DateTime.Now, ScanType = ScanTypes.Custom });
+            history.ApplyRetention(30);
+            Assert.Equal(ScanTypes.Custom, history.Items.Single().ScanType);
+            history.ApplyRetention(0);
+            Assert.Empty(history.Items);
+        }
+
         [Theory]
         [InlineData("TROJAN", "GetLocalizedString443", "GetLocalizedString307")]
         [InlineData("keylogger", "GetLocalizedString484", "GetLocalizedString309")]

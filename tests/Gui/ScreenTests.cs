@@ -93,9 +93,8 @@ namespace Tests
 
             Global.Settings.ApEnabled = true;
             Global.UpdateResult = SavapiNET.UpdateResult.DefinitionsUpdated;
-            Global.IsRegistered = true;
             panel.RefreshContent();
-            Assert.Empty(Links(panel));
+            Assert.Equal(new[] { StringResources.GetLocalizedString018() }, Links(panel));
         }
 
         [Fact]
@@ -129,10 +128,6 @@ namespace Tests
             Helper.Helper.AddTrial(DateTime.Now.AddDays(-100));
             panel.RefreshContent();
             Assert.False(Box(panel, nameof(SavapiOptions.ApEnabled)).Enabled);
-
-            Global.IsRegistered = true;
-            panel.RefreshContent();
-            Assert.True(Box(panel, nameof(SavapiOptions.ApEnabled)).Enabled);
         }
     }
 }

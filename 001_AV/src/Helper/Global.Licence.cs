@@ -28,7 +28,8 @@ namespace Helper
             get
             {
                 bool expired = Helper.TrialDays() <= 0;
-                if (expired && !IsRegistered && !trialExpiredNotified)
+                // Kept for the first reader that listens (the window subscribes after Program's checks).
+                if (expired && !IsRegistered && !trialExpiredNotified && OnTrialExpiredNotify != null)
                 {
                     trialExpiredNotified = true;
                     OnTrialExpiredNotify?.Invoke();

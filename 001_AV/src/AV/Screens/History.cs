@@ -14,7 +14,7 @@ namespace AV.Screens
 
 		public History()
 		{
-			AddLink(StringResources.GetLocalizedString099(), ShowRetention);
+			AddLink(StringResources.GetLocalizedString099(), () => { if (ShowRetention(MainWindow)) RefreshContent(); });
 			Column.Controls.Add(records);
 		}
 
@@ -33,17 +33,18 @@ namespace AV.Screens
 			MainWindow.NavigateToPanel(MainWindow.PanelId.FirstLevelDetails, null, false);
 		}
 
-		private void ShowRetention()
+		/// <summary>Opens the retention dialog; true when it was saved and the history trimmed to it.</summary>
+		internal static bool ShowRetention(MainWindow window)
 		{
 			using (HistoryRetentionDialog dialog = new HistoryRetentionDialog())
 			{
-				if (dialog.ShowDialog(MainWindow) != DialogResult.Yes)
+				if (dialog.ShowDialog(window) != DialogResult.Yes)
 				{
-					return;
+					return false;
 				}
 			}
 			new global::History(Global.Settings.HistoryDirectory).ApplyRetention(Global.Settings.DaysToKeepHistoryItems);
-			RefreshContent();
+			return true;
 		}
 	}
 }

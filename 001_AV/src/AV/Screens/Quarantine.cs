@@ -19,7 +19,7 @@ namespace AV.Screens
 
 		public Quarantine()
 		{
-			AddLink(StringResources.GetLocalizedString293(), ShowRetention);
+			AddLink(StringResources.GetLocalizedString293(), () => { if (ShowRetention(MainWindow)) ReloadItems(); });
 			backLink = AddLink(string.Empty, GoBack);
 		}
 
@@ -56,17 +56,18 @@ namespace AV.Screens
 			MainWindow.NavigateToPanel(returnPanel, null, false);
 		}
 
-		private void ShowRetention()
+		/// <summary>Opens the retention dialog; true when it was saved and the quarantine trimmed to it.</summary>
+		internal static bool ShowRetention(MainWindow window)
 		{
 			using (QuarantineRetentionDialog dialog = new QuarantineRetentionDialog())
 			{
-				if (dialog.ShowDialog(MainWindow) != DialogResult.Yes)
+				if (dialog.ShowDialog(window) != DialogResult.Yes)
 				{
-					return;
+					return false;
 				}
 			}
 			new QuarantineStore().RemoveOlderThan(Global.Settings.DaysToKeepQuarantinedItems);
-			ReloadItems();
+			return true;
 		}
 	}
 }

@@ -29,7 +29,7 @@ namespace AV.Screens
 			AutoSize = true;
 			AutoSizeMode = AutoSizeMode.GrowAndShrink;
 			Controls.Add(column);
-			foreach (ScanTypes type in new[] { ScanTypes.Quick, ScanTypes.Recommended, ScanTypes.Full })
+			foreach (ScanTypes type in new[] { ScanTypes.Quick, ScanTypes.Recommended, ScanTypes.Full, ScanTypes.CuredArea })
 			{
 				AddButton(type.ToString(), () => StartScan(new Helper.ScanType(type), RunTypes.RunByUser));
 			}

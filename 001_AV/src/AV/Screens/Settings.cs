@@ -35,8 +35,8 @@ namespace AV.Screens
 			AddLabel(optionsPanel).Text = StringResources.GetLocalizedString157();
 			optionsPanel.Controls.AddRange(new Control[] { intervalBox, serviceStartBox, exitOnCloseBox, expNotificationBox });
 			AddLink(StringResources.GetLocalizedString026(), Save, optionsPanel);
-			AddLink(StringResources.GetLocalizedString099(), ShowHistoryRetention, optionsPanel);
-			AddLink(StringResources.GetLocalizedString293(), ShowQuarantineRetention, optionsPanel);
+			AddLink(StringResources.GetLocalizedString099(), () => History.ShowRetention(MainWindow), optionsPanel);
+			AddLink(StringResources.GetLocalizedString293(), () => Quarantine.ShowRetention(MainWindow), optionsPanel);
 			AddLink(StringResources.GetLocalizedString062(), ShowFolderList, optionsPanel);
 		}
 
@@ -59,9 +59,11 @@ namespace AV.Screens
 
 		private void Save()
 		{
-			bool apChanged = apEnabledBox.Checked != Global.Settings.ApEnabled;
+			// Protection stays off once an unregistered install's trial is over, as the commands keep it.
+			bool apEnabled = apEnabledBox.Checked && (Global.IsRegistered || !Global.TrialExpired);
+			bool apChanged = apEnabled != Global.Settings.ApEnabled;
 			Global.Settings.BeginUpdate();
-			Global.Settings.ApEnabled = apEnabledBox.Checked;
+			Global.Settings.ApEnabled = apEnabled;
 			Global.Settings.RunAtSystemStartup = startupBox.Checked;
 			if (intervalBox.SelectedIndex >= 0)
 			{
@@ -75,27 +77,11 @@ namespace AV.Screens
 			Global.Proxy.SetOptions(Global.Settings.Path);
 			if (apChanged)
 			{
-				Global.Proxy.SetApEnable(apEnabledBox.Checked);
-				MainWindow?.GetStatusMonitor().SetProtectionState(apEnabledBox.Checked);
+				Global.Proxy.SetApEnable(apEnabled);
+				MainWindow?.GetStatusMonitor().SetProtectionState(apEnabled);
 			}
 			MainWindow.UpdateStartupRegistration();
 			ScheduledTasks.CreateAutoUpdateSchedule();
-		}
-
-		private void ShowHistoryRetention()
-		{
-			using (HistoryRetentionDialog dialog = new HistoryRetentionDialog())
-			{
-				dialog.ShowDialog(MainWindow);
-			}
-		}
-
-		private void ShowQuarantineRetention()
-		{
-			using (QuarantineRetentionDialog dialog = new QuarantineRetentionDialog())
-			{
-				dialog.ShowDialog(MainWindow);
-			}
 		}
 
 		private void ShowFolderList()

@@ -142,12 +142,12 @@ public sealed partial class RegistrationControl : UserControl, IContentPanel
 		}
 		else
 		{
-			// At the 29-character limit, an alphanumeric key or backspace drops the last character
-			// first, so the new keystroke replaces it instead of being rejected by the length
-			// limit.
+			// At the 29-character limit, an alphanumeric key drops the last character first, so the
+			// new keystroke replaces it instead of being rejected by the length limit. Backspace is
+			// left to the text box.
 			if (this.tbInput.GetText().Length == 29)
 			{
-				if (Regex.IsMatch(TranslateKeyToChar(e.Key).ToString(), @"[0-9a-zA-Z\b]"))
+				if (Regex.IsMatch(TranslateKeyToChar(e.Key).ToString(), @"[0-9a-zA-Z]"))
 				{
 					this.tbInput.SetText(this.tbInput.GetText().Remove(this.tbInput.GetText().Length - 1, 1));
 					this.tbInput.SetFocus();

@@ -189,12 +189,10 @@ public sealed class UpdateStatusView : UserControl, IContentPanel
         // Get last update date
         var lastDay = DateTime.Now.Subtract(time);
 
-        // Math.Round uses banker's rounding, so each unit rounds up from just past its halfway
-        // mark. For example, 14 hours gives TotalDays 0.58, so days is 1 and the day text is shown
-        // instead of 14 hours.
-        int hours = (int)Math.Round(lastDay.TotalHours);
-        int days = (int)Math.Round(lastDay.TotalDays);
-        int mins = (int)Math.Round(lastDay.TotalMinutes);
+        // Whole units are counted: 14 hours is 0 days and 14 hours.
+        int hours = (int)lastDay.TotalHours;
+        int days = (int)lastDay.TotalDays;
+        int mins = (int)lastDay.TotalMinutes;
 
         // The singular unit string is used for any count of 1 or less, including 0. Only counts
         // above 1 get the plural string.

@@ -27,7 +27,7 @@ namespace Tests
             }
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\" + Setup.LabelSetup.LabelNameNoSpace, true))
             {
-                foreach (string name in new[] { "Key", "RegData", "RegDate" })
+                foreach (string name in new[] { "Key", "RegData", "RegDate", "FirstRun" })
                 {
                     key?.DeleteValue(name, false);
                 }
@@ -63,6 +63,11 @@ namespace Tests
             typeof(Helper.Global).GetField("trialExpiredNotified", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             try
             {
+                // A start written in the future gives no more than the trial length.
+                Helper.Helper.AddTrial(DateTime.Now.AddDays(4));
+                File.WriteAllText(Data("lastrun.info"), DateTime.Now.Ticks.ToString());
+                Assert.Equal(30, Helper.Helper.TrialDays());
+
                 Helper.Helper.AddTrial(DateTime.Now);
                 WriteStart(DateTime.Now.AddDays(-10));
                 Assert.Equal(20, Helper.Helper.TrialDays());
@@ -81,6 +86,24 @@ namespace Tests
             finally
             {
                 Helper.Global.OnTrialExpiredNotify -= onExpired;
+            }
+        }
+
+        [Fact]
+        public void ANewDataFolderAfterARecordedTrialStartGivesNoNewTrialDays()
+        {
+            Helper.Helper.AddTrial(DateTime.Now.AddDays(-10));
+            Environment.SetEnvironmentVariable("SECURITY_DATA", Path.Combine(TestSetup.DataFolder, "new-" + Guid.NewGuid().ToString("N")));
+            try
+            {
+                // As Program.Main does for an unregistered install.
+                Helper.Global.FirstRunDate = Helper.Helper.FirstRunDate();
+                Assert.False(Helper.Global.IsFirstRun);
+                Assert.Equal(20, Helper.Helper.TrialDays());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SECURITY_DATA", TestSetup.DataFolder);
             }
         }
 

@@ -12,8 +12,21 @@ namespace Helper
         /// <summary>Machine id that the stored registration hash is bound to.</summary>
         public static string ComputerId => Environment.MachineName;
 
-        /// <summary>Recorded trial start, DateTime.MinValue when none is recorded (first run).</summary>
-        public static DateTime FirstRunDate() => ReadTime("firstrun.info");
+        /// <summary>
+        /// Recorded trial start: the earlier of firstrun.info and FirstRun under the key where
+        /// SaveRegistrationOffline keeps RegDate (AddTrial writes both), so a new data folder gives
+        /// no new trial; DateTime.MinValue when neither is recorded (first run).
+        /// </summary>
+        public static DateTime FirstRunDate()
+        {
+            DateTime file = ReadTime("firstrun.info");
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RegistryPath))
+            {
+                long ticks;
+                DateTime registry = long.TryParse(key?.GetValue("FirstRun") as string, out ticks) ? new DateTime(ticks) : DateTime.MinValue;
+                return file == DateTime.MinValue || (registry != DateTime.MinValue && registry < file) ? registry : file;
+            }
+        }
 
         public static DateTime LastRunTime() => ReadTime("lastrun.info");
 
@@ -24,11 +37,16 @@ namespace Helper
         {
             WriteTime("firstrun.info", start);
             WriteTime("lastrun.info", start);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegistryPath))
+            {
+                key.SetValue("FirstRun", start.Ticks.ToString());
+            }
         }
 
         /// <summary>
         /// Days left of the trial, 0 when over, -1 when no start is recorded. It counts from the later
-        /// of now and the last run, so a clock set back gives no days back.
+        /// of now and the last run, so a clock set back gives no days back, and a start in the future
+        /// gives no more than the trial length.
         /// </summary>
         public static int TrialDays()
         {
@@ -39,7 +57,7 @@ namespace Helper
             }
             DateTime lastRun = LastRunTime();
             DateTime now = DateTime.Now > lastRun ? DateTime.Now : lastRun;
-            return Math.Max(0, TrialLength - (int)(now - start).TotalDays);
+            return Math.Min(TrialLength, Math.Max(0, TrialLength - (int)(now - start).TotalDays));
         }
 
         /// <summary>Handler of Updater.ErrorExpired: a licence error marks the engine licence expired and asks for a new one.</summary>
@@ -84,7 +102,7 @@ namespace Helper
             try
             {
                 string now = DateTime.Now.Ticks.ToString();
-                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\" + Setup.LabelSetup.LabelNameNoSpace))
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegistryPath))
                 {
                     key.SetValue("RegDate", now);
                 }

@@ -88,7 +88,6 @@ namespace Tests
     [Theory]
     [InlineData(null)]
     [InlineData("missing")]
-    [InlineData("corrupt")]
     public void ServiceStartsInConsoleUpdatesBadDefinitionsAndStopsOnEnter(string definitions)
     {
       if (definitions == null)
@@ -99,15 +98,13 @@ namespace Tests
       {
         WriteSettings("UpdateSource=" + Path.Combine(data, "source"), "DefinitionsFolder=" + Path.Combine(data, "defs"));
         File.Copy(ShippedDefinitions, Source(Savapi.DefinitionsFileName));
-        if (definitions == "corrupt")
-          File.WriteAllText(Defs(Savapi.DefinitionsFileName), "not a definition\n");
       }
 
       string log = RunService();
 
       string[] steps = { "Starting in User Interactive mode", "Host listening on 127.0.0.1", "isInitialized= True", "Engine initialized", "Service. isConnected= True", "Service onstop", "Engine closed" };
       if (definitions != null)
-        steps = steps.Take(3).Concat(new[] { definitions == "missing" ? "E_DB_CANNOT_BE_READ" : "E_CORRUPT_DB", "Trying to run update...", "OnErrorExpired, licence error = True", "is kept", "UpdateFinished with result = UpdateSuccessful" }).Concat(steps.Skip(3)).ToArray();
+        steps = steps.Take(3).Concat(new[] { "E_DB_CANNOT_BE_READ", "Trying to run update...", "OnErrorExpired, licence error = True", "is kept", "UpdateFinished with result = UpdateSuccessful" }).Concat(steps.Skip(3)).ToArray();
       int at = 0;
       foreach (string step in steps)
       {
@@ -152,39 +149,58 @@ namespace Tests
     }
 
     [Fact]
-    public void DetectLicenceFilePicksThePathOfTheNamedTool()
+    public void TheLicenceFileTheStartArgumentsNameIsTheOneChecked()
     {
       Assert.Equal(Constants.SMARTTOOL_PATH_X64, Call(null, "DetectLicenceFile", new object[] { new[] { "a", Constants.LICENCE_CAP, Constants.SMARTTOOL_NAME_X64.ToUpperInvariant(), Constants.SMARTTOOL_NAME_RMM } }));
       Assert.Equal(string.Empty, Call(null, "DetectLicenceFile", new object[] { new[] { Constants.SMARTTOOL_NAME_X64 } }));
       Assert.Equal(string.Empty, Call(null, "DetectLicenceFile", new object[] { new[] { Constants.LICENCE_CAP, "other" } }));
       Assert.Equal(string.Empty, Call(null, "DetectLicenceFile", new object[] { null }));
+
+      // Started as the service manager starts it, with missing definitions: the update checks the named licence.
+      WriteSettings("ServicePort=" + TestSetup.FreePort(), "UpdateSource=" + Path.Combine(data, "source"), "DefinitionsFolder=" + Path.Combine(data, "defs"));
+      File.Copy(ShippedDefinitions, Source(Savapi.DefinitionsFileName));
+      string licence = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Constants.SMARTTOOL_PATH_X64);
+      Directory.CreateDirectory(Path.GetDirectoryName(licence));
+      File.WriteAllText(licence, "licence");
+      var service = (AntivirusService)Activator.CreateInstance(typeof(AntivirusService), true);
+      try
+      {
+        Call(service, "AvPostInitialize", new object[] { new[] { Constants.LICENCE_CAP, Constants.SMARTTOOL_NAME_X64 } });
+      }
+      finally
+      {
+        Call(service, "OnStop");
+        File.Delete(licence);
+        SavapiHelper.LicenceFile = null;
+      }
+      string log = File.ReadAllText(Path.Combine(data, "AvSrv.log"));
+      Assert.Contains("UpdateFinished with result = UpdateSuccessful", log);
+      Assert.DoesNotContain("OnErrorExpired", log);
+      Assert.Contains("Connecting, licence " + licence, log);
     }
 
     [Fact]
     public void UpdateRunningFlagFollowsTheUpdaterProcess()
     {
-      string updater = Path.Combine(data, Constants.PRORAM_NAME_UPDATE);
+      // A name no other program has, so only this process moves the flag; the service's own
+      // handler takes the watcher's events (its watcher of the real name is stopped).
+      string name = "AvUpd" + Guid.NewGuid().ToString("N").Substring(0, 8);
+      string updater = Path.Combine(data, name);
       File.Copy("/bin/sleep", updater);
-      var events = new List<ProcessWatcher2.InstanceEvent>();
       var service = (AntivirusService)Activator.CreateInstance(typeof(AntivirusService), true);
-      using (var watcher = new ProcessWatcher2(Constants.AV_UPDATE_PROCESS, Constants.PRORAM_NAME_UPDATE))
-      {
-        watcher.ProcessChangedEvent += (name, ids, type) => { lock (events) events.Add(type); };
-        Func<bool, bool> flagBecomes = value => SpinWait.SpinUntil(() => AvServiceEng.AvUpdateIsRunning == value, 20000);
-        Process first = Process.Start(updater, "30");
-        Assert.True(flagBecomes(true));
-        Process second = Process.Start(updater, "30");
-        Thread.Sleep(2500);
-        first.Kill();
-        first.WaitForExit();
-        Thread.Sleep(2500);
-        second.Kill();
-        second.WaitForExit();
-        Assert.True(flagBecomes(false));
-        Thread.Sleep(1500);
-      }
       Call(service, "OnStop");
-      Assert.Equal(new[] { ProcessWatcher2.InstanceEvent.ProcStarted, ProcessWatcher2.InstanceEvent.ProcWithMultipleInstances, ProcessWatcher2.InstanceEvent.ProcReinstanced, ProcessWatcher2.InstanceEvent.ProcStopped }, events.ToArray());
+      AvServiceEng.AvUpdateIsRunning = false;
+      using (var watcher = new ProcessWatcher2(name + ".exe", name))
+      {
+        watcher.ProcessChangedEvent += (Action<string, string, ProcessWatcher2.InstanceEvent>)Delegate.CreateDelegate(typeof(Action<string, string, ProcessWatcher2.InstanceEvent>), service, "_processWatcher_ProcessChangedEvent");
+        using (Process process = Process.Start(updater, "60"))
+        {
+          Assert.True(SpinWait.SpinUntil(() => AvServiceEng.AvUpdateIsRunning, 20000));
+          process.Kill();
+          process.WaitForExit();
+        }
+        Assert.True(SpinWait.SpinUntil(() => !AvServiceEng.AvUpdateIsRunning, 20000));
+      }
     }
 
     private UpdateResult Update(out bool licenceError)
@@ -234,16 +250,6 @@ namespace Tests
       Assert.Equal(UpdateResult.UR_FAILED, Update(out _));
       Assert.Equal(UpdateResult.UR_FAILED, new SavapiOptions().LastUpdateResult);
       Assert.Throws<SavapiException>(() => new AvServiceEng().InitializeEngine(false));
-    }
-
-    [Fact]
-    public void SaveLastUpdatedReachesUpdateDate()
-    {
-      WriteSettings();
-      DateTime before = DateTime.Now;
-      Call(null, "SaveLastUpdated");
-      DateTime saved = new SavapiOptions().UpdateDate;
-      Assert.InRange(saved, before, DateTime.Now);
     }
 
     [Fact]

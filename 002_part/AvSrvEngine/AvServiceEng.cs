@@ -30,8 +30,6 @@ namespace AvSrvEngine
 
     public string DefinitionsVersion => Savapi.DefinitionsVersion;
 
-    public bool ApEnabled => Savapi.OnAccessEnabled;
-
     public bool ConnectHost()
     {
       _host = new EngineHost(this);
@@ -54,7 +52,7 @@ namespace AvSrvEngine
     /// <summary>Applies the options from the settings file and publishes the state; true when the engine is initialised.</summary>
     public bool Connect(string initializationPath)
     {
-      Log.Write("Connecting, licence " + (string.IsNullOrEmpty(initializationPath) ? SavapiHelper.LicencePath : initializationPath), false);
+      Log.Write("Connecting, licence " + SavapiHelper.LicencePath, false);
       SetOptions(SavapiHelper.SettingsPath);
       return EngineInitialized;
     }

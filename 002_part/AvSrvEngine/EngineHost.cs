@@ -159,7 +159,6 @@ namespace AvSrvEngine
     private void OnStateChanged(SavapiHelper.SavapiState state)
     {
       Broadcast("STATE " + State());
-      Broadcast("MESSAGE " + state);
     }
 
     private void Broadcast(string evt)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.ServiceProcess;
+using SavapiNET;
 
 namespace AvSrvEngine
 {
@@ -47,14 +48,34 @@ namespace AvSrvEngine
     /// <summary>The folder of the program's own libraries (WinOnly5.dll).</summary>
     public static string MotifLibFolder => AppDomain.CurrentDomain.BaseDirectory;
 
-    /// <summary>The engine's definitions folder: the settings file's DefinitionsFolder, else "definitions" beside the program.</summary>
+    /// <summary>
+    /// The engine's definitions folder: the settings file's DefinitionsFolder, else "definitions" in
+    /// the data folder, which both programs share; that one starts with the definitions shipped
+    /// beside the program.
+    /// </summary>
     public static string DefinitionsFolder
     {
-      get { return Settings.Read(Constants.SETTING_DEFINITIONS_FOLDER, Path.Combine(MotifLibFolder, "definitions")); }
+      get
+      {
+        string folder = Settings.Read(Constants.SETTING_DEFINITIONS_FOLDER, null);
+        if (folder != null)
+          return folder;
+        folder = Path.Combine(DataFolder, "definitions");
+        string shipped = Path.Combine(MotifLibFolder, "definitions", Savapi.DefinitionsFileName);
+        if (!File.Exists(Path.Combine(folder, Savapi.DefinitionsFileName)) && File.Exists(shipped))
+        {
+          Directory.CreateDirectory(folder);
+          File.Copy(shipped, Path.Combine(folder, Savapi.DefinitionsFileName));
+        }
+        return folder;
+      }
     }
 
-    /// <summary>The engine licence, as the licence server issued it.</summary>
-    internal static string LicencePath => Path.Combine(DataFolder, "licence.key");
+    /// <summary>The licence file the service's start arguments name, relative to the service's folder; null or empty when none.</summary>
+    public static string LicenceFile { get; set; }
+
+    /// <summary>The engine licence, as the licence server issued it: LicenceFile, else licence.key in the data folder.</summary>
+    internal static string LicencePath => string.IsNullOrEmpty(LicenceFile) ? Path.Combine(DataFolder, "licence.key") : Path.Combine(MotifLibFolder, LicenceFile);
 
     /// <summary>The installed driver services; empty where the platform cannot list them.</summary>
     public static List<ServiceController> EnumAllDriverServices()

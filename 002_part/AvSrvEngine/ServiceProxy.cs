@@ -83,13 +83,15 @@ namespace AvSrvEngine
       Request("STARTSCAN");
     }
 
-    /// <summary>Returns the threat's name, or null for a clean file, a failed request or an aborted scan.</summary>
+    /// <summary>Returns the threat's name, or null for a clean file or an aborted scan; throws IOException when the file could not be scanned.</summary>
     public string ScanFile(string path)
     {
       string reply = Request("SCAN " + path);
       if (reply == "ABORTED")
         ScanAborted = true;
-      return reply != null && reply.StartsWith("THREAT ") ? reply.Substring(7) : null;
+      else if (reply == null || reply.StartsWith("ERROR"))
+        throw new IOException(reply ?? "No reply from the service");
+      return reply.StartsWith("THREAT ") ? reply.Substring(7) : null;
     }
 
     private void Run()
@@ -172,7 +174,13 @@ namespace AvSrvEngine
         {
           return null;
         }
-        return replies.TryTake(out string reply, 30000) ? reply : null;
+        if (replies.TryTake(out string reply, 30000))
+          return reply;
+        // A reply that came later would answer the next request: drop this connection, Run opens a new one.
+        IsConnected = false;
+        writer = null;
+        w.BaseStream.Close();
+        return null;
       }
     }
   }

@@ -95,9 +95,9 @@ public sealed class AntivirusService : ServiceBase
                 // after the connect attempts finish.
                 while (true)
                 {
-                    // ReadKey does not wait for redirected input under Mono, so a line (up to Enter)
-                    // is read instead.
-                    if (Console.IsInputRedirected)
+                    // Under Mono ReadKey does not see Enter when input or output is redirected, so a
+                    // line (up to Enter) is read instead.
+                    if (Console.IsInputRedirected || Console.IsOutputRedirected)
                     {
                         Console.ReadLine();
                         break;
@@ -157,6 +157,7 @@ public sealed class AntivirusService : ServiceBase
     private void AvPostInitialize(string[] args)
     {
         string InitializationPath = DetectLicenceFile(args);
+        SavapiHelper.LicenceFile = InitializationPath;
 
         int i = 3, cnt = 0;
         this.New_AvService = new AvServiceEng();

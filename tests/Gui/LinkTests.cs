@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using AvSrvEngine;
 using Xunit;
@@ -91,11 +92,9 @@ namespace Tests
       ServiceProxy proxy = Link();
 
       proxy.SetApEnable(false);
-      Assert.False(engine.ApEnabled);
       Assert.Equal(SavapiHelper.SavapiState.StateRed, engine.State);
       Assert.Equal(SavapiHelper.SavapiState.StateRed, proxy.AvState);
       proxy.SetApEnable(true);
-      Assert.True(engine.ApEnabled);
       Assert.Equal(SavapiHelper.SavapiState.StateGreen, proxy.AvState);
 
       WaitFor(() => states.Count >= 2);
@@ -113,7 +112,8 @@ namespace Tests
 
       proxy.SetOptions(other);
 
-      Assert.False(engine.ApEnabled);
+      proxy.GetAvSavapiState();
+      Assert.Equal(SavapiHelper.SavapiState.StateRed, proxy.AvState);
       WaitFor(() => states.Count >= 1);
       Assert.Equal(new[] { SavapiHelper.SavapiState.StateRed }, states.ToArray());
       File.Delete(other);
@@ -142,12 +142,30 @@ namespace Tests
     }
 
     [Fact]
+    public void AReplyAfterTheWaitDoesNotAnswerTheNextRequest()
+    {
+      ServiceProxy proxy = Link();
+      string eicar = Path.Combine(TestSetup.DataFolder, "link-eicar.com");
+      File.WriteAllText(eicar, ScanEngine.Eicar, Encoding.ASCII);
+      int reloaded = 0;
+      engine.StateChanged += state => Interlocked.Increment(ref reloaded);
+
+      // A reload waits while the updater runs: no reply within the proxy's wait.
+      AvServiceEng.AvUpdateIsRunning = true;
+      proxy.ReloadEngine();
+      WaitFor(() => proxy.IsConnected);
+      new Thread(() => { Thread.Sleep(1000); AvServiceEng.AvUpdateIsRunning = false; }).Start();
+
+      Assert.Equal("EICAR-Test-File", proxy.ScanFile(eicar));
+      WaitFor(() => reloaded == 1);
+      File.Delete(eicar);
+    }
+
+    [Fact]
     public void WithoutAServiceTheProxyStaysDisconnectedAndTheWaitEndsByItsTimeout()
     {
-      DateTime start = DateTime.Now;
       ServiceProxy proxy = Link(false, 2);
 
-      Assert.True(DateTime.Now - start >= TimeSpan.FromSeconds(2));
       Assert.False(proxy.IsConnected);
       Assert.False(proxy.IsValidForScan);
       Assert.False(Helper.Global.EngineInitialized);

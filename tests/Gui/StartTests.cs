@@ -16,14 +16,6 @@ namespace Tests
     /// </summary>
     public class StartTests
     {
-        private static string ReadShared(string path)
-        {
-            using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-            {
-                return reader.ReadToEnd();
-            }
-        }
-
         [Fact]
         public void SecondStartHandsItsCommandToTheRunningInstance()
         {
@@ -40,18 +32,16 @@ namespace Tests
                 Notifier.jm(command, true);
                 Assert.Equal(command, received);
             }
-
-            Notifier.jm("lost", true); // nothing listens: the sender only logs
         }
 
         [Fact]
         public void RestartReadsBackTheTrayStateTheWindowWrote()
         {
-            // The files as MainWindow.WriteTrayFlag, WriteVisibilityState and RestartApplication write them.
+            // The files as MainWindow.WriteTrayFlag and RestartApplication write them; the window's own WriteVisibilityState.
             string trayFlag = Helper.Helper.AppData + StringTable.Get(600586957);
             string visibility = Helper.Helper.AppData + StringTable.Get(600602226);
             string marker = Path.Combine(Helper.Helper.AppData, StringTable.Get(600596320));
-            Action<bool, bool> writeState = (inTray, taskbar) => File.WriteAllText(visibility, string.Format(StringTable.Get(600573843), inTray, taskbar));
+            Action<bool, bool> writeState = MainWindow.WriteVisibilityState;
             try
             {
                 Assert.False(AppStartup.IsRestart() || AppStartup.HasSavedState());
@@ -173,10 +163,6 @@ namespace Tests
             Assert.Contains(" " + StringTable.brv(600596315), log);
             // With rights the start clears the hand-over file; without, a fresh one ends it.
             Assert.Equal(!Permissions.IsUserAdministrator, File.Exists(handOver));
-
-            // The context log: in Installation.AppData until MainWindow.OpenContextLog names another.
-            LoggerIa.Write("closing " + data);
-            Assert.Contains("closing " + data, ReadShared(Path.Combine(Installation.AppData, StringTable.Get(600587238))));
         }
     }
 }

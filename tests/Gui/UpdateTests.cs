@@ -28,10 +28,10 @@ namespace Tests
     public UpdateTests()
     {
       Environment.SetEnvironmentVariable("SECURITY_DATA", data);
-      foreach (string folder in new[] { "source", "defs" })
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "definitions", Savapi.DefinitionsFileName), Path.Combine(Directory.CreateDirectory(Path.Combine(data, folder)).FullName, Savapi.DefinitionsFileName));
+      File.Copy(Shipped, Path.Combine(Directory.CreateDirectory(Path.Combine(data, "source")).FullName, Savapi.DefinitionsFileName));
       int port = TestSetup.FreePort();
-      File.WriteAllLines(SavapiHelper.SettingsPath, new[] { EngineHost.PortKey + "=" + port, "UpdateSource=" + Path.Combine(data, "source"), "DefinitionsFolder=" + Path.Combine(data, "defs") });
+      // No DefinitionsFolder: the program's updater and the service's engine share the data folder's.
+      File.WriteAllLines(SavapiHelper.SettingsPath, new[] { EngineHost.PortKey + "=" + port, "UpdateSource=" + Path.Combine(data, "source") });
       engine.InitializeEngine(true);
       engine.Connect(string.Empty);
       engine.ConnectHost();
@@ -51,6 +51,8 @@ namespace Tests
       Environment.SetEnvironmentVariable("SECURITY_DATA", TestSetup.DataFolder);
     }
 
+    private static string Shipped => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "definitions", Savapi.DefinitionsFileName);
+
     private static void OnServiceUpdateResult(bool e) => Global.Proxy?.NotifyServiceUpdateResult(e);
 
     private static void Update()
@@ -65,6 +67,7 @@ namespace Tests
     {
       string version = proxy.DefinitionsVersion;
       Assert.Equal(engine.DefinitionsVersion, version);
+      string shipped = File.ReadAllText(Shipped);
       File.AppendAllText(Path.Combine(data, "source", Savapi.DefinitionsFileName), new string('0', 64) + " Other-Threat\n");
       DateTime before = DateTime.Now;
 
@@ -74,6 +77,8 @@ namespace Tests
       Assert.True(SpinWait.SpinUntil(() => reloads == 1, 10000));
       Assert.NotEqual(version, proxy.DefinitionsVersion);
       Assert.Equal(engine.DefinitionsVersion, proxy.DefinitionsVersion);
+      // Not into the program's own folder, which the service (built elsewhere) never reads.
+      Assert.Equal(shipped, File.ReadAllText(Shipped));
       Assert.InRange(new SavapiOptions().UpdateDate, before, DateTime.Now);
       // The options the window holds from before the update show the new time too (UpdateStatusView).
       Assert.Equal(new SavapiOptions().UpdateDate, Global.Settings.UpdateDate);
@@ -92,10 +97,9 @@ namespace Tests
       Assert.Equal(0, reloads);
       Assert.Equal(version, proxy.DefinitionsVersion);
       Assert.InRange(Global.Settings.UpdateDate, before, DateTime.Now);
-      // As MainWindow.ReloadOptions: the options asked for again, then the last result read from them.
+      // As MainWindow.ReloadOptions: the options asked for again hold the last result.
       proxy.GetOptions();
-      Global.UpdateResult = Global.Settings.LastUpdateResult;
-      Assert.Equal(UpdateResult.DefinitionsUpdated, Global.UpdateResult);
+      Assert.Equal(UpdateResult.DefinitionsUpdated, Global.Settings.LastUpdateResult);
     }
   }
 }

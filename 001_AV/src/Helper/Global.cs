@@ -10,7 +10,7 @@ namespace Helper
         /// <summary>The link to the service; set by CreateProxy at once, connected later.</summary>
         public static ServiceProxy Proxy { get; set; }
 
-        /// <summary>The engine options; loaded once the service has answered GetOptions.</summary>
+        /// <summary>The engine options: read from the settings file by CreateProxy, read again once the service has answered GetOptions.</summary>
         public static SavapiOptions Settings { get; set; }
 
         public static bool SettingsLoaded { get; set; }
@@ -32,6 +32,7 @@ namespace Helper
         /// </summary>
         public static bool CreateProxy(Action<string> engineMessage, Action optionsLoaded, bool unused)
         {
+            Settings = new SavapiOptions();
             Proxy = new ServiceProxy(engineMessage, () =>
             {
                 Settings = new SavapiOptions();

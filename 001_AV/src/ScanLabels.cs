@@ -329,6 +329,22 @@ public static class ScanLabels
 		}
 	}
 
+	/// <summary>The label of the scan types GetScanTypeLabel labels, the name of the others.</summary>
+	public static string GetScanTypeText(AvSrvEngine.ScanTypes scanType)
+	{
+		switch (scanType)
+		{
+			case AvSrvEngine.ScanTypes.Active:
+			case AvSrvEngine.ScanTypes.Full:
+			case AvSrvEngine.ScanTypes.HyperScan:
+			case AvSrvEngine.ScanTypes.CuredArea:
+			case AvSrvEngine.ScanTypes.UserDefine:
+				return GetScanTypeLabel(scanType);
+			default:
+				return scanType.ToString();
+		}
+	}
+
 	/// <summary>
 	/// Перевести доступные действия в строку
 	/// </summary>

@@ -42,9 +42,9 @@ internal sealed class TempFolderScanTask : ScanTaskBase
     /// </summary>
     public override bool ScanObjects()
     {
-        // This scans the "AppData" subfolder inside LocalApplicationData, not LocalApplicationData
-        // itself. If that subfolder is missing, the method returns true and nothing is collected.
-        var localAppData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "AppData");
+        // The user's AppData folder. If it is missing, the method returns true and nothing is
+        // collected.
+        var localAppData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "AppData");
         if (!Directory.Exists(localAppData)) return true;
         try
         {

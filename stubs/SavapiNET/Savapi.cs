@@ -50,7 +50,7 @@ namespace SavapiNET
       if (entries.Count == 0)
         throw new SavapiException(Status.E_CORRUPT_DB);
       definitions = entries;
-      DefinitionsVersion = $"{entries.Count}.{Hash(data).Substring(0, 8)}";
+      DefinitionsVersion = $"{entries.Count}.{Hash(new MemoryStream(data)).Substring(0, 8)}";
       IsInitialized = true;
     }
 
@@ -74,10 +74,11 @@ namespace SavapiNET
       Dictionary<string, string> current = definitions;
       if (!IsInitialized || current == null)
         throw new SavapiException(Status.E_NOT_INITIALIZED);
-      return current.TryGetValue(Hash(File.ReadAllBytes(path)), out string name) ? name : null;
+      using (FileStream file = File.OpenRead(path))
+        return current.TryGetValue(Hash(file), out string name) ? name : null;
     }
 
-    private static string Hash(byte[] data)
+    private static string Hash(Stream data)
     {
       using (SHA256 sha = SHA256.Create())
         return BitConverter.ToString(sha.ComputeHash(data)).Replace("-", string.Empty).ToLowerInvariant();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -28,6 +29,7 @@ namespace Tests
     {
         public const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
         public const string Suspicious = "a copied program";
+        public const string Trojan = "a trojan";
         public readonly string Data = Path.Combine(Path.GetTempPath(), "scan-" + Guid.NewGuid().ToString("N"));
         public readonly ServiceProxy Proxy = new ServiceProxy(null, null);
         private readonly AvServiceEng engine = new AvServiceEng();
@@ -39,6 +41,8 @@ namespace Tests
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "definitions", Savapi.DefinitionsFileName), Path.Combine(defs, Savapi.DefinitionsFileName));
             string hash = BitConverter.ToString(SHA256.Create().ComputeHash(Encoding.ASCII.GetBytes(Suspicious))).Replace("-", string.Empty);
             File.AppendAllText(Path.Combine(defs, Savapi.DefinitionsFileName), hash + " suspicious.Test.pe-copy\n");
+            hash = BitConverter.ToString(SHA256.Create().ComputeHash(Encoding.ASCII.GetBytes(Trojan))).Replace("-", string.Empty);
+            File.AppendAllText(Path.Combine(defs, Savapi.DefinitionsFileName), hash + " Trojan.Test.A\n");
             int port = TestSetup.FreePort();
             File.WriteAllLines(SavapiHelper.SettingsPath, new[] { "ServicePort=" + port, "DefinitionsFolder=" + defs });
             engine.InitializeEngine(false);
@@ -85,7 +89,7 @@ namespace Tests
                 string path = Path.Combine(folder, file);
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
                 string name = Path.GetFileName(file);
-                File.WriteAllText(path, name.StartsWith("eicar") ? ScanEngine.Eicar : name.StartsWith("copy") ? ScanEngine.Suspicious : "clean " + file, Encoding.ASCII);
+                File.WriteAllText(path, name.StartsWith("eicar") ? ScanEngine.Eicar : name.StartsWith("copy") ? ScanEngine.Suspicious : name.StartsWith("trojan") ? ScanEngine.Trojan : "clean " + file, Encoding.ASCII);
             }
             return folder;
         }
@@ -104,8 +108,19 @@ namespace Tests
         {
             Assert.True(engine.Proxy.IsValidForScan);
             string folder = Folder("eicar.com", "a.txt", "sub/copy.exe", "sub/b.txt");
+            // Records older than their retention, which the scan applies.
+            QuarantineStore store = new QuarantineStore();
+            string old = Path.Combine(Folder("old.bin"), "old.bin");
+            store.Add(new FileStatusData(old, "Old"));
+            string oldRecord = Directory.GetFiles(store.Folder, "*.txt").Single(f => File.ReadAllLines(f)[0] == old);
+            File.WriteAllLines(oldRecord, new[] { old, "Old", DateTime.Now.AddDays(-6).ToString("o") });
+            Global.Settings.DaysToKeepQuarantinedItems = 5;
+            new History(Global.Settings.HistoryDirectory).Add(new HistoryFile { Date = DateTime.Now.AddDays(-Global.Settings.DaysToKeepHistoryItems - 1), ScanType = ScanTypes.Quick });
 
             HistoryFile record = Scan(folder).Record;
+
+            Assert.False(File.Exists(oldRecord));
+            Assert.DoesNotContain(new History(Global.Settings.HistoryDirectory).Items, r => r.ScanType == ScanTypes.Quick && r.Date < DateTime.Now.AddDays(-Global.Settings.DaysToKeepHistoryItems));
 
             Assert.Equal(4, record.FilesScanned);
             FileStatusData eicar = record.Detections.Single(d => d.MalwareInfo.Name == "EICAR-Test-File");
@@ -149,8 +164,15 @@ namespace Tests
         }
 
         [Fact]
-        public void AnAbortedScanStopsAndARefusedOneScansNothing()
+        public void AnAbortedScanStopsAndAFailedFileOrARefusedScanCountsNothing()
         {
+            // A file gone when its turn comes could not be scanned: it is not counted.
+            string failing = Folder("1.txt", "2.txt");
+            ProgressChangedEventHandler delete = (s, e) => Array.ForEach(Directory.GetFiles(failing), File.Delete);
+            worker.ProgressChanged += delete;
+            Assert.Equal(1, Scan(failing).Record.FilesScanned);
+            worker.ProgressChanged -= delete;
+
             string folder = Folder("1.txt", "2.txt", "3.txt", "4.txt");
             worker.ProgressChanged += (s, e) => Global.Proxy.AbortScan();
 
@@ -186,39 +208,50 @@ namespace Tests
         }
 
         [Fact]
-        public void TempFolderScanTaskCollectsBelowTheTopTwoLevelsAndStopsOnCancel()
+        public void TempFolderScanTaskCollectsFromTheUserAppDataBelowItsTopTwoLevelsAndStopsOnCancel()
         {
             string home = Folder("AppData/top.txt", "AppData/L1/one.txt", "AppData/L1/L2/two.txt", "AppData/L1/L2/L3/three.txt", "AppData/L1/EpicGames/L2/epic.txt", "AppData/L1/L2/FileZilla/zilla.txt");
-            string xdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
-            try
+            // Mono reads the user profile from HOME once, at its start: the task runs in Mono's C# shell with this HOME.
+            string script = Path.Combine(engine.Data, Guid.NewGuid().ToString("N") + ".cs");
+            File.WriteAllText(script, "var worker = new System.ComponentModel.BackgroundWorker { WorkerSupportsCancellation = true };\n" +
+                "foreach (bool cancel in new[] { false, true }) { if (cancel) worker.CancelAsync(); var task = new Helper.ScanRunner(worker).CreateTask(new Helper.ScanType(AvSrvEngine.ScanTypes.CuredArea), AvSrvEngine.RunTypes.RunBySchedule);\n" +
+                "Console.WriteLine(task.ScanType + \" \" + task.ScanObjects() + \" \" + string.Join(\",\", task.FileCollector.Select(System.IO.Path.GetFileName).OrderBy(f => f))); }\n");
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            var info = new ProcessStartInfo("csharp", $"-r:\"{Path.Combine(bin, "AV.exe")}\" -r:\"{Path.Combine(bin, "AvSrvEngine.dll")}\" \"{script}\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            info.EnvironmentVariables["HOME"] = home;
+            using (Process shell = Process.Start(info))
             {
-                ScanTaskBase task = new ScanRunner(worker).CreateTask(new ScanType(ScanTypes.CuredArea), RunTypes.RunBySchedule);
-                Assert.Equal(ScanTaskBase.TaskKind.CuredArea, task.ScanType);
-                Assert.True(task.ScanObjects());
-                Assert.Equal(new[] { "three.txt", "two.txt" }, task.FileCollector.Select(Path.GetFileName).OrderBy(f => f));
-
-                worker.CancelAsync();
-                task = new ScanRunner(worker).CreateTask(new ScanType(ScanTypes.CuredArea), RunTypes.RunBySchedule);
-                Assert.True(task.ScanObjects());
-                Assert.Empty(task.FileCollector);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", xdg);
+                string output = shell.StandardOutput.ReadToEnd();
+                Assert.True(shell.WaitForExit(60000));
+                Assert.Equal(new[] { "CuredArea True three.txt,two.txt", "CuredArea True " }, output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
             }
         }
 
         [Fact]
         public void QuarantineAndHistoryPanelsListWhatAScanLeft()
         {
-            FileStatusData detection = Scan(Folder("eicar.com")).Record.Detections.Single();
+            FileStatusData detection = Scan(Folder("trojan.exe")).Record.Detections.Single();
             AV.Screens.Quarantine quarantine = new AV.Screens.Quarantine();
             quarantine.ReloadItems();
-            Assert.Contains(quarantine.Controls[0].Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()), c => c.Text.StartsWith(detection.FileDetails.Name) && c.Text.EndsWith(ScanLabels.GetCleanActionLabel(detection.Action)));
+            // Labelled by the threat's type, as in the scan's results.
+            string labels = ScanLabels.LocalizeStatusText(detection.MalwareInfo.Type) + "  " + ScanLabels.GetSeverityLabel(detection.MalwareInfo.Type);
+            Assert.Equal(StringResources.GetLocalizedString443(), ScanLabels.LocalizeStatusText(detection.MalwareInfo.Type));
+            Assert.Contains(quarantine.Controls[0].Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()), c => c.Text.StartsWith(detection.FileDetails.Name) && c.Text.Contains(labels) && c.Text.EndsWith(ScanLabels.GetCleanActionLabel(detection.Action)));
             AV.Screens.History history = new AV.Screens.History();
             history.RefreshContent();
             Assert.Equal(new History(Global.Settings.HistoryDirectory).Items.Count, history.Controls[0].Controls[1].Controls.Count);
+        }
+
+        [Fact]
+        public void QuarantineOpenedFromHomeAfterAHandOverShowsTheStore()
+        {
+            List<FileStatusData> detections = Scan(Folder("eicar1.com", "eicar2.com")).Record.Detections;
+            AV.Screens.Quarantine quarantine = new AV.Screens.Quarantine();
+            // As a scan result hands over its set (MainWindow.ShowQuarantineItems), then as Home opens the screen.
+            quarantine.SetItems(new HashSet<FileStatusData> { detections[0] });
+            Assert.Single(quarantine.Controls[0].Controls[1].Controls);
+            quarantine.RefreshContent();
+            Assert.Equal(new QuarantineStore().Items.Count, quarantine.Controls[0].Controls[1].Controls.Count);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using AvSrvEngine;
 
 namespace Helper
@@ -114,14 +115,25 @@ namespace Helper
             AlwaysAllowed allowed = AlwaysAllowed.Load(null);
             QuarantineStore quarantine = new QuarantineStore();
             string quarantineFolder = quarantine.Folder.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-            List<string> files = task.FileCollector.FindAll(f => !allowed.IsExcluded(f) && !f.StartsWith(quarantineFolder, StringComparison.OrdinalIgnoreCase));
+            // The scan types' folders may lie inside each other (%TEMP% in LocalApplicationData): each file once.
+            List<string> files = task.FileCollector.Distinct(StringComparer.OrdinalIgnoreCase).Where(f => !allowed.IsExcluded(f) && !f.StartsWith(quarantineFolder, StringComparison.OrdinalIgnoreCase)).ToList();
             foreach (string file in files)
             {
                 if (worker.CancellationPending || Global.Proxy.ScanAborted)
                 {
                     break;
                 }
-                string threat = Global.Proxy.ScanFile(file);
+                string threat;
+                try
+                {
+                    threat = Global.Proxy.ScanFile(file);
+                }
+                catch (IOException ex)
+                {
+                    // A file the engine could not scan is not counted as scanned.
+                    Logger.AppendLine(file + ": " + ex.Message, "ScanRunner", true);
+                    continue;
+                }
                 if (Global.Proxy.ScanAborted)
                 {
                     break;
@@ -133,7 +145,11 @@ namespace Helper
                     Record.Detections.Add(Clean(file, threat, quarantine));
                 }
             }
-            new History(Global.Settings.HistoryDirectory).Add(Record);
+            // Records that passed their retention since it was set go now.
+            History history = new History(Global.Settings.HistoryDirectory);
+            history.ApplyRetention(Global.Settings.DaysToKeepHistoryItems);
+            quarantine.RemoveOlderThan(Global.Settings.DaysToKeepQuarantinedItems);
+            history.Add(Record);
             return true;
         }
 

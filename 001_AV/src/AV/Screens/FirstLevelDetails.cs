@@ -21,7 +21,7 @@ namespace AV.Screens
 		public override void RefreshContent()
 		{
 			HistoryFile record = OwnerWindow.GetHistoryFile();
-			HeaderLabel.Text = string.Join("\n", record.Date.ToString("g"), record.ScanType, record.FilesScanned);
+			HeaderLabel.Text = string.Join("\n", record.Date.ToString("g"), ScanLabels.GetScanTypeText(record.ScanType), record.FilesScanned);
 			ShowDetections(record.Detections);
 		}
 	}

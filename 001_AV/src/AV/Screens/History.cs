@@ -6,7 +6,7 @@ namespace AV.Screens
 	/// <summary>
 	/// The scan history, newest first: a record opens its detections (FirstLevelDetails, through
 	/// MainWindow.SetHistoryFile); and the history retention dialog, whose setting is applied when it
-	/// is saved.
+	/// is saved (and by each scan, ScanRunner.Run).
 	/// </summary>
 	public sealed class History : ContentPanelBase
 	{
@@ -23,7 +23,7 @@ namespace AV.Screens
 			records.Controls.Clear();
 			foreach (HistoryFile record in new global::History(Global.Settings.HistoryDirectory).Items)
 			{
-				AddLink(string.Join("  ", record.Date.ToString("g"), record.ScanType, record.FilesScanned, record.Detections.Count), () => ShowRecord(record), records);
+				AddLink(string.Join("  ", record.Date.ToString("g"), ScanLabels.GetScanTypeText(record.ScanType), record.FilesScanned, record.Detections.Count), () => ShowRecord(record), records);
 			}
 		}
 

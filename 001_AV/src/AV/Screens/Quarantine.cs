@@ -8,14 +8,13 @@ namespace AV.Screens
 	/// <summary>
 	/// The quarantined files: all of them from the store (ReloadItems), or the set a scan result
 	/// hands over (SetItems, through MainWindow.ShowQuarantineItems) with the way back to that
-	/// result; and the quarantine retention dialog, whose setting is applied when it is saved.
+	/// result; and the quarantine retention dialog, whose setting is applied when it is saved (and
+	/// by each scan, ScanRunner.Run).
 	/// </summary>
 	public sealed class Quarantine : DetectionsPanel
 	{
 		private readonly LinkLabel backLink;
-		private List<FileStatusData> items = new List<FileStatusData>();
 		private MainWindow.PanelId returnPanel;
-		private bool handedOver;
 
 		public Quarantine()
 		{
@@ -25,26 +24,27 @@ namespace AV.Screens
 
 		public void ReloadItems()
 		{
-			backLink.Visible = handedOver = false;
 			RefreshContent();
 		}
 
+		/// <summary>Shows the handed-over set with the way back; only this opening shows it.</summary>
 		public void SetItems(HashSet<FileStatusData> e)
 		{
-			items = new List<FileStatusData>(e);
-			returnPanel = MainWindow.GetCurrentPanel();
+			returnPanel = MainWindow?.GetCurrentPanel() ?? MainWindow.PanelId.None;
 			backLink.Text = returnPanel.ToString();
-			backLink.Visible = handedOver = true;
-			RefreshContent();
+			backLink.Visible = true;
+			ShowItems(new List<FileStatusData>(e));
 		}
 
-		/// <summary>Reads the store again, unless a handed-over set is shown.</summary>
+		/// <summary>Any other opening: the whole store, without the back link.</summary>
 		public override void RefreshContent()
 		{
-			if (!handedOver)
-			{
-				items = new QuarantineStore().Items;
-			}
+			backLink.Visible = false;
+			ShowItems(new QuarantineStore().Items);
+		}
+
+		private void ShowItems(List<FileStatusData> items)
+		{
 			HeaderLabel.Text = items.Count.ToString();
 			ShowDetections(items);
 		}

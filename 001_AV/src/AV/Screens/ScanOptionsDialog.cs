@@ -31,10 +31,10 @@ namespace AV.Screens
 			Controls.Add(column);
 			foreach (ScanTypes type in new[] { ScanTypes.Quick, ScanTypes.Recommended, ScanTypes.Full, ScanTypes.CuredArea })
 			{
-				AddButton(type.ToString(), () => StartScan(new Helper.ScanType(type), RunTypes.RunByUser));
+				AddButton(ScanLabels.GetScanTypeText(type), () => StartScan(new Helper.ScanType(type), RunTypes.RunByUser));
 			}
 			// The folder list the settings panel edits, scanned as a scan command with its id.
-			AddButton(ScanTypes.UserDefine.ToString(), () => StartScan(new Helper.ScanType(ScanTypes.UserDefine, Settings.FolderListId), RunTypes.DefinedTouchedFolders));
+			AddButton(ScanLabels.GetScanTypeText(ScanTypes.UserDefine), () => StartScan(new Helper.ScanType(ScanTypes.UserDefine, Settings.FolderListId), RunTypes.DefinedTouchedFolders));
 			AddButton(ScanTypes.Custom.ToString(), ScanFolder);
 			if (productOptions)
 			{

@@ -44,10 +44,17 @@ namespace AV.Screens
 			{
 				return;
 			}
+			// No engine: no scan; back to the screen the scan was started from.
+			if (!MainWindow.EnsureEngineConnected())
+			{
+				MainWindow.PanelId from = MainWindow.GetCurrentPanel();
+				MainWindow.NavigateToPanel(from == MainWindow.PanelId.None || from == MainWindow.PanelId.ScanProgress ? MainWindow.PanelId.Home : from, null, false);
+				return;
+			}
 			request = scanType;
 			this.runType = runType;
 			runner = new ScanRunner(worker);
-			typeLabel.Text = scanType.Type.ToString();
+			typeLabel.Text = ScanLabels.GetScanTypeText(scanType.Type);
 			progressBar.Value = 0;
 			fileLabel.Text = string.Empty;
 			MainWindow.SetTaskRunning(true);

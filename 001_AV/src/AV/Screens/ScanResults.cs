@@ -24,7 +24,7 @@ namespace AV.Screens
 		public void ShowResults()
 		{
 			HistoryFile record = MainWindow?.GetHistoryFile();
-			HeaderLabel.Text = record == null ? string.Empty : string.Join("\n", record.Date.ToString("g"), record.ScanType, record.FilesScanned, record.Detections.Count);
+			HeaderLabel.Text = record == null ? string.Empty : string.Join("\n", record.Date.ToString("g"), ScanLabels.GetScanTypeText(record.ScanType), record.FilesScanned, record.Detections.Count);
 			ShowDetections(record == null ? new List<FileStatusData>() : record.Detections);
 		}
 

@@ -33,6 +33,13 @@ namespace AV.Screens.Buttons
         public void TextFont(Font font) { Font = font; }
         public void cil(Font font) { TextFont(font); }
 
+        /// <summary>A click checks the option and never unchecks it; the handlers clear the others.</summary>
+        protected override void OnClick(System.EventArgs e)
+        {
+            base.OnClick(e);
+            Checked = true;
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             OnPaintBackground(e);

@@ -61,11 +61,12 @@ namespace AvSrvEngine
         if (folder != null)
           return folder;
         folder = Path.Combine(DataFolder, "definitions");
+        string target = Path.Combine(folder, Savapi.DefinitionsFileName);
         string shipped = Path.Combine(MotifLibFolder, "definitions", Savapi.DefinitionsFileName);
-        if (!File.Exists(Path.Combine(folder, Savapi.DefinitionsFileName)) && File.Exists(shipped))
+        if (!File.Exists(target) && File.Exists(shipped))
         {
           Directory.CreateDirectory(folder);
-          File.Copy(shipped, Path.Combine(folder, Savapi.DefinitionsFileName));
+          File.Copy(shipped, target);
         }
         return folder;
       }

@@ -41,8 +41,8 @@ namespace Helper
                 foreach (string record in Directory.GetFiles(Folder, "*.txt"))
                 {
                     string[] lines = File.ReadAllLines(record);
-                    // The type as ScanRunner gives it, so the labels are those of the scan's results.
-                    items.Add(new FileStatusData(lines[0], lines[1]) { Action = SavapiHelper.CleanAction.QuarantineFile, MalwareInfo = { Type = lines[1].Split('.')[0] } });
+                    // The type ScanRunner gives it, so the labels are those of the scan's results.
+                    items.Add(new FileStatusData(lines[0], lines[1]) { Action = SavapiHelper.CleanAction.QuarantineFile, MalwareInfo = { Type = ScanRunner.ThreatType(lines[1]) } });
                 }
                 return items;
             }

@@ -153,6 +153,9 @@ namespace Helper
             return true;
         }
 
+        /// <summary>The type of a threat: its name's first part.</summary>
+        internal static string ThreatType(string threat) => threat.Split('.')[0];
+
         /// <summary>
         /// The detection of a file: its type is the threat name's first part, its action quarantine
         /// unless ApplyMalwareCleanAction sets another; the action is carried out.
@@ -160,7 +163,7 @@ namespace Helper
         private static FileStatusData Clean(string file, string threat, QuarantineStore quarantine)
         {
             FileStatusData detection = new FileStatusData(file, threat) { Action = SavapiHelper.CleanAction.QuarantineFile };
-            detection.MalwareInfo.Type = threat.Split('.')[0];
+            detection.MalwareInfo.Type = ThreatType(threat);
             ScanLabels.ApplyMalwareCleanAction(detection);
             try
             {

@@ -116,7 +116,7 @@ namespace Tests
     }
 
     [Fact]
-    public void ConnectExceptionEndsStartUp()
+    public void ConnectExceptionsAreRetriedAndStartUpGoesOn()
     {
       // A data folder below a plain file cannot be made, so Connect throws on the licence path.
       string blocker = Path.Combine(data, "file");
@@ -126,13 +126,14 @@ namespace Tests
       info.EnvironmentVariables["SECURITY_DATA"] = Path.Combine(blocker, "data");
       using (Process service = Process.Start(info))
       {
-        // No Enter is ever pressed: a start that went on would stop at the end of input.
+        // No Enter is ever pressed: the start that goes on stops at the end of input.
         service.StandardInput.Close();
         string output = service.StandardOutput.ReadToEnd();
         Assert.True(service.WaitForExit(20000));
-        Assert.Contains("Exception in service connecting process", output);
-        Assert.Contains("Catch exception", output);
-        Assert.DoesNotContain("Stop the service by pressing Enter", output);
+        Assert.Equal(3, output.Split(new[] { "Exception in service connecting process" }, StringSplitOptions.None).Length - 1);
+        Assert.Contains("Service. isConnected= False", output);
+        Assert.DoesNotContain("Catch exception", output);
+        Assert.Contains("Stop the service by pressing Enter", output);
       }
     }
 

@@ -47,13 +47,14 @@ public sealed class AntivirusService : ServiceBase
         InitializeComponent();
         try
         {
-            // A failure here is swallowed, which leaves _processWatcher null; OnStop then throws
-            // on Dispose, but that exception is caught and logged.
+            // A failure here is logged and leaves _processWatcher null; OnStop then throws on
+            // Dispose, but that exception is caught and logged.
             this._processWatcher = new ProcessWatcher2(Constants.AV_UPDATE_PROCESS, Constants.PRORAM_NAME_UPDATE);
             this._processWatcher.ProcessChangedEvent += this._processWatcher_ProcessChangedEvent;
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            AvServiceEng.Log.Write("Process watcher failed: " + ex, false);
         }
     }
 
@@ -76,8 +77,8 @@ public sealed class AntivirusService : ServiceBase
                 CanStop = true,
                 CanShutdown = true
             };
-            // Runs on the thread that called Main; OnStart starts initialization on a pool thread,
-            // where this setting does not apply.
+            // Applies to the thread that called Main only; OnStart turns it off again on the pool
+            // thread that runs initialization.
             DisableServiceSystemRedirection();
 
             // Mono reports UserInteractive as false in a console too (it runs services only through
@@ -147,7 +148,11 @@ public sealed class AntivirusService : ServiceBase
         // Runs in the background so OnStart returns at once; otherwise the SCM start timeout could
         // expire during retries and update waits that can last up to ten minutes each. Exceptions
         // rethrown inside the task are not observed here.
-        Task.Factory.StartNew(() => this.AvPostInitialize(args));
+        Task.Factory.StartNew(() =>
+        {
+            DisableServiceSystemRedirection();
+            this.AvPostInitialize(args);
+        });
     }
 
     /// <summary>
@@ -240,8 +245,8 @@ public sealed class AntivirusService : ServiceBase
         i = 3;
         cnt = 0;
         bool isConnected = false;
-        // Connect attempts have no delay between them. The first exception is rethrown and ends
-        // initialization without further retries.
+        // Connect attempts have no delay between them. An exception is logged and the next attempt
+        // follows.
         for (; cnt < i; cnt++)
         {
             try
@@ -253,7 +258,6 @@ public sealed class AntivirusService : ServiceBase
             catch (Exception connectException)
             {
                 AvServiceEng.Log.Write("Exception in service connecting process  = " + connectException, false);
-                throw;
             }
         }
 
@@ -344,8 +348,8 @@ public sealed class AntivirusService : ServiceBase
                 _updateIsRunning = IsProcessRunning(Constants.PRORAM_NAME_UPDATE);
                 Thread.Sleep(2000);
             }
-            // Replaces the event created in AvPostInitialize without disposing the old one.
-            // Nothing in this class ever closes these events.
+            // Replaces the event of the pass before, which is closed first.
+            _initEvent.Dispose();
             _initEvent = new ManualResetEvent(false);
 
             var updater = new Updater();

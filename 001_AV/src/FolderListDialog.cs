@@ -54,11 +54,14 @@ public sealed partial class FolderListDialog : Form {
                     n.Tag = line;
                 }
             }
+            UpdateButtonStates();
         }
 
         // Uses the final form size, so it must come after InitializeComponent; 20 gives corners
         // rounded over 20 by 20 pixels.
-        Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, Width,Height, 20, 20));
+        IntPtr region = CreateRoundRectRgn(0, 0, Width,Height, 20, 20);
+        Region = Region.FromHrgn(region);
+        RoundRegionNative.DeleteObject(region);
         addButton.ddv(AddFolder);
         saveButton.ddv(SaveFolderList);
         removeButton.ddv(RemoveSelectedFolders);
@@ -226,6 +229,7 @@ public sealed partial class FolderListDialog : Form {
             folderList.Items.Add(it);
         }
         folderList.Invalidate();
+        UpdateButtonStates();
     }
 
     private void UpdateButtonStates() {

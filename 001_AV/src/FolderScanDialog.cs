@@ -44,7 +44,9 @@ public sealed class FolderScanDialog : Form
 
         this.BackColor = panel1.BackColor = Theme.PanelBackground;
         // Rounded-corner clipping is based on the size that InitializeComponent sets.
-        this.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+        IntPtr region = CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+        this.Region = Region.FromHrgn(region);
+        RoundRegionNative.DeleteObject(region);
         
         //Blacklabel 全局变量
         label3.Text = Setup.LabelSetup.LabelName;

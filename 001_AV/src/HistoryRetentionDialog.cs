@@ -52,7 +52,9 @@ public sealed class HistoryRetentionDialog : Form
 
         // Clips the borderless window to rounded corners of radius 20; it uses the size after
         // InitializeComponent, so resizing later would leave the old shape.
-        this.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.Width, this.Height, 20, 20));
+        IntPtr region = CreateRoundRectRgn(0, 0, this.Width, this.Height, 20, 20);
+        this.Region = Region.FromHrgn(region);
+        RoundRegionNative.DeleteObject(region);
 
         //Save
         btnyes.Upgrade(new RoundButton.ButtonMethod(btnSave_Click));
@@ -108,9 +110,9 @@ public sealed class HistoryRetentionDialog : Form
         catch (System.Exception ex)
         {
             Helper.Logger.AppendLine(ex.ToString(), "MainWindow_ex.cs(476) ", true);
+            // Not saved: the dialog stays open, so no caller takes it for saved.
+            return;
         }
-        // Even when saving throws, the dialog still closes with Yes; the error only goes to the
-        // log.
         DialogResult = DialogResult.Yes;
     }
 

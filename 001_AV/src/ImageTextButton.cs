@@ -274,9 +274,8 @@ public sealed class ImageTextButton : PictureBox
 	protected override void OnMouseEnter(System.EventArgs e)
 	{
 		base.OnMouseEnter(e);
-        if (this.Enabled) {
-			// The hover image is used even when it is null, which would show no image while the
-			// pointer is over the control.
+        // Without a hover image the image on show stays.
+        if (this.Enabled && HoverImage != null) {
 			this.Image = HoverImage;
 		}
 		isHovered = true;
@@ -348,7 +347,7 @@ public sealed class ImageTextButton : PictureBox
 			return;
 		}
         if (this.Enabled) {
-			this.Image = NormalImage;
+			this.Image = isChecked ? CheckedImage : NormalImage;
 		} else {
             // Without a disabled image the normal image is used, so disabled state then shows only
             // through the text colour.

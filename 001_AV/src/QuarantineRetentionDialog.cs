@@ -43,7 +43,9 @@ public sealed partial class QuarantineRetentionDialog : Form
 
 		// The window region is cut to rounded corners from the current size, so it must run after
 		// InitializeComponent has set the size.
-		this.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.Width, this.Height, 20, 20));
+		IntPtr region = CreateRoundRectRgn(0, 0, this.Width, this.Height, 20, 20);
+		this.Region = Region.FromHrgn(region);
+		RoundRegionNative.DeleteObject(region);
 
 		this.okButton.SetClickAction(this.OnOkClicked);
 		this.cancelButton.SetClickAction(this.OnCancelClicked);
@@ -110,9 +112,10 @@ public sealed partial class QuarantineRetentionDialog : Form
 		}
 		catch (Exception e)
 		{
-			// Failures are logged and not shown; the dialog still closes with Yes even if saving
-			// or notifying failed.
+			// Failures are logged and not shown; the dialog stays open, so no caller takes it for
+			// saved.
 			Helper.Logger.AppendLine(e.ToString(), StringTable.GetString(600577500), true);
+			return;
 		}
 
 		this.DialogResult = DialogResult.Yes;

@@ -293,9 +293,9 @@ public static class ScanLabels
         if (result.MalwareInfo.Type == "suspicious" && result.MalwareInfo.Name.EndsWith(".pe-copy"))
         {
             var path = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-            // On a 64-bit process the folder ends with " (x86)", so removing the last 6 characters
-            // leaves the shared prefix of both Program Files folders. For example "C:\Program
-            // Files (x86)" becomes "C:\Program Files".
+            // In a 32-bit process on 64-bit Windows the folder ends with " (x86)", so removing the
+            // last 6 characters leaves the shared prefix of both Program Files folders. For example
+            // "C:\Program Files (x86)" becomes "C:\Program Files".
             if (path.EndsWith("x86)"))
                 path = path.Remove(path.Length - 6);
 

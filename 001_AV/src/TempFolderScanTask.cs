@@ -52,8 +52,8 @@ internal sealed class TempFolderScanTask : ScanTaskBase
             // added. DirExplore collects only from the levels below those.
             foreach (var path in Directory.GetDirectories(localAppData))
             {
-                // Cancelling still returns true. Any exception, such as a folder that cannot be
-                // read, stops the whole walk and returns false.
+                // Cancelling still returns true. A folder that cannot be read is skipped by
+                // DirExplore; any other exception stops the whole walk and returns false.
                 if (ScanControl.CancellationPending) return true;
                 DirExplore(path);
             }
@@ -79,7 +79,16 @@ internal sealed class TempFolderScanTask : ScanTaskBase
     /// <param name="obj">Путь для сканрования</param>
     private void DirExplore(string obj)
     {
-        var dirs = Directory.GetDirectories(obj);
+        string[] dirs;
+        try
+        {
+            dirs = Directory.GetDirectories(obj);
+        }
+        catch (Exception)
+        {
+            // A folder that cannot be listed is skipped and the walk goes on.
+            return;
+        }
         foreach (var s in dirs)
         {
             if (ScanControl.CancellationPending) break;
@@ -87,7 +96,15 @@ internal sealed class TempFolderScanTask : ScanTaskBase
             // with every folder beneath them.
             if (!s.Contains("EpicGames") && !s.Contains("FileZilla"))
             {
-                var files = Directory.GetFiles(s);
+                string[] files;
+                try
+                {
+                    files = Directory.GetFiles(s);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
                 foreach (var t in files)
                 {
                     // This break leaves only the file loop. The recursive call that follows still

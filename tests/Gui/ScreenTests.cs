@@ -35,6 +35,17 @@ namespace Tests
         private static CheckBox Box(Control panel, string text) => All(panel).OfType<CheckBox>().Single(c => c.Text == text);
 
         [Fact]
+        public void ImageButtonWithoutAHoverImageKeepsItsImageUnderThePointer()
+        {
+            using (ImageTextButton button = new ImageTextButton { NormalImage = new System.Drawing.Bitmap(1, 1) })
+            {
+                button.Image = button.NormalImage;
+                typeof(ImageTextButton).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+                Assert.Same(button.NormalImage, button.Image);
+            }
+        }
+
+        [Fact]
         public void StatusPanelShowsTheProtectionStateOfTheSettings()
         {
             StatusPanel panel = new StatusPanel();

@@ -62,6 +62,12 @@ namespace Tests
                 // MainWindow_Shown: the start is over.
                 AppStartup.SignalReady();
                 Assert.False(AppStartup.IsRestart());
+
+                // A state file that cannot be written is given up at once, not retried on the window's thread.
+                File.Delete(visibility);
+                Directory.CreateDirectory(visibility);
+                Assert.True(System.Threading.Tasks.Task.Run(() => writeState(true, true)).Wait(5000));
+                Directory.Delete(visibility);
             }
             finally
             {

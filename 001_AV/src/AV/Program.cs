@@ -224,7 +224,8 @@ namespace AV
             var driverExists = false;
             if (dn2.Count > 0)
             {
-                var dd2 = new List<bool>();
+                // One flag per required driver: sysmon, hipsdrv, avflt.
+                var dd2 = new List<bool> { false, false, false };
                 foreach (var wm in dn2)
                 {
                     bool v11 = wm.ServiceName.Contains("sysmon");
@@ -232,15 +233,15 @@ namespace AV
                     bool v13 = wm.ServiceName.Contains("avflt");
                     if (v11)
                     {
-                        dd2.Add(v11);
+                        dd2[0] = true;
                     }
                     if (v12)
                     {
-                        dd2.Add(v12);
+                        dd2[1] = true;
                     }
                     if (v13)
                     {
-                        dd2.Add(v13);
+                        dd2[2] = true;
                     }
                     Logger.AppendLine("Service: " + wm.ServiceName + " status:" + wm.Status.ToString(), string.Empty);
                 }
@@ -401,7 +402,7 @@ namespace AV
                 Thread.Sleep(200);
               }
                     Logger.AppendLine("LicenseExpired:" + Helper.Global.LicenseExpired, string.Empty);
-                    System.Threading.Tasks.Task.Factory.StartNew(argsHolder.RunStartupTask, cancelToken)
+                    var startupTask = System.Threading.Tasks.Task.Factory.StartNew(argsHolder.RunStartupTask, cancelToken)
                     .ContinueWith(WaitForServiceAndProxy);
               if (cancelToken.IsCancellationRequested)
               {
@@ -455,7 +456,8 @@ namespace AV
                 try
                 {
                     var time2 = DateTime.Now;
-                    while (Helper.Global.Proxy == null || (Helper.Global.Proxy != null && !Helper.Global.Proxy.IsConnected && Helper.Helper.TimeoutNotExpired(time2, 60)))
+                    // Waits for the proxy while the task that creates it runs, then up to 60 s for it to connect.
+                    while ((Helper.Global.Proxy == null && !startupTask.IsCompleted) || (Helper.Global.Proxy != null && !Helper.Global.Proxy.IsConnected && Helper.Helper.TimeoutNotExpired(time2, 60)))
                     {
                       Thread.Sleep(100);
                     }
@@ -556,6 +558,7 @@ namespace AV
         Thread.Sleep(100);
         if (cancelToken.IsCancellationRequested)
           break;
+        proxyRunning = Helper.Global.CreateProxy(Proxy_EngineMessageReceived, OnOptionsLoaded, false);
       }
       Logger.AppendLine(proxyRunning.ToString(), "Proxy State");
     }

@@ -240,7 +240,9 @@ namespace AV.Screens
 			this.appCancelToken = appCancelSource.Token;
 			// The window is borderless, so its outline is clipped to a rectangle with 20-pixel
 			// rounded corners, sized from the Width and Height it has after InitializeComponent.
-			Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+			IntPtr region = CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+			Region = System.Drawing.Region.FromHrgn(region);
+			RoundRegionNative.DeleteObject(region);
 			this.SetMenuButtons(new List<ImageTextButton>
 			{
 				this.homeButton,
@@ -1051,6 +1053,7 @@ namespace AV.Screens
 			{
 			}
 			SystemEvents.SessionEnding -= this.OnSessionEnding;
+			SystemEvents.PowerModeChanged -= this.OnPowerModeChanged;
 		}
 
 		private void OnPowerModeChanged(object e, PowerModeChangedEventArgs s)
@@ -1084,7 +1087,7 @@ namespace AV.Screens
 			}
 			try
 			{
-				File.Create(text);
+				File.Create(text).Close();
 			}
 			catch (Exception ex)
 			{
@@ -1209,6 +1212,7 @@ namespace AV.Screens
 		{
 			try
 			{
+				this.toolTip?.Dispose();
 				this.toolTip = new ToolTip();
 				this.toolTip.SetToolTip(this.settingsButton, StringResources.GetLocalizedString116());
 				this.toolTip.ShowAlways = true;
@@ -1223,6 +1227,7 @@ namespace AV.Screens
 		{
 			try
 			{
+				this.toolTip?.Dispose();
 				this.toolTip = new ToolTip();
 				this.toolTip.SetToolTip(this.helpButton, StringResources.GetLocalizedString113());
 				this.toolTip.ShowAlways = true;
@@ -1237,6 +1242,7 @@ namespace AV.Screens
 		{
 			try
 			{
+				this.toolTip?.Dispose();
 				this.toolTip = new ToolTip();
 				this.toolTip.SetToolTip(this.developersButton, StringResources.GetLocalizedString115());
 				this.toolTip.ShowAlways = true;
@@ -1251,6 +1257,7 @@ namespace AV.Screens
 		{
 			try
 			{
+				this.toolTip?.Dispose();
 				this.toolTip = new ToolTip();
 				this.toolTip.SetToolTip(this.protectButton, StringResources.GetLocalizedString108());
 				this.toolTip.ShowAlways = true;
@@ -1265,6 +1272,7 @@ namespace AV.Screens
 		{
 			try
 			{
+				this.toolTip?.Dispose();
 				this.toolTip = new ToolTip();
 				this.toolTip.SetToolTip(this.homeButton, StringResources.GetLocalizedString374());
 				this.toolTip.ShowAlways = true;
@@ -1279,6 +1287,7 @@ namespace AV.Screens
 		{
 			try
 			{
+				this.toolTip?.Dispose();
 				this.toolTip = new ToolTip();
 				this.toolTip.SetToolTip(this.buyNowButton, StringResources.GetLocalizedString018());
 				this.toolTip.ShowAlways = true;
@@ -2301,8 +2310,10 @@ namespace AV.Screens
 						}
 					}
 					this.ShowFloatingBar();
-					ScanOptionsDialog optionsDialog = new ScanOptionsDialog(e, this);
-					optionsDialog.ShowDialog(this);
+					using (ScanOptionsDialog optionsDialog = new ScanOptionsDialog(e, this))
+					{
+						optionsDialog.ShowDialog(this);
+					}
 					this.Focus();
 				}
 			}
@@ -2383,8 +2394,8 @@ namespace AV.Screens
 		private void WriteTrayFlag(bool e)
 		{
 			string text = Helper.Helper.AppData + StringTable.Get(600586957);
-			// Retries every 200 ms until the write succeeds, so the caller blocks while the file
-			// stays locked.
+			// Retries every 200 ms while the file stays locked (a plain IOException), so the caller
+			// blocks until then; a missing or unwritable folder gives up at once.
 			while (true)
 			{
 				try
@@ -2392,8 +2403,12 @@ namespace AV.Screens
 					File.WriteAllText(text, Convert.ToString(e));
 					break;
 				}
+				catch (IOException ex) when (ex.GetType() == typeof(IOException))
+				{
+				}
 				catch
 				{
+					break;
 				}
 				Thread.Sleep(200);
 			}
@@ -2409,8 +2424,12 @@ namespace AV.Screens
 					File.WriteAllText(text, string.Format(StringTable.Get(600573843), e, f));
 					break;
 				}
+				catch (IOException ex) when (ex.GetType() == typeof(IOException))
+				{
+				}
 				catch
 				{
+					break;
 				}
 				Thread.Sleep(200);
 			}

@@ -18,7 +18,7 @@ namespace Tests
   // The desktop program declares namespace Savapi.NET, which would hide the engine's Savapi class.
   using Savapi = SavapiNET.Savapi;
 
-  /// <summary>The protection service (002_part) and its engine, updater and process watch.</summary>
+  /// <summary>The protection service (AvSrv) and its engine, updater and process watch.</summary>
   public class ServiceTests : IDisposable
   {
     private const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";

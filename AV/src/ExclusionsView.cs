@@ -375,10 +375,10 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		//footerLabel
 		//
 		this.footerLabel.Anchor = AnchorStyles.None;
-		this.footerLabel.Font = new Font(StringTable.brv(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		this.footerLabel.Font = new Font(StringTable.GetString(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.footerLabel.Location = new Point(260, 816);
 		this.footerLabel.Margin = new Padding(0);
-		this.footerLabel.Name = StringTable.brv(600583994);
+		this.footerLabel.Name = StringTable.GetString(600583994);
 		this.footerLabel.Size = new Size(720, 15);
 		this.footerLabel.TabIndex = (4);
 		this.footerLabel.TextAlign = ContentAlignment.MiddleCenter;
@@ -387,65 +387,65 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		//
 		this.folderBrowseHost.Anchor = AnchorStyles.None;
 		this.folderBrowseHost.Cursor = Cursors.Hand;
-		this.folderBrowseHost.Font = new Font(StringTable.brv(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		this.folderBrowseHost.Font = new Font(StringTable.GetString(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.folderBrowseHost.Location = new Point(479, 137);
 		this.folderBrowseHost.Margin = new Padding(0);
-		this.folderBrowseHost.Name = StringTable.brv(600582448);
+		this.folderBrowseHost.Name = StringTable.GetString(600582448);
 		this.folderBrowseHost.Size = new Size(100, 34);
 		this.folderBrowseHost.TabIndex = (30);
-		this.folderBrowseHost.Text = StringTable.brv(600582448);
+		this.folderBrowseHost.Text = StringTable.GetString(600582448);
 		this.folderBrowseHost.Child = folderBrowseButton;
 		//
 		//cancelHost
 		//
 		this.cancelHost.Anchor = AnchorStyles.None;
 		this.cancelHost.Cursor = Cursors.Hand;
-		this.cancelHost.Font = new Font(StringTable.brv(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		this.cancelHost.Font = new Font(StringTable.GetString(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.cancelHost.Location = new Point(368, 499);
 		this.cancelHost.Margin = new Padding(0);
-		this.cancelHost.Name = StringTable.brv(600582621);
+		this.cancelHost.Name = StringTable.GetString(600582621);
 		this.cancelHost.Size = new Size(100, 34);
 		this.cancelHost.TabIndex = (31);
-		this.cancelHost.Text = StringTable.brv(600582621);
+		this.cancelHost.Text = StringTable.GetString(600582621);
 		this.cancelHost.Child = cancelButton;
 		//
 		//addHost
 		//
 		this.addHost.Anchor = AnchorStyles.None;
 		this.addHost.Cursor = Cursors.Hand;
-		this.addHost.Font = new Font(StringTable.brv(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		this.addHost.Font = new Font(StringTable.GetString(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.addHost.Location = new Point(253, 499);
 		this.addHost.Margin = new Padding(0);
-		this.addHost.Name = StringTable.brv(600582731);
+		this.addHost.Name = StringTable.GetString(600582731);
 		this.addHost.Size = new Size(100, 34);
 		this.addHost.TabIndex = (32);
-		this.addHost.Text = StringTable.brv(600582731);
+		this.addHost.Text = StringTable.GetString(600582731);
 		this.addHost.Child = addButton;
 		//
 		//fileBrowseHost
 		//
 		this.fileBrowseHost.Anchor = AnchorStyles.None;
 		this.fileBrowseHost.Cursor = Cursors.Hand;
-		this.fileBrowseHost.Font = new Font(StringTable.brv(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		this.fileBrowseHost.Font = new Font(StringTable.GetString(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.fileBrowseHost.Location = new Point(479, 225);
 		this.fileBrowseHost.Margin = new Padding(0);
-		this.fileBrowseHost.Name = StringTable.brv(600583143);
+		this.fileBrowseHost.Name = StringTable.GetString(600583143);
 		this.fileBrowseHost.Size = new Size(100, 34);
 		this.fileBrowseHost.TabIndex = (33);
-		this.fileBrowseHost.Text = StringTable.brv(600583143);
+		this.fileBrowseHost.Text = StringTable.GetString(600583143);
 		this.fileBrowseHost.Child = fileBrowseButton;
 		//
 		//fileNameBrowseHost
 		//
 		this.fileNameBrowseHost.Anchor = AnchorStyles.None;
 		this.fileNameBrowseHost.Cursor = Cursors.Hand;
-		this.fileNameBrowseHost.Font = new Font(StringTable.brv(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		this.fileNameBrowseHost.Font = new Font(StringTable.GetString(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.fileNameBrowseHost.Location = new Point(479, 313);
 		this.fileNameBrowseHost.Margin = new Padding(0);
-		this.fileNameBrowseHost.Name = StringTable.brv(600583162);
+		this.fileNameBrowseHost.Name = StringTable.GetString(600583162);
 		this.fileNameBrowseHost.Size = new Size(100, 34);
 		this.fileNameBrowseHost.TabIndex = (34);
-		this.fileNameBrowseHost.Text = StringTable.brv(600583162);
+		this.fileNameBrowseHost.Text = StringTable.GetString(600583162);
 		this.fileNameBrowseHost.Child = fileNameBrowseButton;
 		//
 		//folderOption
@@ -453,15 +453,15 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		this.folderOption.AutoSize = true;
 		this.folderOption.BackColor = Color.Transparent;
 		this.folderOption.cil(Color.FromArgb(245, 130, 32));
-		this.folderOption.cil(new Font(StringTable.brv(600583979), 11.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0));
+		this.folderOption.cil(new Font(StringTable.GetString(600583979), 11.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0));
 		this.folderOption.Location = new Point(139, 103);
 		this.folderOption.Margin = new Padding(0);
 		this.folderOption.MinimumSize = new Size(0, 15);
-		this.folderOption.Name = StringTable.brv(600583113);
+		this.folderOption.Name = StringTable.GetString(600583113);
 		this.folderOption.Padding = new Padding(10, 0, 0, 0);
 		this.folderOption.Size = new Size(188, 24);
 		this.folderOption.TabIndex = (35);
-		this.folderOption.Text = StringTable.brv(600582945);
+		this.folderOption.Text = StringTable.GetString(600582945);
 		this.folderOption.cim(Color.FromArgb(176, 199, 213));
 		this.folderOption.UseVisualStyleBackColor = true;
 		this.folderOption.Click += new System.EventHandler(this.OnFolderOptionClick);
@@ -471,15 +471,15 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		this.fileOption.AutoSize = true;
 		this.fileOption.BackColor = Color.Transparent;
 		this.fileOption.cil(Color.FromArgb(245, 130, 32));
-		this.fileOption.cil(new Font(StringTable.brv(600583979), 11.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0));
+		this.fileOption.cil(new Font(StringTable.GetString(600583979), 11.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0));
 		this.fileOption.Location = new Point(139, 191);
 		this.fileOption.Margin = new Padding(0);
 		this.fileOption.MinimumSize = new Size(0, 15);
-		this.fileOption.Name = StringTable.brv(600582915);
+		this.fileOption.Name = StringTable.GetString(600582915);
 		this.fileOption.Padding = new Padding(10, 0, 0, 0);
 		this.fileOption.Size = new Size(282, 24);
 		this.fileOption.TabIndex = (36);
-		this.fileOption.Text = StringTable.brv(600582941);
+		this.fileOption.Text = StringTable.GetString(600582941);
 		this.fileOption.cim(Color.FromArgb(176, 199, 213));
 		this.fileOption.UseVisualStyleBackColor = true;
 		this.fileOption.Click += new System.EventHandler(this.OnFileOptionClick);
@@ -489,50 +489,50 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		this.fileNameOption.AutoSize = true;
 		this.fileNameOption.BackColor = Color.Transparent;
 		this.fileNameOption.cil(Color.FromArgb(245, 130, 32));
-		this.fileNameOption.cil(new Font(StringTable.brv(600583979), 11.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0));
+		this.fileNameOption.cil(new Font(StringTable.GetString(600583979), 11.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0));
 		this.fileNameOption.Location = new Point(139, 279);
 		this.fileNameOption.Margin = new Padding(0);
 		this.fileNameOption.MinimumSize = new Size(0, 15);
-		this.fileNameOption.Name = StringTable.brv(600582991);
+		this.fileNameOption.Name = StringTable.GetString(600582991);
 		this.fileNameOption.Padding = new Padding(10, 0, 0, 0);
 		this.fileNameOption.Size = new Size(296, 24);
 		this.fileNameOption.TabIndex = (37);
-		this.fileNameOption.Text = StringTable.brv(600585385);
+		this.fileNameOption.Text = StringTable.GetString(600585385);
 		this.fileNameOption.cim(Color.FromArgb(176, 199, 213));
 		this.fileNameOption.UseVisualStyleBackColor = true;
 		this.fileNameOption.Click += new System.EventHandler(this.OnFileNameOptionClick);
 		//
 		//folderPathHost
 		//
-		this.folderPathHost.Font = new Font(StringTable.brv(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		this.folderPathHost.Font = new Font(StringTable.GetString(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.folderPathHost.Location = new Point(139, 137);
 		this.folderPathHost.Margin = new Padding(0);
-		this.folderPathHost.Name = StringTable.brv(600585371);
+		this.folderPathHost.Name = StringTable.GetString(600585371);
 		this.folderPathHost.Size = new Size(330, 34);
 		this.folderPathHost.TabIndex = (39);
-		this.folderPathHost.Text = StringTable.brv(600585371);
+		this.folderPathHost.Text = StringTable.GetString(600585371);
 		this.folderPathHost.Child = folderPathBox;
 		//
 		//filePathHost
 		//
-		this.filePathHost.Font = new Font(StringTable.brv(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		this.filePathHost.Font = new Font(StringTable.GetString(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.filePathHost.Location = new Point(139, 225);
 		this.filePathHost.Margin = new Padding(0);
-		this.filePathHost.Name = StringTable.brv(600585454);
+		this.filePathHost.Name = StringTable.GetString(600585454);
 		this.filePathHost.Size = new Size(330, 34);
 		this.filePathHost.TabIndex = (40);
-		this.filePathHost.Text = StringTable.brv(600585454);
+		this.filePathHost.Text = StringTable.GetString(600585454);
 		this.filePathHost.Child = filePathBox;
 		//
 		//fileNameHost
 		//
-		this.fileNameHost.Font = new Font(StringTable.brv(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		this.fileNameHost.Font = new Font(StringTable.GetString(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.fileNameHost.Location = new Point(139, 313);
 		this.fileNameHost.Margin = new Padding(0);
-		this.fileNameHost.Name = StringTable.brv(600585469);
+		this.fileNameHost.Name = StringTable.GetString(600585469);
 		this.fileNameHost.Size = new Size(330, 34);
 		this.fileNameHost.TabIndex = (41);
-		this.fileNameHost.Text = StringTable.brv(600585469);
+		this.fileNameHost.Text = StringTable.GetString(600585469);
 		this.fileNameHost.Child = fileNameBox;
 		//
 		//contentPanel
@@ -552,10 +552,10 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		this.contentPanel.Controls.Add(this.folderBrowseHost);
 		this.contentPanel.Controls.Add(this.footerLabel);
 		this.contentPanel.Dock = DockStyle.Fill;
-		this.contentPanel.Font = new Font(StringTable.brv(600583979), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		this.contentPanel.Font = new Font(StringTable.GetString(600583979), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.contentPanel.Location = new Point(0, 0);
 		this.contentPanel.Margin = new Padding(0);
-		this.contentPanel.Name = StringTable.brv(600582483);
+		this.contentPanel.Name = StringTable.GetString(600582483);
 		this.contentPanel.Size = new Size(720, 600);
 		this.contentPanel.TabIndex = (42);
 		//
@@ -565,7 +565,7 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		this.logoPictureBox.Image = ((Image)(ImageResources.GetBitmapResource79()));
 		this.logoPictureBox.Location = new Point(35, 30);
 		this.logoPictureBox.Margin = new Padding(0);
-		this.logoPictureBox.Name = StringTable.brv(600582589);
+		this.logoPictureBox.Name = StringTable.GetString(600582589);
 		this.logoPictureBox.Size = new Size(116, 51);
 		this.logoPictureBox.SizeMode = PictureBoxSizeMode.StretchImage;
 		this.logoPictureBox.TabIndex = (42);
@@ -578,10 +578,10 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		this.BackColor = Color.FromArgb(240, 242, 245);
 		this.Controls.Add(this.contentPanel);
 		this.DoubleBuffered = true;
-		this.Font = new Font(StringTable.brv(600583979), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		this.Font = new Font(StringTable.GetString(600583979), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.ForeColor = Color.FromArgb(32, 44, 57);
 		this.Margin = new Padding(0);
-		this.Name = StringTable.brv(600585424);
+		this.Name = StringTable.GetString(600585424);
 		this.Size = new Size(720, 600);
 		this.contentPanel.ResumeLayout(false);
 		this.contentPanel.PerformLayout();

@@ -46,7 +46,7 @@ public sealed partial class FolderListDialog {
         closeButton.IsChecked = false;
         closeButton.Location = new Point(371, 5);
         closeButton.Margin = new Padding(0);
-        closeButton.Name = StringTable.brv(600573764);
+        closeButton.Name = StringTable.GetString(600573764);
         closeButton.Size = new Size(24, 24);
         closeButton.SizeMode = PictureBoxSizeMode.AutoSize;
         closeButton.TabIndex = 3;
@@ -56,20 +56,20 @@ public sealed partial class FolderListDialog {
         closeButton.CheckedTextColor = Color.White;
         closeButton.TextColor = Color.White;
         closeButton.DisabledTextColor = Color.FromArgb(80, 255, 255, 255);
-        closeButton.TextFont = new Font(StringTable.brv(600574920), 10F);
+        closeButton.TextFont = new Font(StringTable.GetString(600574920), 10F);
         closeButton.Click += OnCloseClick;
         // 
         // titleLabel
         // 
         titleLabel.Anchor = AnchorStyles.None;
         titleLabel.BackColor = Color.Transparent;
-        titleLabel.Font = new Font(StringTable.brv(600583979), 13F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        titleLabel.Font = new Font(StringTable.GetString(600583979), 13F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         titleLabel.Location = new Point(0, 26);
         titleLabel.Margin = new Padding(0);
-        titleLabel.Name = StringTable.brv(600582814);
+        titleLabel.Name = StringTable.GetString(600582814);
         titleLabel.Size = new Size(400, 25);
         titleLabel.TabIndex = 4;
-        titleLabel.Text = StringTable.brv(600576342);
+        titleLabel.Text = StringTable.GetString(600576342);
         titleLabel.TextAlign = ContentAlignment.MiddleCenter;
         // 
         // addButtonHost
@@ -77,13 +77,13 @@ public sealed partial class FolderListDialog {
         addButtonHost.Anchor = AnchorStyles.None;
         addButtonHost.BackColor = Color.Transparent;
         addButtonHost.Cursor = Cursors.Hand;
-        addButtonHost.Font = new Font(StringTable.brv(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        addButtonHost.Font = new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         addButtonHost.Location = new Point(15, 196);
         addButtonHost.Margin = new Padding(0);
-        addButtonHost.Name = StringTable.brv(600582448);
+        addButtonHost.Name = StringTable.GetString(600582448);
         addButtonHost.Size = new Size(120, 34);
         addButtonHost.TabIndex = 64;
-        addButtonHost.Text = StringTable.brv(600582448);
+        addButtonHost.Text = StringTable.GetString(600582448);
         addButtonHost.Child = addButton;
         // 
         // removeButtonHost
@@ -91,13 +91,13 @@ public sealed partial class FolderListDialog {
         removeButtonHost.Anchor = AnchorStyles.None;
         removeButtonHost.BackColor = Color.Transparent;
         removeButtonHost.Cursor = Cursors.Hand;
-        removeButtonHost.Font = new Font(StringTable.brv(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        removeButtonHost.Font = new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         removeButtonHost.Location = new Point(150, 196);
         removeButtonHost.Margin = new Padding(0);
-        removeButtonHost.Name = StringTable.brv(600582621);
+        removeButtonHost.Name = StringTable.GetString(600582621);
         removeButtonHost.Size = new Size(110, 34);
         removeButtonHost.TabIndex = 65;
-        removeButtonHost.Text = StringTable.brv(600582621);
+        removeButtonHost.Text = StringTable.GetString(600582621);
         removeButtonHost.Child = removeButton;
         // 
         // saveButtonHost
@@ -105,13 +105,13 @@ public sealed partial class FolderListDialog {
         saveButtonHost.Anchor = AnchorStyles.None;
         saveButtonHost.BackColor = Color.Transparent;
         saveButtonHost.Cursor = Cursors.Hand;
-        saveButtonHost.Font = new Font(StringTable.brv(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        saveButtonHost.Font = new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         saveButtonHost.Location = new Point(275, 196);
         saveButtonHost.Margin = new Padding(0);
-        saveButtonHost.Name = StringTable.brv(600582731);
+        saveButtonHost.Name = StringTable.GetString(600582731);
         saveButtonHost.Size = new Size(110, 34);
         saveButtonHost.TabIndex = 66;
-        saveButtonHost.Text = StringTable.brv(600582731);
+        saveButtonHost.Text = StringTable.GetString(600582731);
         saveButtonHost.Child = saveButton;
         // 
         // folderBrowserDialog
@@ -130,7 +130,7 @@ public sealed partial class FolderListDialog {
         contentPanel.Dock = DockStyle.Fill;
         contentPanel.Location = new Point(0, 0);
         contentPanel.Margin = new Padding(0);
-        contentPanel.Name = StringTable.brv(600582483);
+        contentPanel.Name = StringTable.GetString(600582483);
         contentPanel.Size = new Size(400, 250);
         contentPanel.TabIndex = 67;
         // 
@@ -143,15 +143,15 @@ public sealed partial class FolderListDialog {
         ControlBox = false;
         Controls.Add(contentPanel);
         DoubleBuffered = true;
-        Font = new Font(StringTable.brv(600583979), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        Font = new Font(StringTable.GetString(600583979), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         ForeColor = Color.FromArgb(((int)(((byte)(32)))), ((int)(((byte)(44)))), ((int)(((byte)(57)))));
         FormBorderStyle = FormBorderStyle.None;
         MaximizeBox = false;
         MinimizeBox = false;
-        Name = StringTable.brv(600576690);
+        Name = StringTable.GetString(600576690);
         ShowIcon = false;
         ShowInTaskbar = false;
-        Text = StringTable.brv(600593288);
+        Text = StringTable.GetString(600593288);
         ((System.ComponentModel.ISupportInitialize)closeButton).EndInit();
         contentPanel.ResumeLayout(false);
         contentPanel.PerformLayout();

@@ -126,8 +126,8 @@ public sealed partial class FolderListDialog : Form {
         folderList.GridLineWidth = 1;
 
         folderList.GridTypes = GLGridTypes.gridNormal;
-        folderList.HeaderFont = new Font(StringTable.brv(600583979), 9F, FontStyle.Bold, GraphicsUnit.Point);
-        folderList.Font = new Font(StringTable.brv(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point);
+        folderList.HeaderFont = new Font(StringTable.GetString(600583979), 9F, FontStyle.Bold, GraphicsUnit.Point);
+        folderList.Font = new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point);
         folderList.HeaderHeight = (int)(25f * MainWindow.dpiScale);
         folderList.HeaderVisible = false;
         folderList.HeaderWordWrap = false;
@@ -140,7 +140,7 @@ public sealed partial class FolderListDialog : Form {
         folderList.ItemHeight = (int)(25f * MainWindow.dpiScale);
         folderList.ItemWordWrap = false;
         folderList.Location = new Point((int)(25f * MainWindow.dpiScale), (int)(68f * MainWindow.dpiScale));
-        folderList.Name = StringTable.brv(600582831);
+        folderList.Name = StringTable.GetString(600582831);
         folderList.RadioButton = false;
         folderList.RadioChecked = null;
         folderList.RadioUnchecked = null;
@@ -153,7 +153,7 @@ public sealed partial class FolderListDialog : Form {
         folderList.Size = new Size((int)(350f * MainWindow.dpiScale), (int)(100f * MainWindow.dpiScale));
         folderList.SortType = SortTypes.None;
         folderList.TabIndex = 17;
-        folderList.Text = StringTable.brv(600582831);
+        folderList.Text = StringTable.GetString(600582831);
         folderList.Padding = new Padding((int)(13f * MainWindow.dpiScale), 0, 0, 0);
         folderList.Margin = new Padding((int)(13f * MainWindow.dpiScale), 0, 0, 0);
         folderList.Enabled = true;

@@ -20,7 +20,7 @@ public sealed class ImageTextButton : PictureBox
     /// Default font and colours come from the theme; the colour setters redraw, but
     /// HoverColorEnabled and IsToggle do not.
     /// </summary>
-    private Font textFont = new Font(StringTable.brv(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point);
+    private Font textFont = new Font(StringTable.GetString(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point);
     private Color textColor = Theme.ButtonTheme.LabelText;
     private Color checkedTextColor = Theme.ButtonTheme.ButtonText;
     private Color disabledTextColor = Theme.ButtonTheme.HoverOverlay;

@@ -30,26 +30,26 @@ sealed partial class ScanDialog {
         // 
         titleLabel.Anchor = AnchorStyles.None;
         titleLabel.BackColor = Color.Transparent;
-        titleLabel.Font = new Font(StringTable.brv(600583979), 13F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        titleLabel.Font = new Font(StringTable.GetString(600583979), 13F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         titleLabel.Location = new Point(15, 31);
         titleLabel.Margin = new Padding(0);
-        titleLabel.Name = StringTable.brv(600576408);
+        titleLabel.Name = StringTable.GetString(600576408);
         titleLabel.Size = new Size(370, 50);
         titleLabel.TabIndex = 0;
-        titleLabel.Text = StringTable.brv(600576655);
+        titleLabel.Text = StringTable.GetString(600576655);
         titleLabel.TextAlign = ContentAlignment.MiddleCenter;
         // 
         // messageLabel
         // 
         messageLabel.Anchor = AnchorStyles.None;
         messageLabel.BackColor = Color.Transparent;
-        messageLabel.Font = new Font(StringTable.brv(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        messageLabel.Font = new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         messageLabel.Location = new Point(15, 114);
         messageLabel.Margin = new Padding(0);
-        messageLabel.Name = StringTable.brv(600582905);
+        messageLabel.Name = StringTable.GetString(600582905);
         messageLabel.Size = new Size(370, 50);
         messageLabel.TabIndex = 31;
-        messageLabel.Text = StringTable.brv(600576704);
+        messageLabel.Text = StringTable.GetString(600576704);
         messageLabel.TextAlign = ContentAlignment.MiddleCenter;
         // 
         // contentPanel
@@ -64,7 +64,7 @@ sealed partial class ScanDialog {
         contentPanel.Dock = DockStyle.Fill;
         contentPanel.Location = new Point(0, 0);
         contentPanel.Margin = new Padding(0);
-        contentPanel.Name = StringTable.brv(600582483);
+        contentPanel.Name = StringTable.GetString(600582483);
         contentPanel.Size = new Size(400, 250);
         contentPanel.TabIndex = 32;
         // 
@@ -73,13 +73,13 @@ sealed partial class ScanDialog {
         yesButtonHost.Anchor = AnchorStyles.None;
         yesButtonHost.BackColor = Color.Transparent;
         yesButtonHost.Cursor = Cursors.Hand;
-        yesButtonHost.Font = new Font(StringTable.brv(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        yesButtonHost.Font = new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         yesButtonHost.Location = new Point(210, 200);
         yesButtonHost.Margin = new Padding(0);
-        yesButtonHost.Name = StringTable.brv(600582621);
+        yesButtonHost.Name = StringTable.GetString(600582621);
         yesButtonHost.Size = new Size(140, 34);
         yesButtonHost.TabIndex = 30;
-        yesButtonHost.Text = StringTable.brv(600582621);
+        yesButtonHost.Text = StringTable.GetString(600582621);
         yesButtonHost.Child = yesButton;
         // 
         // noButtonHost
@@ -87,13 +87,13 @@ sealed partial class ScanDialog {
         noButtonHost.Anchor = AnchorStyles.None;
         noButtonHost.BackColor = Color.Transparent;
         noButtonHost.Cursor = Cursors.Hand;
-        noButtonHost.Font = new Font(StringTable.brv(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        noButtonHost.Font = new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         noButtonHost.Location = new Point(50, 200);
         noButtonHost.Margin = new Padding(0);
-        noButtonHost.Name = StringTable.brv(600582448);
+        noButtonHost.Name = StringTable.GetString(600582448);
         noButtonHost.Size = new Size(140, 34);
         noButtonHost.TabIndex = 12;
-        noButtonHost.Text = StringTable.brv(600582448);
+        noButtonHost.Text = StringTable.GetString(600582448);
         noButtonHost.Child = noButton;
         // 
         // ScanDialog
@@ -106,17 +106,17 @@ sealed partial class ScanDialog {
         ControlBox = false;
         Controls.Add(contentPanel);
         DoubleBuffered = true;
-        Font = new Font(StringTable.brv(600583979), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        Font = new Font(StringTable.GetString(600583979), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         ForeColor = Color.FromArgb(((int)(((byte)(32)))), ((int)(((byte)(44)))), ((int)(((byte)(57)))));
         FormBorderStyle = FormBorderStyle.None;
         Margin = new Padding(0);
         MaximizeBox = false;
         MinimizeBox = false;
-        Name = StringTable.brv(600576533);
+        Name = StringTable.GetString(600576533);
         ShowIcon = false;
         ShowInTaskbar = false;
         StartPosition = FormStartPosition.CenterScreen;
-        Text = StringTable.brv(600593288);
+        Text = StringTable.GetString(600593288);
         contentPanel.ResumeLayout(false);
         ResumeLayout(false);
 

@@ -132,7 +132,7 @@ public sealed partial class ScanDialog : Form {
         titleLabel.Text = StringResources.GetLocalizedString222();
         messageLabel.Text = StringResources.GetLocalizedString223();
         // This culture only changes the font size from 12 to 11; texts and colors are the same.
-        if (cul == StringTable.brv(600598497)) {
+        if (cul == StringTable.GetString(600598497)) {
             noButton.ddv(140, 34, 11, StringResources.GetLocalizedString057(), Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
             yesButton.ddv(140, 34, 11, StringResources.GetLocalizedString375(), Theme.MediaRedDisabled, Theme.MediaWhite, Theme.MediaRedBorder, 1, Theme.MediaRedBorder, Theme.MediaBlushBackground, Theme.MediaPinkBorder, Theme.MediaRedBorder);
 

@@ -4,18 +4,8 @@
 /// </summary>
 public static class StringTable
 {
-	public static string brv(int id)
-	{
-		return id.ToString();
-	}
-
-	public static string Get(int id)
-	{
-		return brv(id);
-	}
-
 	public static string GetString(int id)
 	{
-		return brv(id);
+		return id.ToString();
 	}
 }

@@ -195,21 +195,21 @@ public sealed class TrialDialog : Form
 		// lblTitle
 		lblTitle.Anchor = AnchorStyles.None;
 		lblTitle.BackColor = Color.Transparent;
-		lblTitle.Font = new Font(StringTable.brv(600583979), 15f, FontStyle.Regular, GraphicsUnit.Point, 0);
+		lblTitle.Font = new Font(StringTable.GetString(600583979), 15f, FontStyle.Regular, GraphicsUnit.Point, 0);
 		lblTitle.ForeColor = Color.FromArgb(32, 44, 57);
 		lblTitle.Location = new Point(100, 189);
 		lblTitle.Margin = new Padding(0);
-		lblTitle.Name = StringTable.brv(600572480);
+		lblTitle.Name = StringTable.GetString(600572480);
 		lblTitle.Size = new Size(350, 84);
 		lblTitle.TabIndex = 10;
-		lblTitle.Text = StringTable.brv(600572507);
+		lblTitle.Text = StringTable.GetString(600572507);
 		lblTitle.TextAlign = ContentAlignment.MiddleCenter;
 		// picLogo
 		picLogo.Anchor = AnchorStyles.None;
 		picLogo.Image = ImageResources.GetBitmapResource79();
 		picLogo.Location = new Point(217, 7);
 		picLogo.Margin = new Padding(0);
-		picLogo.Name = StringTable.brv(600582589);
+		picLogo.Name = StringTable.GetString(600582589);
 		picLogo.Size = new Size(116, 51);
 		picLogo.SizeMode = PictureBoxSizeMode.StretchImage;
 		picLogo.TabIndex = 26;
@@ -221,7 +221,7 @@ public sealed class TrialDialog : Form
 		tlpLogo.Controls.Add(picLogo, 0, 0);
 		tlpLogo.Location = new Point(0, 0);
 		tlpLogo.Margin = new Padding(0);
-		tlpLogo.Name = StringTable.brv(600582542);
+		tlpLogo.Name = StringTable.GetString(600582542);
 		tlpLogo.RowCount = 1;
 		tlpLogo.RowStyles.Add(new RowStyle(SizeType.Percent, 50f));
 		tlpLogo.Size = new Size(550, 65);
@@ -229,14 +229,14 @@ public sealed class TrialDialog : Form
 		// lblUpgrade
 		lblUpgrade.Anchor = AnchorStyles.None;
 		lblUpgrade.BackColor = Color.Transparent;
-		lblUpgrade.Font = new Font(StringTable.brv(600587317), 29f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		lblUpgrade.Font = new Font(StringTable.GetString(600587317), 29f, FontStyle.Bold, GraphicsUnit.Point, 0);
 		lblUpgrade.ForeColor = Color.FromArgb(32, 44, 57);
 		lblUpgrade.Location = new Point(0, 65);
 		lblUpgrade.Margin = new Padding(0);
-		lblUpgrade.Name = StringTable.brv(600572633);
+		lblUpgrade.Name = StringTable.GetString(600572633);
 		lblUpgrade.Size = new Size(550, 60);
 		lblUpgrade.TabIndex = 28;
-		lblUpgrade.Text = StringTable.brv(600572467);
+		lblUpgrade.Text = StringTable.GetString(600572467);
 		lblUpgrade.TextAlign = ContentAlignment.MiddleCenter;
 		// tlpBadge
 		tlpBadge.ColumnCount = 1;
@@ -244,7 +244,7 @@ public sealed class TrialDialog : Form
 		tlpBadge.Controls.Add(pnlBadge, 0, 0);
 		tlpBadge.Location = new Point(0, 125);
 		tlpBadge.Margin = new Padding(0);
-		tlpBadge.Name = StringTable.brv(600577887);
+		tlpBadge.Name = StringTable.GetString(600577887);
 		tlpBadge.RowCount = 1;
 		tlpBadge.RowStyles.Add(new RowStyle(SizeType.Percent, 50f));
 		tlpBadge.Size = new Size(550, 64);
@@ -257,19 +257,19 @@ public sealed class TrialDialog : Form
 		pnlBadge.DrawBorder = false;
 		pnlBadge.Location = new Point(120, 2);
 		pnlBadge.Margin = new Padding(0);
-		pnlBadge.Name = StringTable.brv(600576178);
+		pnlBadge.Name = StringTable.GetString(600576178);
 		pnlBadge.Size = new Size(310, 60);
 		pnlBadge.TabIndex = 33;
 		// lblTitleTop
 		lblTitleTop.Anchor = AnchorStyles.None;
-		lblTitleTop.Font = new Font(StringTable.brv(600583979), 15f);
+		lblTitleTop.Font = new Font(StringTable.GetString(600583979), 15f);
 		lblTitleTop.ForeColor = Color.White;
 		lblTitleTop.Location = new Point(20, 0);
 		lblTitleTop.Margin = new Padding(0);
-		lblTitleTop.Name = StringTable.brv(600576128);
+		lblTitleTop.Name = StringTable.GetString(600576128);
 		lblTitleTop.Size = new Size(267, 60);
 		lblTitleTop.TabIndex = 0;
-		lblTitleTop.Text = StringTable.brv(600576154);
+		lblTitleTop.Text = StringTable.GetString(600576154);
 		lblTitleTop.TextAlign = ContentAlignment.MiddleCenter;
 		// tlpButtons
 		tlpButtons.BackColor = Color.Transparent;
@@ -281,7 +281,7 @@ public sealed class TrialDialog : Form
 		tlpButtons.Controls.Add(hostTrial, 2, 0);
 		tlpButtons.Location = new Point(0, 342);
 		tlpButtons.Margin = new Padding(0);
-		tlpButtons.Name = StringTable.brv(600576239);
+		tlpButtons.Name = StringTable.GetString(600576239);
 		tlpButtons.RowCount = 1;
 		tlpButtons.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
 		tlpButtons.Size = new Size(550, 58);
@@ -290,25 +290,25 @@ public sealed class TrialDialog : Form
 		hostLater.Anchor = AnchorStyles.Right;
 		hostLater.BackColor = Color.Transparent;
 		hostLater.Cursor = Cursors.Hand;
-		hostLater.Font = new Font(StringTable.brv(600583979), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+		hostLater.Font = new Font(StringTable.GetString(600583979), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
 		hostLater.Location = new Point(155, 12);
 		hostLater.Margin = new Padding(0);
-		hostLater.Name = StringTable.brv(600582731);
+		hostLater.Name = StringTable.GetString(600582731);
 		hostLater.Size = new Size(100, 34);
 		hostLater.TabIndex = 30;
-		hostLater.Text = StringTable.brv(600582731);
+		hostLater.Text = StringTable.GetString(600582731);
 		hostLater.Child = btnLater;
 		// hostTrial
 		hostTrial.Anchor = AnchorStyles.Left;
 		hostTrial.BackColor = Color.Transparent;
 		hostTrial.Cursor = Cursors.Hand;
-		hostTrial.Font = new Font(StringTable.brv(600583979), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+		hostTrial.Font = new Font(StringTable.GetString(600583979), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
 		hostTrial.Location = new Point(295, 12);
 		hostTrial.Margin = new Padding(0);
-		hostTrial.Name = StringTable.brv(600582448);
+		hostTrial.Name = StringTable.GetString(600582448);
 		hostTrial.Size = new Size(100, 34);
 		hostTrial.TabIndex = 19;
-		hostTrial.Text = StringTable.brv(600582448);
+		hostTrial.Text = StringTable.GetString(600582448);
 		hostTrial.Child = btnTrial;
 		// tlpBuy
 		tlpBuy.BackColor = Color.Transparent;
@@ -317,7 +317,7 @@ public sealed class TrialDialog : Form
 		tlpBuy.Controls.Add(hostBuy, 0, 0);
 		tlpBuy.Location = new Point(0, 273);
 		tlpBuy.Margin = new Padding(0);
-		tlpBuy.Name = StringTable.brv(600574777);
+		tlpBuy.Name = StringTable.GetString(600574777);
 		tlpBuy.RowCount = 1;
 		tlpBuy.RowStyles.Add(new RowStyle(SizeType.Percent, 50f));
 		tlpBuy.Size = new Size(550, 68);
@@ -326,13 +326,13 @@ public sealed class TrialDialog : Form
 		hostBuy.Anchor = AnchorStyles.None;
 		hostBuy.BackColor = Color.Transparent;
 		hostBuy.Cursor = Cursors.Hand;
-		hostBuy.Font = new Font(StringTable.brv(600583979), 13f, FontStyle.Regular, GraphicsUnit.Point, 0);
+		hostBuy.Font = new Font(StringTable.GetString(600583979), 13f, FontStyle.Regular, GraphicsUnit.Point, 0);
 		hostBuy.Location = new Point(155, 9);
 		hostBuy.Margin = new Padding(0);
-		hostBuy.Name = StringTable.brv(600582621);
+		hostBuy.Name = StringTable.GetString(600582621);
 		hostBuy.Size = new Size(240, 50);
 		hostBuy.TabIndex = 29;
-		hostBuy.Text = StringTable.brv(600582621);
+		hostBuy.Text = StringTable.GetString(600582621);
 		hostBuy.Child = btnBuy;
 		// btnClose
 		btnClose.BackColor = Color.Transparent;
@@ -345,7 +345,7 @@ public sealed class TrialDialog : Form
 		btnClose.IsChecked = false;
 		btnClose.Location = new Point(521, 5);
 		btnClose.Margin = new Padding(0);
-		btnClose.Name = StringTable.brv(600573764);
+		btnClose.Name = StringTable.GetString(600573764);
 		btnClose.Size = new Size(24, 24);
 		btnClose.SizeMode = PictureBoxSizeMode.AutoSize;
 		btnClose.TabIndex = 25;
@@ -355,7 +355,7 @@ public sealed class TrialDialog : Form
 		btnClose.CheckedTextColor = Color.White;
 		btnClose.TextColor = Color.White;
 		btnClose.DisabledTextColor = Color.FromArgb(80, 255, 255, 255);
-		btnClose.TextFont = new Font(StringTable.brv(600583979), 9f);
+		btnClose.TextFont = new Font(StringTable.GetString(600583979), 9f);
 		btnClose.Click += new EventHandler(ChooseWindow_Click);
 		// pnlMain
 		pnlMain.BackColor = Color.FromArgb(240, 242, 245);
@@ -371,7 +371,7 @@ public sealed class TrialDialog : Form
 		pnlMain.Dock = DockStyle.Fill;
 		pnlMain.Location = new Point(0, 0);
 		pnlMain.Margin = new Padding(0);
-		pnlMain.Name = StringTable.brv(600582483);
+		pnlMain.Name = StringTable.GetString(600582483);
 		pnlMain.Size = new Size(550, 400);
 		pnlMain.TabIndex = 31;
 		// TrialDialog
@@ -382,10 +382,10 @@ public sealed class TrialDialog : Form
 		this.ClientSize = new Size(550, 400);
 		this.Controls.Add(pnlMain);
 		this.DoubleBuffered = true;
-		this.Font = new Font(StringTable.brv(600583979), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+		this.Font = new Font(StringTable.GetString(600583979), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 		this.FormBorderStyle = FormBorderStyle.None;
 		this.Margin = new Padding(0);
-		this.Name = StringTable.brv(600576210);
+		this.Name = StringTable.GetString(600576210);
 		this.StartPosition = FormStartPosition.CenterScreen;
 		this.Shown += new EventHandler(OnShown);
 		this.MouseMove += new MouseEventHandler(OnMouseDownMove);

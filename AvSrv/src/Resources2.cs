@@ -22,7 +22,7 @@ internal sealed class Resources2
     {
         if (object.ReferenceEquals(Resources2.resourceManager, null))
         {
-            Resources2.resourceManager = new ResourceManager(p.cd(1816091443), typeof(Resources2).Assembly);
+            Resources2.resourceManager = new ResourceManager(StringTable.GetString(1816091443), typeof(Resources2).Assembly);
         }
         return Resources2.resourceManager;
     }

@@ -28,7 +28,7 @@ namespace Tests
                 Notifier.jm(command, true);
                 Assert.Equal(command, received);
 
-                command = string.Join(StringTable.brv(600594733), new[] { "-x", StringTable.brv(600573141) });
+                command = string.Join(StringTable.GetString(600594733), new[] { "-x", StringTable.GetString(600573141) });
                 Notifier.jm(command, true);
                 Assert.Equal(command, received);
             }
@@ -38,9 +38,9 @@ namespace Tests
         public void RestartReadsBackTheTrayStateTheWindowWrote()
         {
             // The files as MainWindow.WriteTrayFlag and RestartApplication write them; the window's own WriteVisibilityState.
-            string trayFlag = Helper.Helper.AppData + StringTable.Get(600586957);
-            string visibility = Helper.Helper.AppData + StringTable.Get(600602226);
-            string marker = Path.Combine(Helper.Helper.AppData, StringTable.Get(600596320));
+            string trayFlag = Helper.Helper.AppData + StringTable.GetString(600586957);
+            string visibility = Helper.Helper.AppData + StringTable.GetString(600602226);
+            string marker = Path.Combine(Helper.Helper.AppData, StringTable.GetString(600596320));
             Action<bool, bool> writeState = MainWindow.WriteVisibilityState;
             try
             {
@@ -158,7 +158,7 @@ namespace Tests
             File.WriteAllText(handOver, string.Empty);
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AV.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;
-            var info = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : string.Empty) + StringTable.brv(600596315)) { UseShellExecute = false };
+            var info = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : string.Empty) + StringTable.GetString(600596315)) { UseShellExecute = false };
             info.EnvironmentVariables["SECURITY_DATA"] = data;
             using (Process program = Process.Start(info))
             {
@@ -166,7 +166,7 @@ namespace Tests
             }
             string log = File.ReadAllText(Path.Combine(data, "gui.log"));
             Assert.Contains(Setup.LabelSetup.LabelName + " started.", log);
-            Assert.Contains(" " + StringTable.brv(600596315), log);
+            Assert.Contains(" " + StringTable.GetString(600596315), log);
             // With rights the start clears the hand-over file; without, a fresh one ends it.
             Assert.Equal(!Permissions.IsUserAdministrator, File.Exists(handOver));
         }

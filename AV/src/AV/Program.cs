@@ -52,13 +52,13 @@ namespace AV
     private static void Main(string[] args)
     {
         var argsHolder = new ArgsHolder { Arguments = args };
-        if (args.Length > 0 && string.Compare(args[0], StringTable.brv(600595668), StringComparison.OrdinalIgnoreCase) == 0)
+        if (args.Length > 0 && string.Compare(args[0], StringTable.GetString(600595668), StringComparison.OrdinalIgnoreCase) == 0)
         {
             foreach (var process in Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName))
             {
                 if (process.Id != Process.GetCurrentProcess().Id)
                 {
-                    var eventWait = StringTable.brv(600595492) + process.Id;
+                    var eventWait = StringTable.GetString(600595492) + process.Id;
                     var waitHandle = new EventWaitHandle(false, EventResetMode.ManualReset, eventWait);
                     waitHandle.Set();
                     if (!process.WaitForExit(88888))
@@ -70,7 +70,7 @@ namespace AV
             return;
         }
         Logger.OpenLog();
-        if (args.Length > 0 && args.Contains(StringTable.brv(600595514)))
+        if (args.Length > 0 && args.Contains(StringTable.GetString(600595514)))
         {
             var time = DateTime.Now;
             var stopped = ServiceTool.IsServiceStopped(ServiceTool.AvSrvServiceName);
@@ -166,7 +166,7 @@ namespace AV
                     }
                     try
                     {
-                        if (!ServiceTool.RunTaskTools(StringTable.brv(600595772)))
+                        if (!ServiceTool.RunTaskTools(StringTable.GetString(600595772)))
                         {
                             Logger.AppendLine("Not Installed Release.exe", string.Empty);
                         }
@@ -210,12 +210,12 @@ namespace AV
         {
             Logger.AppendLine("Reboot not detected");
         }
-        if (args.Contains(StringTable.brv(600596204)))
+        if (args.Contains(StringTable.GetString(600596204)))
         {
             Logger.AppendLine("GetUid started", string.Empty);
             Helper.Helper.DownloadAndInstallNewLicense(false);
             Logger.AppendLine("GetUid finished", string.Empty);
-            if (!args.Contains(StringTable.brv(600596016)))
+            if (!args.Contains(StringTable.GetString(600596016)))
             {
                 StartBackgroundTask();
             }
@@ -261,17 +261,17 @@ namespace AV
         else
         {
             var update = new Updater();
-            update.UpdateFinished += (sender, e) => Logger.AppendLine(StringTable.brv(600595639) + Helper.Global.LicenseExpired, string.Empty);
+            update.UpdateFinished += (sender, e) => Logger.AppendLine(StringTable.GetString(600595639) + Helper.Global.LicenseExpired, string.Empty);
             update.ErrorExpired += Helper.Helper.LicenseErrorExpired;
             update.CheckLicense();
         }
 
-        if (args.Contains(StringTable.brv(600596204)))
+        if (args.Contains(StringTable.GetString(600596204)))
         {
             _trayNotifier = new TrayNotifier();
             _trayNotifier.ShowNotification();
         }
-        Logger.AppendLine(StringTable.brv(600596262) + Helper.Helper.OsVersionString, string.Empty);
+        Logger.AppendLine(StringTable.GetString(600596262) + Helper.Helper.OsVersionString, string.Empty);
         Logger.AppendLine("The Application was run with argument: " + (args != null && args.Length > 0 ? string.Join(" ", args) : "none"), string.Empty);
         Logger.AppendLine("The User is an administrator: " + Helper.Helper.IsAdmin.ToString(), string.Empty);
         var startTime = DateTime.Now;
@@ -308,7 +308,7 @@ namespace AV
             }
         }
 
-        if (args != null && args.Contains(StringTable.brv(600596315)))
+        if (args != null && args.Contains(StringTable.GetString(600596315)))
         {
             UpdateFile(args);
         }
@@ -331,14 +331,14 @@ namespace AV
                         }
                       }
                     }
-                    if (args != null && args.Contains(StringTable.brv(600594650)))
+                    if (args != null && args.Contains(StringTable.GetString(600594650)))
               {
                 Logger.AppendLine(string.Format("buyButtonClicked: {0}", args[0]), string.Empty);
 
-                Notifier.jm(StringTable.brv(600594437), false);
+                Notifier.jm(StringTable.GetString(600594437), false);
                 return;
               }
-              if (args.Contains(StringTable.brv(600594453)))
+              if (args.Contains(StringTable.GetString(600594453)))
               {
                 var msg = string.Empty;
                 foreach (var arg in args)
@@ -346,47 +346,47 @@ namespace AV
                   if (string.Equals(arg, "-OpenWizard", StringComparison.InvariantCultureIgnoreCase))
                   {
                             Logger.AppendLine(string.Format("OpenWizard: {0}", arg), string.Empty);
-                            msg = StringTable.brv(600594501);
+                            msg = StringTable.GetString(600594501);
                     break;
                   }
 
-                  if (string.Equals(arg, StringTable.brv(600594517), StringComparison.InvariantCultureIgnoreCase))
+                  if (string.Equals(arg, StringTable.GetString(600594517), StringComparison.InvariantCultureIgnoreCase))
                   {
                     Logger.AppendLine(string.Format("OpenWizard: {0}", arg), string.Empty);
-                    msg = StringTable.brv(600594855);
+                    msg = StringTable.GetString(600594855);
                     break;
                   }
 
-                  if (string.Equals(arg, StringTable.brv(600594866), StringComparison.InvariantCultureIgnoreCase))
+                  if (string.Equals(arg, StringTable.GetString(600594866), StringComparison.InvariantCultureIgnoreCase))
                   {
                     Logger.AppendLine(string.Format("OpenWizard: {0}", arg), string.Empty);
-                    msg = StringTable.brv(600594876);
+                    msg = StringTable.GetString(600594876);
                     break;
                   }
 
-                  if (string.Equals(arg, StringTable.brv(600594828), StringComparison.InvariantCultureIgnoreCase))
+                  if (string.Equals(arg, StringTable.GetString(600594828), StringComparison.InvariantCultureIgnoreCase))
                   {
                     Logger.AppendLine(string.Format("OpenWizard: {0}", arg), string.Empty);
-                    msg = StringTable.brv(600594847);
+                    msg = StringTable.GetString(600594847);
                     break;
                   }
 
-                  if (string.Equals(arg, StringTable.brv(600594924), StringComparison.InvariantCultureIgnoreCase))
+                  if (string.Equals(arg, StringTable.GetString(600594924), StringComparison.InvariantCultureIgnoreCase))
                   {
                     Logger.AppendLine(string.Format("OpenWizard: {0}", arg), string.Empty);
-                    msg = StringTable.brv(600594937);
+                    msg = StringTable.GetString(600594937);
                     break;
                   }
                 }
 
-                Logger.AppendLine(string.Format(StringTable.brv(600594888), msg), string.Empty);
+                Logger.AppendLine(string.Format(StringTable.GetString(600594888), msg), string.Empty);
                 if (!string.IsNullOrWhiteSpace(msg))
                 {
                   Notifier.jm(msg, false);
                 }
                 return;
               }
-              Notifier.jm(args.Length == 0 ? StringTable.brv(600594855) : string.Join(StringTable.brv(600594733), args), false);
+              Notifier.jm(args.Length == 0 ? StringTable.GetString(600594855) : string.Join(StringTable.GetString(600594733), args), false);
               return;
             }
 
@@ -408,8 +408,8 @@ namespace AV
               {
                 return;
               }
-              if (!args.Contains(StringTable.brv(600595113)) && !args.Contains("-BuyButtonClick") &&
-                  !args.Contains(StringTable.brv(600595129)))
+              if (!args.Contains(StringTable.GetString(600595113)) && !args.Contains("-BuyButtonClick") &&
+                  !args.Contains(StringTable.GetString(600595129)))
               {
                 var thread = new Thread(Startup.vf) { IsBackground = true };
                 thread.Start();
@@ -461,7 +461,7 @@ namespace AV
                     {
                       Thread.Sleep(100);
                     }
-                    Logger.AppendLine("proxy:", Helper.Global.Proxy.IsConnected + StringTable.brv(600595354));
+                    Logger.AppendLine("proxy:", Helper.Global.Proxy.IsConnected + StringTable.GetString(600595354));
                 }
                 catch (Exception ex)
                 {
@@ -638,7 +638,7 @@ namespace AV
         Logger.AppendLine("UpdateResult: " + e.UpdateResult.ToString(), string.Empty);
         if (Global.UpdateResult == default(UpdateResult) && !CheckIfNoMoreThanOneArenaProcessIsStarted())
         {
-            Notifier.jm(StringTable.brv(600581523), true);
+            Notifier.jm(StringTable.GetString(600581523), true);
         }
     }
 
@@ -683,7 +683,7 @@ namespace AV
 
     public static void StartBackgroundTask()
     {
-      Scheduler.axh(StringResources.GetLocalizedString481(), () => Logger.AppendLine(StringTable.brv(600595682), string.Empty), cancelToken);
+      Scheduler.axh(StringResources.GetLocalizedString481(), () => Logger.AppendLine(StringTable.GetString(600595682), string.Empty), cancelToken);
     }
 
     private static int CheckRebootDelay()

@@ -14,11 +14,11 @@ namespace Helper
 
         private static string SettingsBackup => Path.Combine(BackupFolder, Path.GetFileName(SavapiHelper.SettingsPath));
 
-        private static string TrayFlagFile => Helper.AppData + StringTable.Get(600586957);
+        private static string TrayFlagFile => Helper.AppData + StringTable.GetString(600586957);
 
-        private static string VisibilityFile => Helper.AppData + StringTable.Get(600602226);
+        private static string VisibilityFile => Helper.AppData + StringTable.GetString(600602226);
 
-        private static string RestartMarker => Path.Combine(Helper.AppData, StringTable.Get(600596320));
+        private static string RestartMarker => Path.Combine(Helper.AppData, StringTable.GetString(600596320));
 
         private static string CrashRecord => Path.Combine(BackupFolder, "crash.txt");
 
@@ -131,7 +131,7 @@ namespace Helper
             {
                 foreach (bool taskbar in new[] { false, true })
                 {
-                    if ((inTray == null || inTray == tray) && string.Format(StringTable.Get(600573843), tray, taskbar) == text)
+                    if ((inTray == null || inTray == tray) && string.Format(StringTable.GetString(600573843), tray, taskbar) == text)
                     {
                         return new[] { tray, taskbar };
                     }

@@ -35,11 +35,11 @@ namespace Helper
             string name = Prefix + "Popup";
             if (trialExpirePopup)
             {
-                Register(name, new DailyTrigger { StartBoundary = time }, StringTable.brv(600594453) + " " + StringTable.brv(600594924), userId);
+                Register(name, new DailyTrigger { StartBoundary = time }, StringTable.GetString(600594453) + " " + StringTable.GetString(600594924), userId);
             }
             else if (splashPopup)
             {
-                Register(name, new DailyTrigger { StartBoundary = time }, StringTable.brv(600594650), userId);
+                Register(name, new DailyTrigger { StartBoundary = time }, StringTable.GetString(600594650), userId);
             }
             else
             {
@@ -58,7 +58,7 @@ namespace Helper
                 return;
             }
             var trigger = new TimeTrigger(DateTime.Now) { Repetition = new RepetitionPattern(TimeSpan.FromMinutes(interval), TimeSpan.Zero) };
-            Register(name, trigger, StringTable.brv(600596315), null);
+            Register(name, trigger, StringTable.GetString(600596315), null);
         }
 
         /// <summary>
@@ -67,12 +67,12 @@ namespace Helper
         /// </summary>
         public static void CreateDefaultScanTask(string[] args)
         {
-            if (args == null || !args.Contains(StringTable.brv(600596204)))
+            if (args == null || !args.Contains(StringTable.GetString(600596204)))
             {
                 return;
             }
             // The scan command MainWindow.ExecuteCommand parses: prefix|scan type|folder list (none).
-            string command = StringTable.brv(600573113) + "|" + ScanTypes.Quick + "|";
+            string command = StringTable.GetString(600573113) + "|" + ScanTypes.Quick + "|";
             Register(Prefix + "Scan", new DailyTrigger { StartBoundary = DateTime.Today.AddHours(12) }, command, null);
         }
 

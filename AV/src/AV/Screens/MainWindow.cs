@@ -225,7 +225,7 @@ namespace AV.Screens
 		{
 			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
 			StringResources.SetResourceCulture(new CultureInfo(Helper.Helper.MyCultureInfo()));
-			Logger.AppendLine(StringTable.Get(600586623), StringTable.Get(600586577), false);
+			Logger.AppendLine(StringTable.GetString(600586623), StringTable.GetString(600586577), false);
 			FormClosing += this.MainWindow_FormClosing;
 			FormClosed += this.MainWindow_FormClosed;
 			Load += this.MainWindow_Load;
@@ -290,7 +290,7 @@ namespace AV.Screens
 			{
 				// The call may be missing on older Windows. dpiScale then keeps its default of 1.0
 				// and startup goes on.
-				Logger.AppendLine(StringTable.Get(600586925), ex.Message, true);
+				Logger.AppendLine(StringTable.GetString(600586925), ex.Message, true);
 			}
 			this.ApplyTheme();
 			foreach (UserControl userControl in this.GetPanels())
@@ -368,7 +368,7 @@ namespace AV.Screens
 			}
 			else
 			{
-				this.SetMainWindowVisible(this.args != null && this.args.Contains(StringTable.Get(600595113)) && !this.args.Contains(StringTable.Get(600594650)), false);
+				this.SetMainWindowVisible(this.args != null && this.args.Contains(StringTable.GetString(600595113)) && !this.args.Contains(StringTable.GetString(600594650)), false);
 			}
 			// The trial dialog is modal, so the constructor does not return until it is closed. It
 			// is shown only when the window starts in the tray.
@@ -735,7 +735,7 @@ namespace AV.Screens
 			SystemEvents.SessionEnding += this.OnSessionEnding;
 			SystemEvents.PowerModeChanged += this.OnPowerModeChanged;
 			Updater.UpdateResultNotifyServiceEvent += this.OnServiceUpdateResult;
-			if (Helper.Global.Settings != null && Convert.ToBoolean(Helper.Global.Settings.CheckForUpdatesOnServiceStart) && this.args != null && this.args.Contains(StringTable.Get(600595113)))
+			if (Helper.Global.Settings != null && Convert.ToBoolean(Helper.Global.Settings.CheckForUpdatesOnServiceStart) && this.args != null && this.args.Contains(StringTable.GetString(600595113)))
 			{
 				Task.Factory.StartNew(() => {
 								Updater updater = new Updater();
@@ -760,10 +760,10 @@ namespace AV.Screens
 		private static void OnEngineUpdateFinished(object e, UpdateFinishedEventArgs s)
 		{
 			Helper.Global.UpdateResult = s.UpdateResult;
-			Logger.AppendLine(StringTable.Get(600581562) + s.UpdateResult.ToString(), string.Empty, false);
+			Logger.AppendLine(StringTable.GetString(600581562) + s.UpdateResult.ToString(), string.Empty, false);
 			if (Helper.Global.UpdateResult == UpdateResult.UpdateSuccessful)
 			{
-				Notifier.ShowNotification(StringTable.Get(600581523), true);
+				Notifier.ShowNotification(StringTable.GetString(600581523), true);
 			}
 		}
 
@@ -777,7 +777,7 @@ namespace AV.Screens
 				base.Invoke(new Action(delegate
 				{
 					Helper.Global.Settings = new SavapiOptions();
-					Logger.AppendLine(StringTable.Get(600572557), StringTable.Get(600572640), false);
+					Logger.AppendLine(StringTable.GetString(600572557), StringTable.GetString(600572640), false);
 					if (this.updateStatusView != null)
 					{
 						this.updateStatusView.RefreshContent();
@@ -793,7 +793,7 @@ namespace AV.Screens
 
 		private void MainWindow_Shown(object e, EventArgs s)
 		{
-			Logger.AppendLine(StringTable.Get(600586886), StringTable.Get(600586910), false);
+			Logger.AppendLine(StringTable.GetString(600586886), StringTable.GetString(600586910), false);
 			AppStartup.SignalReady();
 			bool flag = false;
 			bool trialExpired = Helper.Global.TrialExpired;
@@ -803,7 +803,7 @@ namespace AV.Screens
 			}
 			// The registration launch flag takes over. No other panel is chosen and no
 			// command-line commands run.
-			if (this.args != null && this.args.Contains(StringTable.Get(600594650)))
+			if (this.args != null && this.args.Contains(StringTable.GetString(600594650)))
 			{
 				this.NavigateToPanel(MainWindow.PanelId.Registration, null, false);
 				return;
@@ -823,15 +823,15 @@ namespace AV.Screens
 			{
 				this.NavigateToPanel(MainWindow.PanelId.Home, null, false);
 			}
-			if (this.args != null && this.args.Contains(StringTable.Get(600594586)))
+			if (this.args != null && this.args.Contains(StringTable.GetString(600594586)))
 			{
 				for (int i = 0; i < this.args.Length; i++)
 				{
 					// A match needs two more arguments after it, so i + 2 must still be in range.
 					// A flag at the end of the list is ignored.
-					if (string.Equals(this.args[i], StringTable.Get(600594586), StringComparison.InvariantCultureIgnoreCase) && i + 2 < this.args.Length)
+					if (string.Equals(this.args[i], StringTable.GetString(600594586), StringComparison.InvariantCultureIgnoreCase) && i + 2 < this.args.Length)
 					{
-						this.ExecuteCommand(string.Format(StringTable.Get(600594631), this.args[i + 1], this.args[i + 2]));
+						this.ExecuteCommand(string.Format(StringTable.GetString(600594631), this.args[i + 1], this.args[i + 2]));
 					}
 				}
 			}
@@ -839,7 +839,7 @@ namespace AV.Screens
 			// is not expired on an unregistered install.
 			if (!(this.args == null || (Helper.Global.TrialExpired && !Helper.Global.IsRegistered) || flag))
 			{
-				this.ExecuteCommand(string.Join(StringTable.Get(600594733), this.args));
+				this.ExecuteCommand(string.Join(StringTable.GetString(600594733), this.args));
 			}
 			// Form.Opacity clamps values above 1.0 to 1.0, so this loop ends after about 20 steps
 			// of 0.05, roughly 200 ms plus message pumping.
@@ -850,7 +850,7 @@ namespace AV.Screens
 				Thread.Sleep(10);
 			}
 
-			if (this.args != null && this.args.Contains(StringTable.Get(600594453)))
+			if (this.args != null && this.args.Contains(StringTable.GetString(600594453)))
 			{
 				string value = string.Empty;
 				string[] array = this.args;
@@ -859,29 +859,29 @@ namespace AV.Screens
 				for (int i = 0; i < array.Length; i++)
 				{
 					string text = array[i];
-					if (string.Equals(text, StringTable.Get(600594531), StringComparison.InvariantCultureIgnoreCase))
+					if (string.Equals(text, StringTable.GetString(600594531), StringComparison.InvariantCultureIgnoreCase))
 					{
-						Logger.AppendLine(string.Format(StringTable.Get(600594541), text), string.Empty, false);
-						value = StringTable.Get(600594501);
+						Logger.AppendLine(string.Format(StringTable.GetString(600594541), text), string.Empty, false);
+						value = StringTable.GetString(600594501);
 						break;
 					}
-					if (string.Equals(text, StringTable.Get(600594517), StringComparison.InvariantCultureIgnoreCase))
+					if (string.Equals(text, StringTable.GetString(600594517), StringComparison.InvariantCultureIgnoreCase))
 					{
-						Logger.AppendLine(string.Format(StringTable.Get(600594541), text), string.Empty, false);
-						value = StringTable.Get(600594855);
+						Logger.AppendLine(string.Format(StringTable.GetString(600594541), text), string.Empty, false);
+						value = StringTable.GetString(600594855);
 						break;
 					}
-					if (string.Equals(text, StringTable.Get(600594866), StringComparison.InvariantCultureIgnoreCase))
+					if (string.Equals(text, StringTable.GetString(600594866), StringComparison.InvariantCultureIgnoreCase))
 					{
-						Logger.AppendLine(string.Format(StringTable.Get(600594541), text), string.Empty, false);
-						value = StringTable.Get(600594876);
+						Logger.AppendLine(string.Format(StringTable.GetString(600594541), text), string.Empty, false);
+						value = StringTable.GetString(600594876);
 						break;
 					}
 				}
-				Logger.AppendLine(StringTable.Get(600586991) + value, string.Empty, false);
+				Logger.AppendLine(StringTable.GetString(600586991) + value, string.Empty, false);
 				if (!string.IsNullOrWhiteSpace(value))
 				{
-					this.ExecuteCommand(string.Join(StringTable.Get(600594733), new string[] { value }));
+					this.ExecuteCommand(string.Join(StringTable.GetString(600594733), new string[] { value }));
 				}
 			}
 			IntPtr handle = Process.GetCurrentProcess().MainWindowHandle;
@@ -914,7 +914,7 @@ namespace AV.Screens
 			}
 			try
 			{
-				File.Delete(Helper.Helper.AppData + StringTable.Get(600586957));
+				File.Delete(Helper.Helper.AppData + StringTable.GetString(600586957));
 			}
 			catch
 			{
@@ -1071,8 +1071,8 @@ namespace AV.Screens
 
 		public void RestartApplication()
 		{
-			Logger.AppendLine(StringTable.Get(600586813), string.Empty, false);
-			string text = Path.Combine(Helper.Helper.AppData, StringTable.Get(600596320));
+			Logger.AppendLine(StringTable.GetString(600586813), string.Empty, false);
+			string text = Path.Combine(Helper.Helper.AppData, StringTable.GetString(600596320));
 			// Up to 20 deletion attempts 100 ms apart, about 2 seconds, before the marker file is
 			// recreated.
 			int num = 20;
@@ -1091,16 +1091,16 @@ namespace AV.Screens
 			}
 			catch (Exception ex)
 			{
-				Logger.AppendLine(StringTable.Get(600586779) + ex.Message, string.Empty, false);
+				Logger.AppendLine(StringTable.GetString(600586779) + ex.Message, string.Empty, false);
 			}
 			finally
 			{
 				// Placed in finally, so the new instance is launched and this one force-exits even
 				// if the marker file could not be created.
-				Process.Start(Application.ExecutablePath, StringTable.Get(600595514));
-				Logger.AppendLine(StringTable.Get(600587176), string.Empty, false);
+				Process.Start(Application.ExecutablePath, StringTable.GetString(600595514));
+				Logger.AppendLine(StringTable.GetString(600587176), string.Empty, false);
 				this.ForceExit();
-				Logger.AppendLine(StringTable.Get(600587146), string.Empty, false);
+				Logger.AppendLine(StringTable.GetString(600587146), string.Empty, false);
 			}
 		}
 
@@ -1385,12 +1385,12 @@ namespace AV.Screens
 
 		private void WaitForUiSignal(object e, DoWorkEventArgs s)
 		{
-			string name = StringTable.Get(600595492) + Process.GetCurrentProcess().Id.ToString();
+			string name = StringTable.GetString(600595492) + Process.GetCurrentProcess().Id.ToString();
 			// Blocks this worker thread until an event named with the process id is signalled.
 			// Only then does completion force-exit the window.
 			new EventWaitHandle(false, EventResetMode.ManualReset, name).WaitOne();
 			MainWindow.OpenContextLog(true);
-			LoggerIa.Write(StringTable.Get(600595492), false);
+			LoggerIa.Write(StringTable.GetString(600595492), false);
 		}
 
 		private static void OpenContextLog(bool e)
@@ -1400,7 +1400,7 @@ namespace AV.Screens
 				string contextFilePath = string.Empty;
 				// true logs to the temp folder, false to the install data folder. An already-open
 				// log is kept.
-				contextFilePath = Path.Combine(e ? Path.GetTempPath() : Installation.AppData, StringTable.Get(600587238));
+				contextFilePath = Path.Combine(e ? Path.GetTempPath() : Installation.AppData, StringTable.GetString(600587238));
 				if (!LoggerIa.IsOpen)
 				{
 					LoggerIa.Open(contextFilePath, false);
@@ -1519,7 +1519,7 @@ namespace AV.Screens
 				}
 				catch (Exception ex)
 				{
-					Logger.AppendLine(StringTable.Get(600587212) + ex.Message, string.Empty, false);
+					Logger.AppendLine(StringTable.GetString(600587212) + ex.Message, string.Empty, false);
 				}
 				if (button != null)
 				{
@@ -1765,7 +1765,7 @@ namespace AV.Screens
 			}
 			catch (Exception ex)
 			{
-				Logger.AppendLine(ex.ToString(), StringTable.Get(600587044), true);
+				Logger.AppendLine(ex.ToString(), StringTable.GetString(600587044), true);
 			}
 			finally
 			{
@@ -1849,12 +1849,12 @@ namespace AV.Screens
 				{
 					AvSrvEngine.Settings settings = new AvSrvEngine.Settings(Helper.Global.Settings.Path);
 					settings.Load();
-					if (!bool.TryParse(settings.Get(StringTable.Get(600587014), null), out flag))
+					if (!bool.TryParse(settings.Get(StringTable.GetString(600587014), null), out flag))
 					{
 						flag = true;
 					}
 				}
-				using (RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(StringTable.Get(600587039), true))
+				using (RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(StringTable.GetString(600587039), true))
 				{
 					if (registryKey != null)
 					{
@@ -1862,7 +1862,7 @@ namespace AV.Screens
 						// tray-start flag. When disabled, the value is deleted only if it exists.
 						if (flag)
 						{
-							registryKey.SetValue(LabelSetup.LabelNameNoSpace, string.Format(StringTable.Get(600587091), System.Windows.Forms.Application.ExecutablePath, StringTable.Get(600595113)));
+							registryKey.SetValue(LabelSetup.LabelNameNoSpace, string.Format(StringTable.GetString(600587091), System.Windows.Forms.Application.ExecutablePath, StringTable.GetString(600595113)));
 						}
 						else if (registryKey.GetValue(LabelSetup.LabelNameNoSpace) != null)
 						{
@@ -1873,7 +1873,7 @@ namespace AV.Screens
 			}
 			catch (Exception ex)
 			{
-				Logger.AppendLine(StringTable.Get(600573091) + (ex == null ? null : ex.ToString()), string.Empty, false);
+				Logger.AppendLine(StringTable.GetString(600573091) + (ex == null ? null : ex.ToString()), string.Empty, false);
 			}
 		}
 
@@ -1891,18 +1891,18 @@ namespace AV.Screens
 			}
 			string[] array = e.Split(new string[]
 			{
-				StringTable.Get(600594733)
+				StringTable.GetString(600594733)
 			}, StringSplitOptions.RemoveEmptyEntries);
 			// A command that splits into exactly one token is unwrapped to that token.
 			if (array.Length == 1)
 			{
 				e = array[0];
 			}
-			if (e.StartsWith(StringTable.Get(600573113)))
+			if (e.StartsWith(StringTable.GetString(600573113)))
 			{
 				if (!Helper.Global.Proxy.IsValidForScan)
 				{
-					Logger.AppendLine(StringTable.Get(600573060), string.Empty, false);
+					Logger.AppendLine(StringTable.GetString(600573060), string.Empty, false);
 				}
 				else
 				{
@@ -1922,22 +1922,22 @@ namespace AV.Screens
 				}
 				return;
 			}
-			if (e == StringTable.Get(600594855))
+			if (e == StringTable.GetString(600594855))
 			{
 				this.SetMainWindowVisible(false, this.ShowInTaskbar);
 				return;
 			}
-			if (e == StringTable.Get(600594437))
+			if (e == StringTable.GetString(600594437))
 			{
 				this.SetMainWindowVisible(false, false);
 				this.NavigateToPanel(MainWindow.PanelId.Registration, null, false);
 				return;
 			}
-			if (e == StringTable.Get(600573141))
+			if (e == StringTable.GetString(600573141))
 			{
 				if (!Helper.Global.Proxy.IsValidForScan)
 				{
-					Logger.AppendLine(StringTable.Get(600572929), string.Empty, false);
+					Logger.AppendLine(StringTable.GetString(600572929), string.Empty, false);
 					return;
 				}
 				Helper.Global.ScanType = ScanTypes.Recommended;
@@ -1946,11 +1946,11 @@ namespace AV.Screens
 				this.NavigateToPanel(MainWindow.PanelId.ScanProgress, null, false);
 				return;
 			}
-			if (e == StringTable.Get(600572962))
+			if (e == StringTable.GetString(600572962))
 			{
 				if (!Helper.Global.Proxy.IsValidForScan)
 				{
-					Logger.AppendLine(StringTable.Get(600573347), string.Empty, false);
+					Logger.AppendLine(StringTable.GetString(600573347), string.Empty, false);
 					return;
 				}
 				Helper.Global.ScanType = ScanTypes.Quick;
@@ -1959,24 +1959,24 @@ namespace AV.Screens
 				this.NavigateToPanel(MainWindow.PanelId.ScanProgress, null, false);
 				return;
 			}
-			if (e == StringTable.Get(600581523))
+			if (e == StringTable.GetString(600581523))
 			{
 				this.GetStatusMonitor().Notify(false, true);
 				Helper.Global.Proxy.ReloadEngine();
 				return;
 			}
-			if (e == StringTable.Get(600572976))
+			if (e == StringTable.GetString(600572976))
 			{
 				this.ReloadOptions();
 				return;
 			}
-			if (e == StringTable.Get(600594501))
+			if (e == StringTable.GetString(600594501))
 			{
-				Logger.AppendLine(StringTable.Get(600573436), string.Empty, false);
+				Logger.AppendLine(StringTable.GetString(600573436), string.Empty, false);
 				this.ShowOptionsDialog(true);
 				return;
 			}
-			if (e == StringTable.Get(600594876))
+			if (e == StringTable.GetString(600594876))
 			{
 				// Protection toggles run on the UI thread when needed. Both paths refuse when the
 				// trial has expired and do nothing during a boot scan.
@@ -2027,7 +2027,7 @@ namespace AV.Screens
 				statusPanel.RefreshContent();
 				return;
 			}
-			if (e == StringTable.Get(600594847))
+			if (e == StringTable.GetString(600594847))
 			{
 				if (this.InvokeRequired && this.IsHandleCreated && !this.IsDisposed && !this.Disposing)
 				{
@@ -2078,7 +2078,7 @@ namespace AV.Screens
 			}
 			else
 			{
-				if (!(e == StringTable.Get(600594937)))
+				if (!(e == StringTable.GetString(600594937)))
 				{
 					return;
 				}
@@ -2204,35 +2204,35 @@ namespace AV.Screens
 				}
 				catch (Exception ex)
 				{
-					Logger.AppendLine(ex.ToString(), StringTable.Get(600573227), true);
+					Logger.AppendLine(ex.ToString(), StringTable.GetString(600573227), true);
 				}
 				try
 				{
-					bool isScanStarted = MainWindow.IsProcessRunning(StringTable.Get(600602010));
+					bool isScanStarted = MainWindow.IsProcessRunning(StringTable.GetString(600602010));
 					if (isScanStarted)
 					{
-						Logger.AppendLine(StringTable.Get(600573244), string.Empty, false);
+						Logger.AppendLine(StringTable.GetString(600573244), string.Empty, false);
 						base.Invoke(new Action(delegate
 						{
-							isScanStarted = MainWindow.IsProcessRunning(StringTable.Get(600602010));
+							isScanStarted = MainWindow.IsProcessRunning(StringTable.GetString(600602010));
 						}));
 					}
 				}
 				catch (Exception ex2)
 				{
-					Logger.AppendLine(ex2.ToString(), StringTable.Get(600573262), true);
+					Logger.AppendLine(ex2.ToString(), StringTable.GetString(600573262), true);
 				}
 
 				try
 				{
 					bool isConnected = (Helper.Global.Proxy != null && Helper.Global.Proxy.IsConnected && Helper.Global.Proxy.IsValidForScan);
-					Logger.AppendLine(StringTable.Get(600573618) + isConnected.ToString(), string.Empty, false);
+					Logger.AppendLine(StringTable.GetString(600573618) + isConnected.ToString(), string.Empty, false);
 					// When the proxy is missing, disconnected or not valid for scanning, the
 					// service is restarted on the UI thread with the current wait token. The
 					// result is then read again.
 					if (!isConnected)
 					{
-						Logger.AppendLine(StringTable.Get(600573588), string.Empty, false);
+						Logger.AppendLine(StringTable.GetString(600573588), string.Empty, false);
 						base.Invoke(new Action(delegate
 						{
 							ServiceTool.RestartService(ServiceTool.AvSrvServiceName, this.waitCancelToken);
@@ -2241,7 +2241,7 @@ namespace AV.Screens
 				}
 				catch (Exception ex3)
 				{
-					Logger.AppendLine(ex3.ToString(), StringTable.Get(600573227), true);
+					Logger.AppendLine(ex3.ToString(), StringTable.GetString(600573227), true);
 				}
 
 				try
@@ -2250,9 +2250,9 @@ namespace AV.Screens
 				}
 				catch (Exception ex4)
 				{
-					Logger.AppendLine(ex4.ToString(), StringTable.Get(600573227), true);
+					Logger.AppendLine(ex4.ToString(), StringTable.GetString(600573227), true);
 				}
-				Logger.AppendLine(StringTable.Get(600573688), StringTable.Get(600573640), false);
+				Logger.AppendLine(StringTable.GetString(600573688), StringTable.GetString(600573640), false);
 				result = (Helper.Global.Proxy != null && Helper.Global.Proxy.IsConnected && Helper.Global.Proxy.IsValidForScan);
 			}
 			return result;
@@ -2274,7 +2274,7 @@ namespace AV.Screens
 			}
 			catch (Exception ex)
 			{
-				Logger.AppendLine(StringTable.Get(600573454), ex.StackTrace, false);
+				Logger.AppendLine(StringTable.GetString(600573454), ex.StackTrace, false);
 				return false;
 			}
 			// A lookup error is logged and reported as not running.
@@ -2319,7 +2319,7 @@ namespace AV.Screens
 			}
 			catch (Exception ex)
 			{
-				Logger.AppendLine(ex.ToString(), StringTable.Get(600573539), true);
+				Logger.AppendLine(ex.ToString(), StringTable.GetString(600573539), true);
 			}
 			finally
 			{
@@ -2337,17 +2337,17 @@ namespace AV.Screens
 				this.waitCancelToken = this.waitCancelSource.Token;
 				try
 				{
-					if (MainWindow.IsProcessRunning(StringTable.Get(600602010)))
+					if (MainWindow.IsProcessRunning(StringTable.GetString(600602010)))
 					{
-						Logger.AppendLine(StringTable.Get(600573244), string.Empty, false);
+						Logger.AppendLine(StringTable.GetString(600573244), string.Empty, false);
 						return true;
 					}
 				}
 				catch (Exception ex)
 				{
-					Logger.AppendLine(ex.ToString(), StringTable.Get(600573554), true);
+					Logger.AppendLine(ex.ToString(), StringTable.GetString(600573554), true);
 				}
-				Logger.AppendLine(StringTable.Get(600573688), StringTable.Get(600573533), false);
+				Logger.AppendLine(StringTable.GetString(600573688), StringTable.GetString(600573533), false);
 				result = false;
 			}
 			return result;
@@ -2380,7 +2380,7 @@ namespace AV.Screens
 				return false;
 			}
 			this.forceClose = true;
-			Connectivity.Send(StringTable.Get(600573827), true);
+			Connectivity.Send(StringTable.GetString(600573827), true);
 			Helper.Helper.LastPushUpdateTime = DateTime.MinValue;
 			Close();
 			return true;
@@ -2393,7 +2393,7 @@ namespace AV.Screens
 
 		private void WriteTrayFlag(bool e)
 		{
-			string text = Helper.Helper.AppData + StringTable.Get(600586957);
+			string text = Helper.Helper.AppData + StringTable.GetString(600586957);
 			// Retries every 200 ms while the file stays locked (a plain IOException), so the caller
 			// blocks until then; a missing or unwritable folder gives up at once.
 			while (true)
@@ -2416,12 +2416,12 @@ namespace AV.Screens
 
 		public static void WriteVisibilityState(bool e, bool f)
 		{
-			string text = Helper.Helper.AppData + StringTable.Get(600602226);
+			string text = Helper.Helper.AppData + StringTable.GetString(600602226);
 			while (true)
 			{
 				try
 				{
-					File.WriteAllText(text, string.Format(StringTable.Get(600573843), e, f));
+					File.WriteAllText(text, string.Format(StringTable.GetString(600573843), e, f));
 					break;
 				}
 				catch (IOException ex) when (ex.GetType() == typeof(IOException))

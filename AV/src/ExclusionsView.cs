@@ -27,17 +27,17 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		InitializeTexts();
 
 		// The click events of the add, cancel and folder browse buttons
-		addButton.ddv(AddExclusion);
+		addButton.SetClickAction(AddExclusion);
 		// The handlers are attached once here, so creating this screen again would attach a second
 		// set to its own new buttons only.
-		cancelButton.ddv(CancelExclusion);
-		folderBrowseButton.ddv(BrowseFolder);
+		cancelButton.SetClickAction(CancelExclusion);
+		folderBrowseButton.SetClickAction(BrowseFolder);
 
 		// The click event of the file browse button
-		fileBrowseButton.ddv(BrowseFile);
+		fileBrowseButton.SetClickAction(BrowseFile);
 
 		// The click event of the file name browse button
-		fileNameBrowseButton.ddv(BrowseFileName);
+		fileNameBrowseButton.SetClickAction(BrowseFileName);
 		// Colors of the options
 		InitializeColors();
 	}
@@ -70,16 +70,16 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 	private void InitializeColors()
 	{
 		// Accent colors of the options
-		fileNameOption.cil(Theme.PanelAccentAlias);
+		fileNameOption.CheckColor = Theme.PanelAccentAlias;
 		// The option colours are applied after the designer values, so the theme overrides the
 		// fixed orange and blue set in InitializeComponent.
-		fileOption.cil(Theme.PanelAccentAlias);
-		folderOption.cil(Theme.PanelAccentAlias);
+		fileOption.CheckColor = Theme.PanelAccentAlias;
+		folderOption.CheckColor = Theme.PanelAccentAlias;
 
 		// Secondary colors of the options
-		fileNameOption.cim(Theme.PanelBorder);
-		fileOption.cim(Theme.PanelBorder);
-		folderOption.cim(Theme.PanelBorder);
+		fileNameOption.BorderColor(Theme.PanelBorder);
+		fileOption.BorderColor(Theme.PanelBorder);
+		folderOption.BorderColor(Theme.PanelBorder);
 
 		// Option texts
 		fileOption.ForeColor = Theme.DarkBase;
@@ -95,17 +95,17 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		// Buttons texts
 
 		// Button that adds the exclusion
-		addButton.ddv(100, 34, 12, StringResources.GetLocalizedString026(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
+		addButton.Configure(100, 34, 12, StringResources.GetLocalizedString026(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
 
 		// Button that cancels the exclusion
-		cancelButton.ddv(100, 34, 12, StringResources.GetLocalizedString047(), Theme.MediaRedDisabled, Theme.MediaWhite, Theme.MediaRedBorder, 1, Theme.MediaRedBorder, Theme.MediaBlushBackground, Theme.MediaPinkBorder, Theme.MediaRedBorder);
+		cancelButton.Configure(100, 34, 12, StringResources.GetLocalizedString047(), Theme.MediaRedDisabled, Theme.MediaWhite, Theme.MediaRedBorder, 1, Theme.MediaRedBorder, Theme.MediaBlushBackground, Theme.MediaPinkBorder, Theme.MediaRedBorder);
 
 		// The browse option for excluding a folder
-		folderBrowseButton.ddv(100, 34, 12, StringResources.GetLocalizedString023(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
+		folderBrowseButton.Configure(100, 34, 12, StringResources.GetLocalizedString023(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
 		// The browse option for excluding a file
-		fileBrowseButton.ddv(100, 34, 12, StringResources.GetLocalizedString023(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
+		fileBrowseButton.Configure(100, 34, 12, StringResources.GetLocalizedString023(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
 		// The browse option for excluding a file name
-		fileNameBrowseButton.ddv(100, 34, 12, StringResources.GetLocalizedString023(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
+		fileNameBrowseButton.Configure(100, 34, 12, StringResources.GetLocalizedString023(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
 
 		// Option texts
 		folderOption.Text = StringResources.GetLocalizedString204();
@@ -117,11 +117,11 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		// Custom fields settings
 
 		// The folder path based
-		folderPathBox.dct(330, 34, 7, false, true, String.Empty, false);
+		folderPathBox.Configure(330, 34, 7, false, true, String.Empty, false);
 		// The file path based
-		filePathBox.dct(330, 34, 7, false, true, String.Empty, false);
+		filePathBox.Configure(330, 34, 7, false, true, String.Empty, false);
 		// The file name based
-		fileNameBox.dct(330, 34, 7, false, true, String.Empty, false);
+		fileNameBox.Configure(330, 34, 7, false, true, String.Empty, false);
 	}
 
 	#endregion
@@ -198,15 +198,15 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 			'|'
 		};
 		// Validates first the checked options
-		if (folderOption.Checked && System.IO.Directory.Exists(folderPathBox.dct()) && !IsAlreadyExcluded(folderPathBox.dct())) {
+		if (folderOption.Checked && System.IO.Directory.Exists(folderPathBox.GetText()) && !IsAlreadyExcluded(folderPathBox.GetText())) {
 			// Exclusion in case of folder based focus and also the path exist and not included already
-			Owner.SetExcludedItem(new ExcludedItem(folderPathBox.dct(), AlwaysAllowedType.Folder));
-		} else if (fileOption.Checked && filePathBox.dct().Trim().Length > 0 && !IsAlreadyExcluded(filePathBox.dct())) {
+			Owner.SetExcludedItem(new ExcludedItem(folderPathBox.GetText(), AlwaysAllowedType.Folder));
+		} else if (fileOption.Checked && filePathBox.GetText().Trim().Length > 0 && !IsAlreadyExcluded(filePathBox.GetText())) {
 			// Exclusion in case of file path focus
-			Owner.SetExcludedItem(new ExcludedItem(filePathBox.dct(), AlwaysAllowedType.File));
-		} else if (fileNameOption.Checked && fileNameBox.dct().Trim().Length > 0 && fileNameBox.dct().IndexOfAny(deniedChars) == -1 && !IsAlreadyExcluded(fileNameBox.dct())) {
+			Owner.SetExcludedItem(new ExcludedItem(filePathBox.GetText(), AlwaysAllowedType.File));
+		} else if (fileNameOption.Checked && fileNameBox.GetText().Trim().Length > 0 && fileNameBox.GetText().IndexOfAny(deniedChars) == -1 && !IsAlreadyExcluded(fileNameBox.GetText())) {
 			// Exclusion the case of file name focus, only without denied characters
-			Owner.SetExcludedItem(new ExcludedItem(fileNameBox.dct(), AlwaysAllowedType.ClassId));
+			Owner.SetExcludedItem(new ExcludedItem(fileNameBox.GetText(), AlwaysAllowedType.ClassId));
 		}
 		// Switching screen from exclusions to blocked threats screen
 		Owner?.NavigateToPanel(MainWindow.PanelId.BlockedThreats, null, false);
@@ -237,7 +237,7 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 			return;
 		}
 		// Shows the selected folder
-		folderPathBox.dct(330, 34, 7, false, true, folderBrowserDialog.SelectedPath, false);
+		folderPathBox.Configure(330, 34, 7, false, true, folderBrowserDialog.SelectedPath, false);
 	}
 	// <summary>
 	// Handles the file browse click event
@@ -253,7 +253,7 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 			return;
 		}
 		// Shows the selected file
-		filePathBox.dct(330, 34, 7, false, true, openFileDialog.FileName, false);
+		filePathBox.Configure(330, 34, 7, false, true, openFileDialog.FileName, false);
 	}
 	// <summary>
 	// Handles the file name browse click event
@@ -272,7 +272,7 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 			return;
 		}
 		// Shows the name of the selected file
-		fileNameBox.dct(330, 34, 7, false, true, System.IO.Path.GetFileName(openFileDialog.FileName), false);
+		fileNameBox.Configure(330, 34, 7, false, true, System.IO.Path.GetFileName(openFileDialog.FileName), false);
 	}
 	public void RefreshContent() { RefreshView(); }
 
@@ -299,9 +299,9 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		fileNameBox.IsEnabled = false;
 		// The boxes are cleared after their enabled states are set, so no value left from a
 		// previous visit can be added by mistake.
-		folderPathBox.dct(String.Empty);
-		fileNameBox.dct(String.Empty);
-		filePathBox.dct(String.Empty);
+		folderPathBox.SetText(String.Empty);
+		fileNameBox.SetText(String.Empty);
+		filePathBox.SetText(String.Empty);
 	}
 
 	// <summary>
@@ -452,8 +452,8 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		//
 		this.folderOption.AutoSize = true;
 		this.folderOption.BackColor = Color.Transparent;
-		this.folderOption.cil(Color.FromArgb(245, 130, 32));
-		this.folderOption.cil(new Font(StringTable.GetString(600583979), 11.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0));
+		this.folderOption.CheckColor = Color.FromArgb(245, 130, 32);
+		this.folderOption.Font = new Font(StringTable.GetString(600583979), 11.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.folderOption.Location = new Point(139, 103);
 		this.folderOption.Margin = new Padding(0);
 		this.folderOption.MinimumSize = new Size(0, 15);
@@ -462,7 +462,7 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		this.folderOption.Size = new Size(188, 24);
 		this.folderOption.TabIndex = (35);
 		this.folderOption.Text = StringTable.GetString(600582945);
-		this.folderOption.cim(Color.FromArgb(176, 199, 213));
+		this.folderOption.BorderColor(Color.FromArgb(176, 199, 213));
 		this.folderOption.UseVisualStyleBackColor = true;
 		this.folderOption.Click += new System.EventHandler(this.OnFolderOptionClick);
 		//
@@ -470,8 +470,8 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		//
 		this.fileOption.AutoSize = true;
 		this.fileOption.BackColor = Color.Transparent;
-		this.fileOption.cil(Color.FromArgb(245, 130, 32));
-		this.fileOption.cil(new Font(StringTable.GetString(600583979), 11.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0));
+		this.fileOption.CheckColor = Color.FromArgb(245, 130, 32);
+		this.fileOption.Font = new Font(StringTable.GetString(600583979), 11.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.fileOption.Location = new Point(139, 191);
 		this.fileOption.Margin = new Padding(0);
 		this.fileOption.MinimumSize = new Size(0, 15);
@@ -480,7 +480,7 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		this.fileOption.Size = new Size(282, 24);
 		this.fileOption.TabIndex = (36);
 		this.fileOption.Text = StringTable.GetString(600582941);
-		this.fileOption.cim(Color.FromArgb(176, 199, 213));
+		this.fileOption.BorderColor(Color.FromArgb(176, 199, 213));
 		this.fileOption.UseVisualStyleBackColor = true;
 		this.fileOption.Click += new System.EventHandler(this.OnFileOptionClick);
 		//
@@ -488,8 +488,8 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		//
 		this.fileNameOption.AutoSize = true;
 		this.fileNameOption.BackColor = Color.Transparent;
-		this.fileNameOption.cil(Color.FromArgb(245, 130, 32));
-		this.fileNameOption.cil(new Font(StringTable.GetString(600583979), 11.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0));
+		this.fileNameOption.CheckColor = Color.FromArgb(245, 130, 32);
+		this.fileNameOption.Font = new Font(StringTable.GetString(600583979), 11.0f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		this.fileNameOption.Location = new Point(139, 279);
 		this.fileNameOption.Margin = new Padding(0);
 		this.fileNameOption.MinimumSize = new Size(0, 15);
@@ -498,7 +498,7 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		this.fileNameOption.Size = new Size(296, 24);
 		this.fileNameOption.TabIndex = (37);
 		this.fileNameOption.Text = StringTable.GetString(600585385);
-		this.fileNameOption.cim(Color.FromArgb(176, 199, 213));
+		this.fileNameOption.BorderColor(Color.FromArgb(176, 199, 213));
 		this.fileNameOption.UseVisualStyleBackColor = true;
 		this.fileNameOption.Click += new System.EventHandler(this.OnFileNameOptionClick);
 		//

@@ -62,9 +62,9 @@ public sealed partial class FolderListDialog : Form {
         IntPtr region = CreateRoundRectRgn(0, 0, Width,Height, 20, 20);
         Region = Region.FromHrgn(region);
         RoundRegionNative.DeleteObject(region);
-        addButton.ddv(AddFolder);
-        saveButton.ddv(SaveFolderList);
-        removeButton.ddv(RemoveSelectedFolders);
+        addButton.SetClickAction(AddFolder);
+        saveButton.SetClickAction(SaveFolderList);
+        removeButton.SetClickAction(RemoveSelectedFolders);
         ApplyColors();
     }
 
@@ -88,17 +88,17 @@ public sealed partial class FolderListDialog : Form {
 
     private void SetTexts() {
         titleLabel.Text = StringResources.GetLocalizedString062();
-        addButton.ddv(120, 34, 12, StringResources.GetLocalizedString027(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
-        saveButton.ddv(110, 34, 12, StringResources.GetLocalizedString026(), Theme.MediaRed, Theme.MediaWhite, Theme.MediaRed, 1, Theme.MediaRedHover, Theme.MediaWhite, Theme.MediaWhite, Theme.MediaRedActive);
-        removeButton.ddv(110, 34, 12, StringResources.GetLocalizedString319(), System.Windows.Media.Colors.White, Theme.MediaRedDisabled, Theme.MediaRedDisabled, 1, Theme.MediaRedTextHover, Theme.MediaRedTextHover, Theme.MediaRedTextDisabled, Theme.MediaRedTextDisabled);
+        addButton.Configure(120, 34, 12, StringResources.GetLocalizedString027(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
+        saveButton.Configure(110, 34, 12, StringResources.GetLocalizedString026(), Theme.MediaRed, Theme.MediaWhite, Theme.MediaRed, 1, Theme.MediaRedHover, Theme.MediaWhite, Theme.MediaWhite, Theme.MediaRedActive);
+        removeButton.Configure(110, 34, 12, StringResources.GetLocalizedString319(), System.Windows.Media.Colors.White, Theme.MediaRedDisabled, Theme.MediaRedDisabled, 1, Theme.MediaRedTextHover, Theme.MediaRedTextHover, Theme.MediaRedTextDisabled, Theme.MediaRedTextDisabled);
     }
 
     private void CreateFolderList() {
         folderList = new GlacialList();
         // Sizes scale with MainWindow.dpiScale; at 1.5 the 350 by 100 list becomes 525 by 150.
         folderList.MaximumSize = new Size((int)(350f * MainWindow.dpiScale), (int)(100f * MainWindow.dpiScale));
-        folderList.Columns.eba(string.Empty, (int)(330f * MainWindow.dpiScale));
-        folderList.Columns.atk(0).CheckBoxes = true;
+        folderList.Columns.Add(string.Empty, (int)(330f * MainWindow.dpiScale));
+        folderList.Columns[0].CheckBoxes = true;
         folderList.AllowColumnResize = false;
         folderList.AllowMultiselect = false;
         folderList.AlternateBackground = Color.FromArgb(224, 224, 224);
@@ -192,7 +192,7 @@ public sealed partial class FolderListDialog : Form {
     }
 
     private void RemoveSelectedFolders() {
-        foreach (GLItem i in ItemSelection.eau(folderList)) {
+        foreach (GLItem i in ItemSelection.CheckedItems(folderList)) {
             // Removes by displayed text; List.Remove drops only the first match, so a path listed
             // twice keeps one copy.
             GetFolderPaths().Remove(i.Text);
@@ -225,7 +225,7 @@ public sealed partial class FolderListDialog : Form {
         folderList.Items.Clear();
         foreach (string line in GetFolderPaths()) {
             GLItem it = new GLItem();
-            it.SubItems.btz(line);
+            it.SubItems.Add(line);
             folderList.Items.Add(it);
         }
         folderList.Invalidate();
@@ -235,7 +235,7 @@ public sealed partial class FolderListDialog : Form {
     private void UpdateButtonStates() {
         // Save stays disabled while the list is empty, so an existing file cannot be emptied
         // through the Save button.
-        removeButton.IsEnabled = ItemSelection.ath(folderList) > 0;
+        removeButton.IsEnabled = ItemSelection.CheckedCount(folderList) > 0;
         saveButton.IsEnabled = folderList.Items.Count > 0;
     }
 

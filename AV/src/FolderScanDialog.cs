@@ -55,12 +55,12 @@ public sealed class FolderScanDialog : Form
         // the text.
         content.Text = string.IsNullOrEmpty(path) ? string.Format(StringResources.GetLocalizedString505())
             : string.Format(StringResources.GetLocalizedString506(), path);
-        button1.SetValues(100, 34, 12, StringResources.GetLocalizedString513(), Theme.MediaRed, Theme.MediaWhite, Theme.MediaRed, 1, Theme.MediaRedHover, Theme.MediaWhite, Theme.MediaWhite, Theme.MediaRedActive);
-        btnCancel.SetValues(100, 34, 12, StringResources.GetLocalizedString047(), Theme.MediaRedDisabled, Theme.MediaWhite, Theme.MediaRedBorder, 1, Theme.MediaRedBorder, Theme.MediaBlushBackground, Theme.MediaPinkBorder, Theme.MediaRedBorder);
+        button1.Configure(100, 34, 12, StringResources.GetLocalizedString513(), Theme.MediaRed, Theme.MediaWhite, Theme.MediaRed, 1, Theme.MediaRedHover, Theme.MediaWhite, Theme.MediaWhite, Theme.MediaRedActive);
+        btnCancel.Configure(100, 34, 12, StringResources.GetLocalizedString047(), Theme.MediaRedDisabled, Theme.MediaWhite, Theme.MediaRedBorder, 1, Theme.MediaRedBorder, Theme.MediaBlushBackground, Theme.MediaPinkBorder, Theme.MediaRedBorder);
 
         // Upgrade-Button Upgrade Cancel
-        this.button1.Upgrade(new RoundButton.ButtonMethod(button1_Click));
-        this.btnCancel.Upgrade(new RoundButton.ButtonMethod(btnCancel_Click));
+        this.button1.SetClickAction(button1_Click);
+        this.btnCancel.SetClickAction(btnCancel_Click);
         this.Shown += new EventHandler(this.FolderScanDialog_Shown);
         // MoveForm
         this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.FolderScanDialog_MouseMove);

@@ -43,7 +43,7 @@ public sealed class HistoryRetentionDialog : Form
         // Zero days means "delete completely", so exactly one of the two options starts checked.
         rbDeleteDown.Checked = Global.Settings.DaysToKeepHistoryItems == 0 ? true : false;
         rbDeleteDown1.Checked = Global.Settings.DaysToKeepHistoryItems != 0 ? true : false;
-        counter.SetMax(365);
+        counter.SetMaximum(365);
         // With the delete-all option stored, the counter still shows 30 so switching options
         // offers a usable default instead of 0.
         counter.SetValue(Global.Settings.DaysToKeepHistoryItems == 0 ? 30 : Global.Settings.DaysToKeepHistoryItems);
@@ -57,9 +57,9 @@ public sealed class HistoryRetentionDialog : Form
         RoundRegionNative.DeleteObject(region);
 
         //Save
-        btnyes.Upgrade(new RoundButton.ButtonMethod(btnSave_Click));
+        btnyes.SetClickAction(btnSave_Click);
         // Cancel
-        btnno.Upgrade(new RoundButton.ButtonMethod(btnCancel_Click));
+        btnno.SetClickAction(btnCancel_Click);
 
         SetThemeColor();
     }
@@ -80,8 +80,8 @@ public sealed class HistoryRetentionDialog : Form
 
         rbDeleteDown.Text = StringResources.GetLocalizedString098();
         rbDeleteDown1.Text = StringResources.GetLocalizedString097();
-        btnyes.SetValues(100, 34, 12, StringResources.GetLocalizedString026(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
-        btnno.SetValues(100, 34, 12, StringResources.GetLocalizedString047(), Theme.MediaRedDisabled, Theme.MediaWhite, Theme.MediaRedBorder, 1, Theme.MediaRedBorder, Theme.MediaBlushBackground, Theme.MediaPinkBorder, Theme.MediaRedBorder);
+        btnyes.Configure(100, 34, 12, StringResources.GetLocalizedString026(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
+        btnno.Configure(100, 34, 12, StringResources.GetLocalizedString047(), Theme.MediaRedDisabled, Theme.MediaWhite, Theme.MediaRedBorder, 1, Theme.MediaRedBorder, Theme.MediaBlushBackground, Theme.MediaPinkBorder, Theme.MediaRedBorder);
         lblDays.Text = StringResources.GetLocalizedString064();
     }
 
@@ -312,7 +312,7 @@ public sealed class HistoryRetentionDialog : Form
         tableLayoutPanel1.SetColumnSpan(rbDeleteDown, 2);
         rbDeleteDown.Cursor = Cursors.Hand;
         rbDeleteDown.FlatStyle = FlatStyle.Flat;
-        rbDeleteDown.TextFont(new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))));
+        rbDeleteDown.Font = new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         rbDeleteDown.Location = new Point(20, 10);
         rbDeleteDown.Margin = new Padding(20, 0, 0, 0);
         rbDeleteDown.MinimumSize = new Size(0, 15);
@@ -333,7 +333,7 @@ public sealed class HistoryRetentionDialog : Form
         rbDeleteDown1.BackColor = Color.Transparent;
         rbDeleteDown1.CheckColor = Color.FromArgb(245, 130, 32);
         rbDeleteDown1.Cursor = Cursors.Hand;
-        rbDeleteDown1.TextFont(new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))));
+        rbDeleteDown1.Font = new Font(StringTable.GetString(600583979), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         rbDeleteDown1.Location = new Point(20, 61);
         rbDeleteDown1.Margin = new Padding(20, 0, 0, 0);
         rbDeleteDown1.MinimumSize = new Size(0, 15);

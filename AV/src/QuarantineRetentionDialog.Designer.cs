@@ -74,9 +74,9 @@ partial class QuarantineRetentionDialog
 		this.keepForeverOption.Anchor = System.Windows.Forms.AnchorStyles.None;
 		this.keepForeverOption.AutoSize = true;
 		this.keepForeverOption.BackColor = System.Drawing.Color.Transparent;
-		this.keepForeverOption.AccentColor(System.Drawing.Color.FromArgb(((int)(((byte)(245)))), ((int)(((byte)(130)))), ((int)(((byte)(32))))));
+		this.keepForeverOption.CheckColor = System.Drawing.Color.FromArgb(((int)(((byte)(245)))), ((int)(((byte)(130)))), ((int)(((byte)(32)))));
 		this.keepForeverOption.Cursor = System.Windows.Forms.Cursors.Hand;
-		this.keepForeverOption.TextFont(new System.Drawing.Font(StringTable.GetString(600583979), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0))));
+		this.keepForeverOption.Font = new System.Drawing.Font(StringTable.GetString(600583979), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 		this.keepForeverOption.Location = new System.Drawing.Point(20, 9);
 		this.keepForeverOption.Margin = new System.Windows.Forms.Padding(20, 0, 0, 2);
 		this.keepForeverOption.MinimumSize = new System.Drawing.Size(0, 20);
@@ -94,9 +94,9 @@ partial class QuarantineRetentionDialog
 		this.deleteAfterOption.Anchor = System.Windows.Forms.AnchorStyles.None;
 		this.deleteAfterOption.AutoSize = true;
 		this.deleteAfterOption.BackColor = System.Drawing.Color.Transparent;
-		this.deleteAfterOption.AccentColor(System.Drawing.Color.FromArgb(((int)(((byte)(245)))), ((int)(((byte)(130)))), ((int)(((byte)(32))))));
+		this.deleteAfterOption.CheckColor = System.Drawing.Color.FromArgb(((int)(((byte)(245)))), ((int)(((byte)(130)))), ((int)(((byte)(32)))));
 		this.deleteAfterOption.Cursor = System.Windows.Forms.Cursors.Hand;
-		this.deleteAfterOption.TextFont(new System.Drawing.Font(StringTable.GetString(600583979), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0))));
+		this.deleteAfterOption.Font = new System.Drawing.Font(StringTable.GetString(600583979), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 		this.deleteAfterOption.Location = new System.Drawing.Point(20, 49);
 		this.deleteAfterOption.Margin = new System.Windows.Forms.Padding(20, 0, 0, 2);
 		this.deleteAfterOption.MinimumSize = new System.Drawing.Size(0, 20);

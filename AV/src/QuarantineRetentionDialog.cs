@@ -67,8 +67,8 @@ public sealed partial class QuarantineRetentionDialog : Form
 		daysText.ForeColor = color;
 		title.ForeColor = color;
 
-		this.keepForeverOption.AccentColor(color = Theme.PanelAccentAlias);
-		this.deleteAfterOption.AccentColor(color);
+		this.keepForeverOption.CheckColor = color = Theme.PanelAccentAlias;
+		this.deleteAfterOption.CheckColor = color;
 		this.keepForeverOption.BorderColor(color = Theme.PanelBorder);
 		this.deleteAfterOption.BorderColor(color);
 	}

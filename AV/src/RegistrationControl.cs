@@ -121,9 +121,9 @@ public sealed partial class RegistrationControl : UserControl, IContentPanel
 	{
 		this.lblHint.Text = StringResources.GetLocalizedString246() + ":";
 		this.lblSelectFile.Text = StringResources.GetLocalizedString247();
-		this.btnBuy.SetData(120, 34, 14, StringResources.GetLocalizedString296(), System.Windows.Media.Colors.White, ColorConverter.ToDrawingColor(Theme.OrangeHover), ColorConverter.ToDrawingColor(Theme.OrangeHover), 0, ColorConverter.ToDrawingColor(Theme.OrangeLight), ColorConverter.ToDrawingColor(Theme.OrangeLight), ColorConverter.ToDrawingColor(Theme.OrangePressed), ColorConverter.ToDrawingColor(Theme.OrangePressed));
-		this.btnActivate.SetData(120, 34, 14, StringResources.GetLocalizedString024(), ColorConverter.ToDrawingColor(Theme.OrangeHover), Theme.MediaWhite, ColorConverter.ToDrawingColor(Theme.OrangeHover), 1, ColorConverter.ToDrawingColor(Theme.OrangeLight), Theme.MediaWhite, Theme.MediaWhite, ColorConverter.ToDrawingColor(Theme.OrangePressed));
-		this.tbInput.SetData(433, 34, 7, false, false, string.Empty, false);
+		this.btnBuy.Configure(120, 34, 14, StringResources.GetLocalizedString296(), System.Windows.Media.Colors.White, ColorConverter.ToDrawingColor(Theme.OrangeHover), ColorConverter.ToDrawingColor(Theme.OrangeHover), 0, ColorConverter.ToDrawingColor(Theme.OrangeLight), ColorConverter.ToDrawingColor(Theme.OrangeLight), ColorConverter.ToDrawingColor(Theme.OrangePressed), ColorConverter.ToDrawingColor(Theme.OrangePressed));
+		this.btnActivate.Configure(120, 34, 14, StringResources.GetLocalizedString024(), ColorConverter.ToDrawingColor(Theme.OrangeHover), Theme.MediaWhite, ColorConverter.ToDrawingColor(Theme.OrangeHover), 1, ColorConverter.ToDrawingColor(Theme.OrangeLight), Theme.MediaWhite, Theme.MediaWhite, ColorConverter.ToDrawingColor(Theme.OrangePressed));
+		this.tbInput.Configure(433, 34, 7, false, false, string.Empty, false);
 	}
 
 	private void OnInputPreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)

@@ -65,8 +65,8 @@ public sealed partial class ScanDialog : Form {
         m_hRgn = RoundRegionNative.CreateRoundRectRegion(0, 0, Width, Height, 20, 20);
         // Set this control's region to path (making it round)
         Region = Region.FromHrgn(m_hRgn);
-        noButton.ddv(OnNoClick);
-        yesButton.ddv(OnYesClick);
+        noButton.SetClickAction(OnNoClick);
+        yesButton.SetClickAction(OnYesClick);
         Shown += OnShown;
         Closing += OnClosing;
     }
@@ -133,12 +133,12 @@ public sealed partial class ScanDialog : Form {
         messageLabel.Text = StringResources.GetLocalizedString223();
         // This culture only changes the font size from 12 to 11; texts and colors are the same.
         if (cul == StringTable.GetString(600598497)) {
-            noButton.ddv(140, 34, 11, StringResources.GetLocalizedString057(), Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
-            yesButton.ddv(140, 34, 11, StringResources.GetLocalizedString375(), Theme.MediaRedDisabled, Theme.MediaWhite, Theme.MediaRedBorder, 1, Theme.MediaRedBorder, Theme.MediaBlushBackground, Theme.MediaPinkBorder, Theme.MediaRedBorder);
+            noButton.Configure(140, 34, 11, StringResources.GetLocalizedString057(), Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
+            yesButton.Configure(140, 34, 11, StringResources.GetLocalizedString375(), Theme.MediaRedDisabled, Theme.MediaWhite, Theme.MediaRedBorder, 1, Theme.MediaRedBorder, Theme.MediaBlushBackground, Theme.MediaPinkBorder, Theme.MediaRedBorder);
 
         } else {
-            noButton.ddv(140, 34, 12, StringResources.GetLocalizedString057(), Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
-            yesButton.ddv(140, 34, 12, StringResources.GetLocalizedString375(), Theme.MediaRedDisabled, Theme.MediaWhite, Theme.MediaRedBorder, 1, Theme.MediaRedBorder, Theme.MediaBlushBackground, Theme.MediaPinkBorder, Theme.MediaRedBorder);
+            noButton.Configure(140, 34, 12, StringResources.GetLocalizedString057(), Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
+            yesButton.Configure(140, 34, 12, StringResources.GetLocalizedString375(), Theme.MediaRedDisabled, Theme.MediaWhite, Theme.MediaRedBorder, 1, Theme.MediaRedBorder, Theme.MediaBlushBackground, Theme.MediaPinkBorder, Theme.MediaRedBorder);
 
         }
     }

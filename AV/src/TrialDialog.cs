@@ -53,9 +53,9 @@ public sealed class TrialDialog : Form
 		{
 			Logger.AppendLine("History creation failed during upgrade. This is not a critical error and may be ignored. " + ex.StackTrace, string.Empty, false);
 		}
-		btnLater.BindButtonClick(btnLater_Click);
-		btnTrial.BindButtonClick(btnTrial_Click);
-		btnBuy.BindButtonClick(btnBuy_Click);
+		btnLater.SetClickAction(btnLater_Click);
+		btnTrial.SetClickAction(btnTrial_Click);
+		btnBuy.SetClickAction(btnBuy_Click);
 		TranslateText();
 	}
 
@@ -84,13 +84,13 @@ public sealed class TrialDialog : Form
 		lblUpgrade.Text = StringResources.GetLocalizedString226();
 		lblTitle.Text = StringResources.GetLocalizedString227() + Environment.NewLine + string.Format(StringResources.GetLocalizedString224(), LabelSetup.LabelName);
 		lblTitleTop.Text = (StringResources.GetLocalizedString228() + " " + LabelSetup.LabelName).ToUpper();
-		btnBuy.BindButtonStyle(240, 50, 18, StringResources.GetLocalizedString028(),
+		btnBuy.Configure(240, 50, 18, StringResources.GetLocalizedString028(),
 			System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed,
 			1, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
-		btnLater.BindButtonStyle(100, 34, 12, StringResources.GetLocalizedString036(),
+		btnLater.Configure(100, 34, 12, StringResources.GetLocalizedString036(),
 			Theme.MediaOrange, Theme.MediaWhite, Theme.MediaOrange,
 			1, Theme.MediaOrange, Theme.MediaWhite, Theme.MediaWhite, Theme.MediaOrangeHover);
-		btnTrial.BindButtonStyle(100, 34, 12, StringResources.GetLocalizedString032(),
+		btnTrial.Configure(100, 34, 12, StringResources.GetLocalizedString032(),
 			Theme.MediaOrange, Theme.MediaWhite, Theme.MediaOrange,
 			1, Theme.MediaOrange, Theme.MediaWhite, Theme.MediaWhite, Theme.MediaOrangeHover);
 	}

@@ -68,8 +68,8 @@ public sealed class UpdateStatusView : UserControl, IContentPanel
         DefaultFontStyle();
         // The option buttons are WPF controls hosted in ElementHost. Their clicks are wired
         // through OnClick rather than the WinForms Click event.
-        buttonProductOptions.OnClick(ShowProductOptions);
-        buttonProtectionOptions.OnClick(ShowProtectionOptions);
+        buttonProductOptions.SetClickAction(ShowProductOptions);
+        buttonProtectionOptions.SetClickAction(ShowProtectionOptions);
         SetLabelColors();
     }
     #endregion
@@ -134,8 +134,8 @@ public sealed class UpdateStatusView : UserControl, IContentPanel
 
     void DefaultFontStyle()
     {
-        buttonProtectionOptions.SetControlsProperties(100, 34, 12, StringResources.GetLocalizedString431(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
-        buttonProductOptions.SetControlsProperties(100, 34, 12, StringResources.GetLocalizedString431(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
+        buttonProtectionOptions.Configure(100, 34, 12, StringResources.GetLocalizedString431(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
+        buttonProductOptions.Configure(100, 34, 12, StringResources.GetLocalizedString431(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
     }
     /// <summary>
     /// On click event of the product options button

@@ -18,10 +18,6 @@ namespace AV.GlacialListView {
 
     /// <summary>Texts of an item, one per column.</summary>
     public class GLSubItemCollection : List<string> {
-        /// <summary>Adds the text of the next column.</summary>
-        public void btz(string text) {
-            Add(text);
-        }
     }
 
     /// <summary>Arguments of GlacialList.ItemChangedEvent.</summary>

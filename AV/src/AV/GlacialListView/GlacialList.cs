@@ -127,13 +127,13 @@ namespace AV.GlacialListView {
         }
 
         /// <summary>Adds a column with the header text and width.</summary>
-        public void eba(string text, int width) {
+        public void Add(string text, int width) {
             view.Columns.Add(text, width);
         }
 
         /// <summary>The column at the index.</summary>
-        public GLColumn atk(int index) {
-            return new GLColumn(view.Columns[index]);
+        public GLColumn this[int index] {
+            get { return new GLColumn(view.Columns[index]); }
         }
     }
 
@@ -157,7 +157,7 @@ namespace AV.GlacialListView {
         /// <summary>Adds an item with the text in its first column.</summary>
         public GLItem Add(string text) {
             var item = new GLItem();
-            item.SubItems.btz(text);
+            item.SubItems.Add(text);
             Add(item);
             return item;
         }

@@ -7,11 +7,11 @@ namespace AV.GlacialListView {
     /// The items a user picked in a GlacialList: those whose check box is ticked.
     /// </summary>
     public static class ItemSelection {
-        public static IEnumerable<GLItem> eau(GlacialList list) {
+        public static IEnumerable<GLItem> CheckedItems(GlacialList list) {
             return list.View.CheckedItems.Cast<ListViewItem>().Select(row => (GLItem)row.Tag).ToList();
         }
 
-        public static int ath(GlacialList list) {
+        public static int CheckedCount(GlacialList list) {
             return list.View.CheckedItems.Count;
         }
     }

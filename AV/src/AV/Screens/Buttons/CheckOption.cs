@@ -19,19 +19,11 @@ namespace AV.Screens.Buttons
             set { checkColor = value; Invalidate(); }
         }
 
-        public void AccentColor(Color color) { CheckColor = color; }
-        public void cil(Color color) { CheckColor = color; }
-
         public void BorderColor(Color color)
         {
             borderColor = color;
             Invalidate();
         }
-
-        public void cim(Color color) { BorderColor(color); }
-
-        public void TextFont(Font font) { Font = font; }
-        public void cil(Font font) { TextFont(font); }
 
         /// <summary>A click checks the option and never unchecks it; the handlers clear the others.</summary>
         protected override void OnClick(System.EventArgs e)

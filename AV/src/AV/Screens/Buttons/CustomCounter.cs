@@ -36,7 +36,6 @@ namespace AV.Screens.Buttons
         }
 
         public void SetMaximum(int maximum) { this.maximum = maximum; }
-        public void SetMax(int maximum) { SetMaximum(maximum); }
 
         public void SetValue(int value) { box.Text = Limit(value).ToString(); }
 

@@ -5,8 +5,7 @@ using System.Windows.Media;
 namespace AV.Screens.Buttons
 {
     /// <summary>
-    /// Rounded WPF text box hosted in an ElementHost. The screens call its text getter, text
-    /// setter and set-up under two names each (dct/GetText, dct/SetText, dct/SetData).
+    /// Rounded WPF text box hosted in an ElementHost.
     /// </summary>
     public class CustomTextBox : Border
     {
@@ -30,7 +29,7 @@ namespace AV.Screens.Buttons
         /// Sets size, corner radius and text. No caller's code shows what the three flags do
         /// (both screens pass false for the first and last), so they are not used.
         /// </summary>
-        public void SetData(int width, int height, int cornerRadius, bool flag1, bool flag2, string text, bool flag3)
+        public void Configure(int width, int height, int cornerRadius, bool flag1, bool flag2, string text, bool flag3)
         {
             Width = width;
             Height = height;
@@ -39,14 +38,9 @@ namespace AV.Screens.Buttons
             SetText(text);
         }
 
-        public void dct(int width, int height, int cornerRadius, bool flag1, bool flag2, string text, bool flag3)
-        { SetData(width, height, cornerRadius, flag1, flag2, text, flag3); }
-
         public string GetText() { return box.Text; }
-        public string dct() { return GetText(); }
 
         public void SetText(string text) { box.Text = text; }
-        public void dct(string text) { SetText(text); }
 
         public void SetTextMaxLength(int length) { box.MaxLength = length; }
 

@@ -6,12 +6,11 @@ using System.Windows.Media;
 namespace AV.Screens.Buttons
 {
     /// <summary>
-    /// Rounded WPF button hosted in an ElementHost. The screens name its style setter and its
-    /// click binder differently; every name reaches Configure and ButtonClickFunction.
+    /// Rounded WPF button hosted in an ElementHost: Configure sets its style, SetClickAction what a
+    /// click runs.
     /// </summary>
     public class RoundButton : Border
     {
-        public delegate void ButtonMethod();
         public delegate void ButtonClickDelegate();
 
         private readonly TextBlock label = new TextBlock { HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center };
@@ -28,11 +27,7 @@ namespace AV.Screens.Buttons
         /// <summary>Runs when the button is clicked.</summary>
         public ButtonClickDelegate ButtonClickFunction { get; set; }
 
-        public void ddv(ButtonClickDelegate handler) { ButtonClickFunction = handler; }
-        public void Upgrade(ButtonMethod handler) { ButtonClickFunction = handler.Invoke; }
         public void SetClickAction(ButtonClickDelegate handler) { ButtonClickFunction = handler; }
-        public void BindButtonClick(ButtonClickDelegate handler) { ButtonClickFunction = handler; }
-        public void OnClick(ButtonClickDelegate handler) { ButtonClickFunction = handler; }
 
         /// <summary>
         /// Sets size, text and colours: the normal ones, those while the mouse is over the button
@@ -55,21 +50,6 @@ namespace AV.Screens.Buttons
             this.pressedBorder = pressedBorder;
             ApplyColors();
         }
-
-        public void ddv(int width, int height, int fontSize, string text, Color foreground, Color background, Color border, int borderThickness, Color hoverBorder, Color hoverBackground, Color pressedBackground, Color pressedBorder)
-        { Configure(width, height, fontSize, text, foreground, background, border, borderThickness, hoverBorder, hoverBackground, pressedBackground, pressedBorder); }
-
-        public void SetValues(int width, int height, int fontSize, string text, Color foreground, Color background, Color border, int borderThickness, Color hoverBorder, Color hoverBackground, Color pressedBackground, Color pressedBorder)
-        { Configure(width, height, fontSize, text, foreground, background, border, borderThickness, hoverBorder, hoverBackground, pressedBackground, pressedBorder); }
-
-        public void SetData(int width, int height, int fontSize, string text, Color foreground, Color background, Color border, int borderThickness, Color hoverBorder, Color hoverBackground, Color pressedBackground, Color pressedBorder)
-        { Configure(width, height, fontSize, text, foreground, background, border, borderThickness, hoverBorder, hoverBackground, pressedBackground, pressedBorder); }
-
-        public void BindButtonStyle(int width, int height, int fontSize, string text, Color foreground, Color background, Color border, int borderThickness, Color hoverBorder, Color hoverBackground, Color pressedBackground, Color pressedBorder)
-        { Configure(width, height, fontSize, text, foreground, background, border, borderThickness, hoverBorder, hoverBackground, pressedBackground, pressedBorder); }
-
-        public void SetControlsProperties(int width, int height, int fontSize, string text, Color foreground, Color background, Color border, int borderThickness, Color hoverBorder, Color hoverBackground, Color pressedBackground, Color pressedBorder)
-        { Configure(width, height, fontSize, text, foreground, background, border, borderThickness, hoverBorder, hoverBackground, pressedBackground, pressedBorder); }
 
         protected override void OnMouseEnter(MouseEventArgs e)
         {

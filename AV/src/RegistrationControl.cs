@@ -376,7 +376,7 @@ public sealed partial class RegistrationControl : UserControl, IContentPanel
 		// Real-time protection is switched on in the settings, the status monitor and the proxy,
 		// so all three agree after registration.
 		Global.Settings.ApEnabled = true;
-		this.MainWindow.GetStatusMonitor().SetEnabled(true);
+		this.MainWindow.GetStatusMonitor().SetProtectionState(true);
 		Global.Proxy.SetApEnable(true);
 		//change the sceduled task for the new splash popup time
 		ScheduledTasks.CreatePopupTask(Global.SplashPopupTime, null, !Global.IsRegistered && Global.Settings.ExpNotification);

@@ -23,13 +23,13 @@ namespace Tests
             // The running instance's receiver, as MainWindow builds it but on the listener's thread.
             using (new Notifier(null, command => received = command, false))
             {
-                // Program.Main's -BuyButtonClick message spans lines; with wait, jm returns once it is read.
+                // Program.Main's -BuyButtonClick message spans lines; with wait, SendCommand returns once it is read.
                 string command = string.Format("Items marked with * are included\r\n when you buy {0}, {1}", "a", "b");
-                Notifier.jm(command, true);
+                Notifier.SendCommand(command, true);
                 Assert.Equal(command, received);
 
                 command = string.Join(StringTable.GetString(600594733), new[] { "-x", StringTable.GetString(600573141) });
-                Notifier.jm(command, true);
+                Notifier.SendCommand(command, true);
                 Assert.Equal(command, received);
             }
         }
@@ -86,18 +86,18 @@ namespace Tests
             try
             {
                 File.WriteAllText(settings, "A=1");
-                AppStartup.jv();
+                AppStartup.BackUpOrRestore();
                 File.WriteAllText(settings, "A=broken");
-                AppStartup.jv(new InvalidOperationException());
-                Assert.True(AppStartup.jy());
-                AppStartup.jv();
+                AppStartup.RecordCrash(new InvalidOperationException());
+                Assert.True(AppStartup.HasBackup());
+                AppStartup.BackUpOrRestore();
                 Assert.Equal("A=1", File.ReadAllText(settings));
 
-                // No backup: dxx clears the settings and leaves the marker the next start waits on.
+                // No backup: ResetSettings clears the settings and leaves the marker the next start waits on.
                 File.Delete(Path.Combine(Helper.Helper.AppData, "Backup", Path.GetFileName(settings)));
-                AppStartup.jv(new InvalidOperationException());
-                Assert.False(AppStartup.jy());
-                AppStartup.dxx();
+                AppStartup.RecordCrash(new InvalidOperationException());
+                Assert.False(AppStartup.HasBackup());
+                AppStartup.ResetSettings();
                 Assert.False(File.Exists(settings));
                 Assert.True(File.Exists(crashFixed));
             }

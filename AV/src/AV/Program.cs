@@ -186,7 +186,7 @@ namespace AV
                 ts.Dispose();
             }
         }
-        AppStartup.jv();
+        AppStartup.BackUpOrRestore();
         try
         {
             DefinitionsServers.GetDefinitionsServers();
@@ -326,7 +326,7 @@ namespace AV
                         if (string.Equals(args[i], "-BuyButtonClick", StringComparison.InvariantCultureIgnoreCase))
                         {
                           Logger.AppendLine(string.Format("(Program 184) buyButtonClicked: {0} {1} {2}", args[i], args[i + 1], args[i + 2]), string.Empty);
-                          Notifier.jm(string.Format("Items marked with * are included\r\n when you buy {0}, {1}", args[i + 1], args[i + 2]), false);
+                          Notifier.SendCommand(string.Format("Items marked with * are included\r\n when you buy {0}, {1}", args[i + 1], args[i + 2]), false);
                           return;
                         }
                       }
@@ -335,7 +335,7 @@ namespace AV
               {
                 Logger.AppendLine(string.Format("buyButtonClicked: {0}", args[0]), string.Empty);
 
-                Notifier.jm(StringTable.GetString(600594437), false);
+                Notifier.SendCommand(StringTable.GetString(600594437), false);
                 return;
               }
               if (args.Contains(StringTable.GetString(600594453)))
@@ -382,11 +382,11 @@ namespace AV
                 Logger.AppendLine(string.Format(StringTable.GetString(600594888), msg), string.Empty);
                 if (!string.IsNullOrWhiteSpace(msg))
                 {
-                  Notifier.jm(msg, false);
+                  Notifier.SendCommand(msg, false);
                 }
                 return;
               }
-              Notifier.jm(args.Length == 0 ? StringTable.GetString(600594855) : string.Join(StringTable.GetString(600594733), args), false);
+              Notifier.SendCommand(args.Length == 0 ? StringTable.GetString(600594855) : string.Join(StringTable.GetString(600594733), args), false);
               return;
             }
 
@@ -411,7 +411,7 @@ namespace AV
               if (!args.Contains(StringTable.GetString(600595113)) && !args.Contains("-BuyButtonClick") &&
                   !args.Contains(StringTable.GetString(600595129)))
               {
-                var thread = new Thread(Startup.vf) { IsBackground = true };
+                var thread = new Thread(Startup.ShowWindow) { IsBackground = true };
                 thread.Start();
               }
               new UrlOpener.Backoffice(null, true);
@@ -490,7 +490,7 @@ namespace AV
 
               if (!Helper.Global.IsRegistered & licenseExpired)
               {
-                mainWindow.GetStatusMonitor().lw(false);
+                mainWindow.GetStatusMonitor().SetProtectionState(false);
               }
                 Application.Run(mainWindow);
         }
@@ -569,11 +569,11 @@ namespace AV
     {
       var ex = (Exception)e.ExceptionObject;
       Logger.AppendLine("UnhandledException✅:" + ex, "BugFixed?", true);
-      AppStartup.jv(ex);
-      if (!AppStartup.jy())
+      AppStartup.RecordCrash(ex);
+      if (!AppStartup.HasBackup())
       {
         Logger.AppendLine("The app crashed without some important files being backuped", "They will be restored with a new clean db");
-        AppStartup.dxx();
+        AppStartup.ResetSettings();
         return;
       }
       Application.Exit();
@@ -584,11 +584,11 @@ namespace AV
     private static void ApplicationOnThreadException(object sender, ThreadExceptionEventArgs e)
     {
         Logger.AppendLine("UnhandledException✅:" + e.Exception, "BugFixed?", true);
-        AppStartup.jv(e.Exception);
-        if (!AppStartup.jy())
+        AppStartup.RecordCrash(e.Exception);
+        if (!AppStartup.HasBackup())
         {
             Logger.AppendLine("The app crashed without some important files being backuped", "They will be restored with a new clean db");
-            AppStartup.dxx();
+            AppStartup.ResetSettings();
             return;
         }
         Application.Exit();
@@ -638,7 +638,7 @@ namespace AV
         Logger.AppendLine("UpdateResult: " + e.UpdateResult.ToString(), string.Empty);
         if (Global.UpdateResult == default(UpdateResult) && !CheckIfNoMoreThanOneArenaProcessIsStarted())
         {
-            Notifier.jm(StringTable.GetString(600581523), true);
+            Notifier.SendCommand(StringTable.GetString(600581523), true);
         }
     }
 
@@ -683,7 +683,7 @@ namespace AV
 
     public static void StartBackgroundTask()
     {
-      Scheduler.axh(StringResources.GetLocalizedString481(), () => Logger.AppendLine(StringTable.GetString(600595682), string.Empty), cancelToken);
+      Scheduler.RunInBackground(StringResources.GetLocalizedString481(), () => Logger.AppendLine(StringTable.GetString(600595682), string.Empty), cancelToken);
     }
 
     private static int CheckRebootDelay()

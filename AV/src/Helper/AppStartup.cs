@@ -26,14 +26,14 @@ namespace Helper
         /// At start-up: after a recorded crash the important files come back from their backup;
         /// otherwise they are backed up.
         /// </summary>
-        public static void jv()
+        public static void BackUpOrRestore()
         {
             try
             {
                 Directory.CreateDirectory(BackupFolder);
                 if (File.Exists(CrashRecord))
                 {
-                    if (jy())
+                    if (HasBackup())
                     {
                         File.Copy(SettingsBackup, SavapiHelper.SettingsPath, true);
                     }
@@ -51,7 +51,7 @@ namespace Helper
         }
 
         /// <summary>After a crash: records it beside the backup, which the next start restores.</summary>
-        public static void jv(Exception crash)
+        public static void RecordCrash(Exception crash)
         {
             try
             {
@@ -65,7 +65,7 @@ namespace Helper
         }
 
         /// <summary>True when the important files are backed up (at start-up).</summary>
-        public static bool jy()
+        public static bool HasBackup()
         {
             return File.Exists(SettingsBackup);
         }
@@ -74,7 +74,7 @@ namespace Helper
         /// Without a backup: the settings start clean (their defaults) and the CrashFixed marker tells
         /// the next start (Program.Main) to wait for this instance to end.
         /// </summary>
-        public static void dxx()
+        public static void ResetSettings()
         {
             FileOperation.SilentDelete(SavapiHelper.SettingsPath);
             try

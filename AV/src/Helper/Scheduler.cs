@@ -6,7 +6,7 @@ namespace Helper
     public static class Scheduler
     {
         /// <summary>Runs <paramref name="action"/> on a background thread named <paramref name="name"/>, unless cancelled first.</summary>
-        public static void axh(string name, Action action, CancellationToken token)
+        public static void RunInBackground(string name, Action action, CancellationToken token)
         {
             new Thread(() =>
             {

@@ -11,7 +11,7 @@ namespace Helper
         private static readonly ManualResetEvent Initialized = new ManualResetEvent(false);
 
         /// <summary>Shows the start-up window until <see cref="Initialize"/> (runs on its own thread).</summary>
-        public static void vf()
+        public static void ShowWindow()
         {
             using (var form = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.CenterScreen, Size = new Size(320, 120), ShowInTaskbar = false, TopMost = true, BackColor = Theme.PanelBackground })
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })

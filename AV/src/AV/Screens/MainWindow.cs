@@ -763,7 +763,7 @@ namespace AV.Screens
 			Logger.AppendLine(StringTable.GetString(600581562) + s.UpdateResult.ToString(), string.Empty, false);
 			if (Helper.Global.UpdateResult == UpdateResult.UpdateSuccessful)
 			{
-				Notifier.ShowNotification(StringTable.GetString(600581523), true);
+				Notifier.SendCommand(StringTable.GetString(600581523), true);
 			}
 		}
 

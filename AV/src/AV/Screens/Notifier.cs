@@ -11,7 +11,7 @@ using Helper;
 namespace AV.Screens
 {
 	/// <summary>
-	/// Single instance: a second start sends its command (jm) to the running program, whose
+	/// Single instance: a second start sends its command (SendCommand) to the running program, whose
 	/// Notifier receives it and runs it. The link is a loopback socket; address and port come from
 	/// the settings file (keys ServiceAddress, as the service link, and NotifierPort).
 	/// </summary>
@@ -46,7 +46,7 @@ namespace AV.Screens
 		/// Sends a command to the running program; with wait set it returns only once the
 		/// receiver has read it.
 		/// </summary>
-		public static void jm(string command, bool wait)
+		public static void SendCommand(string command, bool wait)
 		{
 			try
 			{
@@ -68,11 +68,6 @@ namespace AV.Screens
 			{
 				Logger.AppendLine("Notifier: " + ex.Message, ex.StackTrace);
 			}
-		}
-
-		public static void ShowNotification(string command, bool wait)
-		{
-			jm(command, wait);
 		}
 
 		public void Dispose()

@@ -69,16 +69,6 @@ namespace AV.Screens
 			this.icon.Text = this.stateText.Length > 63 ? this.stateText.Substring(0, 63) : this.stateText;
 		}
 
-		public void SetEnabled(bool apEnabled)
-		{
-			this.SetProtectionState(apEnabled);
-		}
-
-		public void lw(bool apEnabled)
-		{
-			this.SetProtectionState(apEnabled);
-		}
-
 		public void Dispose()
 		{
 			this.icon.Visible = false;

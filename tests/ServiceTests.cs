@@ -191,9 +191,9 @@ namespace Tests
       var service = (AntivirusService)Activator.CreateInstance(typeof(AntivirusService), true);
       Call(service, "OnStop");
       AvServiceEng.AvUpdateIsRunning = false;
-      using (var watcher = new ProcessWatcher2(name + ".exe", name))
+      using (var watcher = new ProcessWatcher(name + ".exe", name))
       {
-        watcher.ProcessChangedEvent += (Action<string, string, ProcessWatcher2.InstanceEvent>)Delegate.CreateDelegate(typeof(Action<string, string, ProcessWatcher2.InstanceEvent>), service, "_processWatcher_ProcessChangedEvent");
+        watcher.ProcessChangedEvent += (Action<string, string, ProcessWatcher.InstanceEvent>)Delegate.CreateDelegate(typeof(Action<string, string, ProcessWatcher.InstanceEvent>), service, "_processWatcher_ProcessChangedEvent");
         using (Process process = Process.Start(updater, "60"))
         {
           Assert.True(SpinWait.SpinUntil(() => AvServiceEng.AvUpdateIsRunning, 20000));

@@ -31,7 +31,7 @@ public sealed class AntivirusService : ServiceBase
     /// </summary>
     private AvServiceEng New_AvService;
 
-    private readonly ProcessWatcher2 _processWatcher;
+    private readonly ProcessWatcher _processWatcher;
 
     private ManualResetEvent _initEvent;
 
@@ -49,7 +49,7 @@ public sealed class AntivirusService : ServiceBase
         {
             // A failure here is logged and leaves _processWatcher null; OnStop then throws on
             // Dispose, but that exception is caught and logged.
-            this._processWatcher = new ProcessWatcher2(Constants.AV_UPDATE_PROCESS, Constants.PRORAM_NAME_UPDATE);
+            this._processWatcher = new ProcessWatcher(Constants.AV_UPDATE_PROCESS, Constants.PRORAM_NAME_UPDATE);
             this._processWatcher.ProcessChangedEvent += this._processWatcher_ProcessChangedEvent;
         }
         catch (Exception ex)
@@ -400,18 +400,18 @@ public sealed class AntivirusService : ServiceBase
     /// Keeps the shared AvUpdateIsRunning flag in step with the updater process. Event types not
     /// listed here leave the flag unchanged.
     /// </summary>
-    private void _processWatcher_ProcessChangedEvent(string processName, string processId, ProcessWatcher2.InstanceEvent type)
+    private void _processWatcher_ProcessChangedEvent(string processName, string processId, ProcessWatcher.InstanceEvent type)
     {
         try
         {
             switch (type)
             {
-                case ProcessWatcher2.InstanceEvent.ProcReinstanced:
-                case ProcessWatcher2.InstanceEvent.ProcStarted:
-                case ProcessWatcher2.InstanceEvent.ProcWithMultipleInstances:
+                case ProcessWatcher.InstanceEvent.ProcReinstanced:
+                case ProcessWatcher.InstanceEvent.ProcStarted:
+                case ProcessWatcher.InstanceEvent.ProcWithMultipleInstances:
                     AvServiceEng.AvUpdateIsRunning = true;
                     break;
-                case ProcessWatcher2.InstanceEvent.ProcStopped:
+                case ProcessWatcher.InstanceEvent.ProcStopped:
                     AvServiceEng.AvUpdateIsRunning = false;
                     break;
             }

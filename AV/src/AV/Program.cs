@@ -174,7 +174,7 @@ namespace AV
                     }
                     catch (Exception e)
                     {
-                        LoggerIa.Write(e.StackTrace);
+                        ContextLog.Write(e.StackTrace);
                         return;
                     }
                   

@@ -999,7 +999,7 @@ namespace AV.Screens
 
 		private void CloseApplication()
 		{
-			LoggerIa.Write("Closing method started", false);
+			ContextLog.Write("Closing method started", false);
 			// The tray is hidden and every cancellation source is signalled before the service is
 			// stopped, so waits that use those tokens can end.
 			TrayManager.GetInstance(this).SetHidden(true);
@@ -1390,7 +1390,7 @@ namespace AV.Screens
 			// Only then does completion force-exit the window.
 			new EventWaitHandle(false, EventResetMode.ManualReset, name).WaitOne();
 			MainWindow.OpenContextLog(true);
-			LoggerIa.Write(StringTable.GetString(600595492), false);
+			ContextLog.Write(StringTable.GetString(600595492), false);
 		}
 
 		private static void OpenContextLog(bool e)
@@ -1401,9 +1401,9 @@ namespace AV.Screens
 				// true logs to the temp folder, false to the install data folder. An already-open
 				// log is kept.
 				contextFilePath = Path.Combine(e ? Path.GetTempPath() : Installation.AppData, StringTable.GetString(600587238));
-				if (!LoggerIa.IsOpen)
+				if (!ContextLog.IsOpen)
 				{
-					LoggerIa.Open(contextFilePath, false);
+					ContextLog.Open(contextFilePath, false);
 				}
 			}
 			catch (Exception)
@@ -1413,7 +1413,7 @@ namespace AV.Screens
 
 		private void OnUiWaitCompleted(object e, RunWorkerCompletedEventArgs s)
 		{
-			LoggerIa.Write("Scan remove after GUI close", false);
+			ContextLog.Write("Scan remove after GUI close", false);
 			this.ForceExit();
 		}
 

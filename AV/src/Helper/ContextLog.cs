@@ -7,7 +7,7 @@ namespace Helper
     /// The context log. Until Open names another file it is the file MainWindow.OpenContextLog
     /// uses in the data folder.
     /// </summary>
-    public static class LoggerIa
+    public static class ContextLog
     {
         private static readonly object Sync = new object();
         private static StreamWriter writer;

@@ -8,33 +8,33 @@ using System.Resources;
 /// not thread-safe, but a race only builds an equivalent instance.
 /// </summary>
 [DebuggerNonUserCode, GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
-internal sealed class Resources2
+internal sealed class Resources
 {
     private static ResourceManager resourceManager;
 
     private static CultureInfo resourceCulture;
 
-    internal Resources2()
+    internal Resources()
     {
     }
 
     internal static ResourceManager GetResourceManager()
     {
-        if (object.ReferenceEquals(Resources2.resourceManager, null))
+        if (object.ReferenceEquals(Resources.resourceManager, null))
         {
-            Resources2.resourceManager = new ResourceManager(StringTable.GetString(1816091443), typeof(Resources2).Assembly);
+            Resources.resourceManager = new ResourceManager(StringTable.GetString(1816091443), typeof(Resources).Assembly);
         }
-        return Resources2.resourceManager;
+        return Resources.resourceManager;
     }
 
     internal static CultureInfo GetResourceCulture()
     {
         // Null unless it has been set, in which case lookups use the current UI culture.
-        return Resources2.resourceCulture;
+        return Resources.resourceCulture;
     }
 
     internal static void SetResourceCulture(CultureInfo cultureInfo)
     {
-        Resources2.resourceCulture = cultureInfo;
+        Resources.resourceCulture = cultureInfo;
     }
 }

@@ -6,7 +6,7 @@ using System.Threading;
 namespace AvSrvEngine.Util
 {
   /// <summary>Watches the processes of one name (polled every second) and reports their starts and stops.</summary>
-  public class ProcessWatcher2 : IDisposable
+  public class ProcessWatcher : IDisposable
   {
     public enum InstanceEvent
     {
@@ -22,7 +22,7 @@ namespace AvSrvEngine.Util
     private int[] ids = new int[0];
 
     /// <summary>processName is the image name without its extension, as Process.GetProcessesByName expects.</summary>
-    public ProcessWatcher2(string processImage, string processName)
+    public ProcessWatcher(string processImage, string processName)
     {
       this.processImage = processImage;
       this.processName = processName;

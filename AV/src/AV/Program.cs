@@ -89,7 +89,6 @@ namespace AV
 
         Logger.AppendLine(LabelSetup.LabelName + " started. Version: " + Helper.Helper.ApplicationVersion, string.Empty);
         DisableFileSystemRedirection();
-      var id= Helper.Helper.ComputerId;
         foreach (var tempArg in args)
         {
             Logger.AppendLine(" ", tempArg);
@@ -98,16 +97,16 @@ namespace AV
 
         if (Permissions.IsUserAdministrator)
         {
-          DeleteTempTpmFile();
+          DeleteTempArgsFile();
         }
         else
         {
           if (File.Exists(TempArgsFile))
           {
-            var creatationTime = File.GetCreationTime(TempArgsFile);
-            if (DateTime.Now.Subtract(creatationTime).TotalMinutes > 2.5)
+            var creationTime = File.GetCreationTime(TempArgsFile);
+            if (DateTime.Now.Subtract(creationTime).TotalMinutes > 2.5)
             {
-              DeleteTempTpmFile();
+              DeleteTempArgsFile();
             }
           }
         }
@@ -220,32 +219,32 @@ namespace AV
                 StartBackgroundTask();
             }
             Logger.AppendLine("CheckIfBreak", string.Empty);
-            var dn2 = AvSrvEngine.SavapiHelper.EnumAllDriverServices();
+            var driverServices = AvSrvEngine.SavapiHelper.EnumAllDriverServices();
             var driverExists = false;
-            if (dn2.Count > 0)
+            if (driverServices.Count > 0)
             {
                 // One flag per required driver: sysmon, hipsdrv, avflt.
-                var dd2 = new List<bool> { false, false, false };
-                foreach (var wm in dn2)
+                var driversFound = new List<bool> { false, false, false };
+                foreach (var driver in driverServices)
                 {
-                    bool v11 = wm.ServiceName.Contains("sysmon");
-                    bool v12 = wm.ServiceName.Contains("hipsdrv");
-                    bool v13 = wm.ServiceName.Contains("avflt");
-                    if (v11)
+                    bool isSysmon = driver.ServiceName.Contains("sysmon");
+                    bool isHipsdrv = driver.ServiceName.Contains("hipsdrv");
+                    bool isAvflt = driver.ServiceName.Contains("avflt");
+                    if (isSysmon)
                     {
-                        dd2[0] = true;
+                        driversFound[0] = true;
                     }
-                    if (v12)
+                    if (isHipsdrv)
                     {
-                        dd2[1] = true;
+                        driversFound[1] = true;
                     }
-                    if (v13)
+                    if (isAvflt)
                     {
-                        dd2[2] = true;
+                        driversFound[2] = true;
                     }
-                    Logger.AppendLine("Service: " + wm.ServiceName + " status:" + wm.Status.ToString(), string.Empty);
+                    Logger.AppendLine("Service: " + driver.ServiceName + " status:" + driver.Status.ToString(), string.Empty);
                 }
-                driverExists = dd2.All(q => q);
+                driverExists = driversFound.All(found => found);
             }
             var folder = SavapiHelper.MotifLibFolder;
             var regpath = File.Exists(Path.Combine(folder, "WinOnly5.dll"));
@@ -256,7 +255,7 @@ namespace AV
                 AvServiceEng.InstallDriver(Path.Combine(folder, "WinOnly5.dll"), "InstallAvfltDrv");
             }
             Logger.AppendLine("UpdateEngine", string.Empty);
-            AvServiceEng.InstallDriver(Path.Combine(folder, "WinOnly5.dll"), $"UnInstallFinal");
+            AvServiceEng.InstallDriver(Path.Combine(folder, "WinOnly5.dll"), "UnInstallFinal");
         }
         else
         {
@@ -443,7 +442,7 @@ namespace AV
 
                     if (trialRemainingDays == -1 || DateTime.Now < lastRun || lastRun == DateTime.MinValue)
                     {
-                        Logger.AppendLine($"LastRunWasntSet", "Wait Msg");
+                        Logger.AppendLine("LastRunWasntSet", "Wait Msg");
                     }
                     else
                     {
@@ -455,9 +454,9 @@ namespace AV
                
                 try
                 {
-                    var time2 = DateTime.Now;
+                    var proxyWaitStart = DateTime.Now;
                     // Waits for the proxy while the task that creates it runs, then up to 60 s for it to connect.
-                    while ((Helper.Global.Proxy == null && !startupTask.IsCompleted) || (Helper.Global.Proxy != null && !Helper.Global.Proxy.IsConnected && Helper.Helper.TimeoutNotExpired(time2, 60)))
+                    while ((Helper.Global.Proxy == null && !startupTask.IsCompleted) || (Helper.Global.Proxy != null && !Helper.Global.Proxy.IsConnected && Helper.Helper.TimeoutNotExpired(proxyWaitStart, 60)))
                     {
                       Thread.Sleep(100);
                     }
@@ -479,8 +478,8 @@ namespace AV
                     Logger.AppendLine(Helper.Global.EngineInitialized.ToString(), "Proxy.EngineInitialized");
                     bool settingsLoaded = Helper.Global.SettingsLoaded;
                     Logger.AppendLine(settingsLoaded.ToString(), "Proxy.OptionsLoaded");
-                var time3 = DateTime.Now;
-                while (!settingsLoaded && Helper.Helper.TimeoutNotExpired(time3, 66))
+                var settingsWaitStart = DateTime.Now;
+                while (!settingsLoaded && Helper.Helper.TimeoutNotExpired(settingsWaitStart, 66))
                 {
                   Thread.Sleep(200);
                   settingsLoaded = Helper.Global.SettingsLoaded;
@@ -543,11 +542,11 @@ namespace AV
     private static void WaitForServiceAndProxy(System.Threading.Tasks.Task previousTask)
     {
         var time = DateTime.Now;
-        var proxyCreated = ServiceTool.IsServiceRunning(ServiceTool.AvSrvServiceName);
-        while (!proxyCreated && Helper.Helper.TimeoutNotExpired(time, 330))
+        var serviceRunning = ServiceTool.IsServiceRunning(ServiceTool.AvSrvServiceName);
+        while (!serviceRunning && Helper.Helper.TimeoutNotExpired(time, 330))
         {
             Thread.Sleep(200);
-            proxyCreated = ServiceTool.IsServiceRunning(ServiceTool.AvSrvServiceName);
+            serviceRunning = ServiceTool.IsServiceRunning(ServiceTool.AvSrvServiceName);
         }
 
         time = DateTime.Now;
@@ -598,14 +597,14 @@ namespace AV
     {
       using (Process process = new Process())
       {
-        var dll = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"Helper.Update.Launcher.exe");
-        if (!File.Exists(dll))
+        var launcherPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"Helper.Update.Launcher.exe");
+        if (!File.Exists(launcherPath))
         {
-          throw new ArgumentException("File does not exist: " + dll);
+          throw new ArgumentException("File does not exist: " + launcherPath);
         }
         var startInfo = new ProcessStartInfo
         {
-          FileName = dll,
+          FileName = launcherPath,
           UseShellExecute = true,
           Verb = "runas",
           Arguments = path
@@ -660,7 +659,7 @@ namespace AV
         return true;
     }
 
-    private static void DeleteTempTpmFile()
+    private static void DeleteTempArgsFile()
     {
         if (File.Exists(TempArgsFile))
         {
@@ -688,26 +687,26 @@ namespace AV
 
     private static int CheckRebootDelay()
     {
-        var argsFrwRegLocation = Helper.Helper.ReadArgsFromRegistry();
-        if (argsFrwRegLocation == null)
+        var registryArgs = Helper.Helper.ReadArgsFromRegistry();
+        if (registryArgs == null)
         {
             return -1;
         }
-        foreach (var args in argsFrwRegLocation)
+        foreach (var entry in registryArgs)
         {
 
-            if (args.Contains("60AntivirusPro" + "AfterReboot"))
+            if (entry.Contains("60AntivirusPro" + "AfterReboot"))
             {
-                var f1 = args.Split('+');
-                if (f1.Length != 2)
+                var parts = entry.Split('+');
+                if (parts.Length != 2)
                 {
                     return -1;
                 }
-                if (!int.TryParse(f1[1].Replace("AfterReboot", string.Empty), out var dt))
+                if (!int.TryParse(parts[1].Replace("AfterReboot", string.Empty), out var minutes))
                 {
                     return -1;
                 }
-                return dt;
+                return minutes;
             }
         }
         return -1;

@@ -221,7 +221,7 @@ namespace AV.Screens
 		[DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
 		private static extern IntPtr CreateRoundRectRgn(int p0, int p1, int p2, int p3, int p4, int p5);
 
-		public MainWindow(string[] e)
+		public MainWindow(string[] args)
 		{
 			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
 			StringResources.SetResourceCulture(new CultureInfo(Helper.Helper.MyCultureInfo()));
@@ -232,9 +232,9 @@ namespace AV.Screens
 			Shown += this.MainWindow_Shown;
 			Resize += this.MainWindow_Resize;
 			this.InitializeComponent();
-			if (e.Length != 0)
+			if (args.Length != 0)
 			{
-				this.args = e;
+				this.args = args;
 			}
 			this.appCancelSource = new CancellationTokenSource();
 			this.appCancelToken = appCancelSource.Token;
@@ -309,7 +309,7 @@ namespace AV.Screens
 			ScheduledTasks.RunSkipUac();
 			ScheduledTasks.CreatePopupTask(Helper.Global.SplashPopupTime, null, splashPopup, trialExpirePopup);
 			ScheduledTasks.CreateAutoUpdateSchedule();
-			ScheduledTasks.CreateDefaultScanTask(e);
+			ScheduledTasks.CreateDefaultScanTask(args);
 			bool trialExpired = Helper.Global.TrialExpired;
 			// An unregistered install whose trial has ended has real-time protection switched off
 			// in both the settings and the engine before any panel is shown.
@@ -414,9 +414,9 @@ namespace AV.Screens
 			return this.locked;
 		}
 
-		public void SetLocked(bool e)
+		public void SetLocked(bool value)
 		{
-			this.locked = e;
+			this.locked = value;
 		}
 
 		public bool IsScanRunning()
@@ -424,9 +424,9 @@ namespace AV.Screens
 			return this.scanRunning;
 		}
 
-		public void SetScanRunning(bool e)
+		public void SetScanRunning(bool value)
 		{
-			this.scanRunning = e;
+			this.scanRunning = value;
 		}
 
 		public bool IsUpdateChecking()
@@ -434,9 +434,9 @@ namespace AV.Screens
 			return this.updateChecking;
 		}
 
-		public void SetUpdateChecking(bool e)
+		public void SetUpdateChecking(bool value)
 		{
-			this.updateChecking = e;
+			this.updateChecking = value;
 		}
 
 		public bool IsFullScanPending()
@@ -444,9 +444,9 @@ namespace AV.Screens
 			return this.fullScanPending;
 		}
 
-		public void SetFullScanPending(bool e)
+		public void SetFullScanPending(bool value)
 		{
-			this.fullScanPending = e;
+			this.fullScanPending = value;
 		}
 
 		public bool IsQuickScanPending()
@@ -454,9 +454,9 @@ namespace AV.Screens
 			return this.quickScanPending;
 		}
 
-		public void SetQuickScanPending(bool e)
+		public void SetQuickScanPending(bool value)
 		{
-			this.quickScanPending = e;
+			this.quickScanPending = value;
 		}
 
 		public bool IsRescanPending()
@@ -464,9 +464,9 @@ namespace AV.Screens
 			return this.rescanPending;
 		}
 
-		public void SetRescanPending(bool e)
+		public void SetRescanPending(bool value)
 		{
-			this.rescanPending = e;
+			this.rescanPending = value;
 		}
 
 		public bool IsSettingsChanged()
@@ -474,9 +474,9 @@ namespace AV.Screens
 			return this.settingsChanged;
 		}
 
-		public void SetSettingsChanged(bool e)
+		public void SetSettingsChanged(bool value)
 		{
-			this.settingsChanged = e;
+			this.settingsChanged = value;
 		}
 
 		public bool IsPasswordPrompted()
@@ -484,9 +484,9 @@ namespace AV.Screens
 			return this.passwordPrompted;
 		}
 
-		public void SetPasswordPrompted(bool e)
+		public void SetPasswordPrompted(bool value)
 		{
-			this.passwordPrompted = e;
+			this.passwordPrompted = value;
 		}
 
 		public Helper.ScanType GetScanType()
@@ -514,9 +514,9 @@ namespace AV.Screens
 			return this.detailsVisible;
 		}
 
-		public void SetDetailsVisible(bool e)
+		public void SetDetailsVisible(bool value)
 		{
-			this.detailsVisible = e;
+			this.detailsVisible = value;
 		}
 
 		public MainWindow.PanelId GetCurrentPanel()
@@ -569,9 +569,9 @@ namespace AV.Screens
 			return this.taskRunning;
 		}
 
-		public void SetTaskRunning(bool e)
+		public void SetTaskRunning(bool value)
 		{
-			this.taskRunning = e;
+			this.taskRunning = value;
 		}
 
 		public bool IsTaskPending()
@@ -579,9 +579,9 @@ namespace AV.Screens
 			return this.taskPending;
 		}
 
-		public void SetTaskPending(bool e)
+		public void SetTaskPending(bool value)
 		{
-			this.taskPending = e;
+			this.taskPending = value;
 		}
 
 		public FileStatusData GetFileStatus()
@@ -599,9 +599,9 @@ namespace AV.Screens
 			return this.operationRunning;
 		}
 
-		public void SetOperationRunning(bool e)
+		public void SetOperationRunning(bool value)
 		{
-			this.operationRunning = e;
+			this.operationRunning = value;
 		}
 
 		public void AddLogHandler(MainWindow.LogHandler value)
@@ -699,14 +699,14 @@ namespace AV.Screens
 			}
 		}
 
-		protected override void WndProc(ref Message e)
+		protected override void WndProc(ref Message m)
 		{
 			// The base handler runs first. The hook then sees every message the form has already
 			// processed, including messages from the background service.
-			base.WndProc(ref e);
+			base.WndProc(ref m);
 			if (this.messageHook != null)
 			{
-				this.messageHook.ProcessMessage(ref e);
+				this.messageHook.ProcessMessage(ref m);
 			}
 		}
 
@@ -725,7 +725,7 @@ namespace AV.Screens
 			BackColor = Theme.PanelBackground;
 		}
 
-		private void MainWindow_Load(object e, EventArgs s)
+		private void MainWindow_Load(object sender, EventArgs e)
 		{
 			Helper.Global.Proxy.EngineReloaded += this.OnEngineReloaded;
 			if (this.dashboardPanel != null)
@@ -735,7 +735,7 @@ namespace AV.Screens
 			SystemEvents.SessionEnding += this.OnSessionEnding;
 			SystemEvents.PowerModeChanged += this.OnPowerModeChanged;
 			Updater.UpdateResultNotifyServiceEvent += this.OnServiceUpdateResult;
-			if (Helper.Global.Settings != null && Convert.ToBoolean(Helper.Global.Settings.CheckForUpdatesOnServiceStart) && this.args != null && this.args.Contains(StringTable.GetString(600595113)))
+			if (Helper.Global.Settings != null && Helper.Global.Settings.CheckForUpdatesOnServiceStart && this.args != null && this.args.Contains(StringTable.GetString(600595113)))
 			{
 				Task.Factory.StartNew(() => {
 								Updater updater = new Updater();
@@ -749,18 +749,18 @@ namespace AV.Screens
 			base.Opacity = 0.0;
 		}
 
-		private void OnServiceUpdateResult(bool e)
+		private void OnServiceUpdateResult(bool success)
 		{
 			if (Helper.Global.Proxy != null)
 			{
-				Helper.Global.Proxy.NotifyServiceUpdateResult(e);
+				Helper.Global.Proxy.NotifyServiceUpdateResult(success);
 			}
 		}
 
-		private static void OnEngineUpdateFinished(object e, UpdateFinishedEventArgs s)
+		private static void OnEngineUpdateFinished(object sender, UpdateFinishedEventArgs e)
 		{
-			Helper.Global.UpdateResult = s.UpdateResult;
-			Logger.AppendLine(StringTable.GetString(600581562) + s.UpdateResult.ToString(), string.Empty, false);
+			Helper.Global.UpdateResult = e.UpdateResult;
+			Logger.AppendLine(StringTable.GetString(600581562) + e.UpdateResult.ToString(), string.Empty, false);
 			if (Helper.Global.UpdateResult == UpdateResult.UpdateSuccessful)
 			{
 				Notifier.SendCommand(StringTable.GetString(600581523), true);
@@ -791,7 +791,7 @@ namespace AV.Screens
 			}
 		}
 
-		private void MainWindow_Shown(object e, EventArgs s)
+		private void MainWindow_Shown(object sender, EventArgs e)
 		{
 			Logger.AppendLine(StringTable.GetString(600586886), StringTable.GetString(600586910), false);
 			AppStartup.SignalReady();
@@ -891,9 +891,9 @@ namespace AV.Screens
 			}
 		}
 
-		private void MainWindow_KeyDown(object e, KeyEventArgs s)
+		private void MainWindow_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (s.Alt && s.KeyCode == Keys.F4)
+			if (e.Alt && e.KeyCode == Keys.F4)
 			{
 				this.altF4Pressed = true;
 			}
@@ -905,7 +905,7 @@ namespace AV.Screens
 			Close();
 		}
 
-		private void MainWindow_FormClosed(object e, FormClosedEventArgs s)
+		private void MainWindow_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			if (this.notifier != null)
 			{
@@ -921,12 +921,12 @@ namespace AV.Screens
 			}
 		}
 
-		private void MainWindow_FormClosing(object e, FormClosingEventArgs s)
+		private void MainWindow_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// Session end and ForceExit set forceClose, and Windows shutdown is checked here too.
 			// In those cases the tray and shutdown handling is skipped and the application closes
 			// at once.
-			if (!this.forceClose && s.CloseReason != CloseReason.WindowsShutDown)
+			if (!this.forceClose && e.CloseReason != CloseReason.WindowsShutDown)
 			{
 				try
 				{
@@ -936,9 +936,9 @@ namespace AV.Screens
 					// cleared for the next attempt.
 					if (this.altF4Pressed)
 					{
-						if (s.CloseReason == CloseReason.UserClosing)
+						if (e.CloseReason == CloseReason.UserClosing)
 						{
-							s.Cancel = true;
+							e.Cancel = true;
 						}
 						this.altF4Pressed = false;
 						return;
@@ -953,7 +953,7 @@ namespace AV.Screens
 					// instead.
 					if (!this.exitRequested)
 					{
-						s.Cancel = true;
+						e.Cancel = true;
 						this.exitRequested = false;
 						this.SetMainWindowVisible(true, false);
 						return;
@@ -965,13 +965,13 @@ namespace AV.Screens
 					// An unregistered install that asks to exit is shown the shutdown panel, and
 					// this close is cancelled.
 					this.NavigateToPanel(MainWindow.PanelId.Shutdown, null, false);
-					s.Cancel = true;
+					e.Cancel = true;
 				}
 				finally
 				{
 					// CloseApplication runs only when the close was not cancelled. isClosing is
 					// reset whichever way the close ended.
-					if (!s.Cancel)
+					if (!e.Cancel)
 					{
 						this.CloseApplication();
 					}
@@ -1056,7 +1056,7 @@ namespace AV.Screens
 			SystemEvents.PowerModeChanged -= this.OnPowerModeChanged;
 		}
 
-		private void OnPowerModeChanged(object e, PowerModeChangedEventArgs s)
+		private void OnPowerModeChanged(object sender, PowerModeChangedEventArgs e)
 		{
 		}
 
@@ -1064,7 +1064,7 @@ namespace AV.Screens
 		/// Marks the close as forced, so FormClosing skips the tray redirect when the user session
 		/// ends.
 		/// </summary>
-		private void OnSessionEnding(object e, SessionEndingEventArgs s)
+		private void OnSessionEnding(object sender, SessionEndingEventArgs e)
 		{
 			this.forceClose = true;
 		}
@@ -1104,38 +1104,36 @@ namespace AV.Screens
 			}
 		}
 
-		private void OnDragMouseDown(object e, MouseEventArgs s)
+		private void OnDragMouseDown(object sender, MouseEventArgs e)
 		{
-			this.dragStart = s.Location;
+			this.dragStart = e.Location;
 			this.isDragging = true;
 		}
 
-		private void OnDragMouseMove(object e, MouseEventArgs s)
+		private void OnDragMouseMove(object sender, MouseEventArgs e)
 		{
 			if (this.isDragging)
 			{
 				// The offset is measured from the point where the drag started in the control, so
 				// the window moves by the same amount the cursor moved.
-				int num = this.dragStart.X - s.Location.X;
-				int num2 = this.dragStart.Y - s.Location.Y;
-				int x = base.Location.X - num;
-				int y = base.Location.Y - num2;
+				int dx = this.dragStart.X - e.Location.X;
+				int dy = this.dragStart.Y - e.Location.Y;
+				int x = base.Location.X - dx;
+				int y = base.Location.Y - dy;
 				base.Location = new Point(x, y);
 			}
 		}
 
-		private void OnDragMouseUp(object e, MouseEventArgs s)
+		private void OnDragMouseUp(object sender, MouseEventArgs e)
 		{
 			this.isDragging = false;
 		}
 
-		private void MainWindow_Resize(object e, EventArgs s)
+		private void MainWindow_Resize(object sender, EventArgs e)
 		{
-			FormWindowState windowState = base.WindowState;
-			FormWindowState? formWindowState = this.lastWindowState;
 			// Acts only when the state differs from the last recorded one. The first Resize always
 			// acts, because lastWindowState starts null.
-			if (!(windowState == formWindowState.GetValueOrDefault() & formWindowState != null))
+			if (base.WindowState != this.lastWindowState)
 			{
 				switch (base.WindowState)
 				{
@@ -1163,7 +1161,7 @@ namespace AV.Screens
 				}
 				// The state is recorded after the switch, including the Normal state forced by the
 				// Maximized case.
-				this.lastWindowState = new FormWindowState?(base.WindowState);
+				this.lastWindowState = base.WindowState;
 			}
 		}
 
@@ -1208,7 +1206,7 @@ namespace AV.Screens
 			}
 		}
 
-		private void OnSettingsHover(object e, EventArgs s)
+		private void OnSettingsHover(object sender, EventArgs e)
 		{
 			try
 			{
@@ -1223,7 +1221,7 @@ namespace AV.Screens
 			}
 		}
 
-		private void OnHelpHover(object e, EventArgs s)
+		private void OnHelpHover(object sender, EventArgs e)
 		{
 			try
 			{
@@ -1238,7 +1236,7 @@ namespace AV.Screens
 			}
 		}
 
-		private void OnDevelopersHover(object e, EventArgs s)
+		private void OnDevelopersHover(object sender, EventArgs e)
 		{
 			try
 			{
@@ -1253,7 +1251,7 @@ namespace AV.Screens
 			}
 		}
 
-		private void OnProtectHover(object e, EventArgs s)
+		private void OnProtectHover(object sender, EventArgs e)
 		{
 			try
 			{
@@ -1268,7 +1266,7 @@ namespace AV.Screens
 			}
 		}
 
-		private void OnHomeHover(object e, EventArgs s)
+		private void OnHomeHover(object sender, EventArgs e)
 		{
 			try
 			{
@@ -1283,7 +1281,7 @@ namespace AV.Screens
 			}
 		}
 
-		private void OnBuyNowHover(object e, EventArgs s)
+		private void OnBuyNowHover(object sender, EventArgs e)
 		{
 			try
 			{
@@ -1298,7 +1296,7 @@ namespace AV.Screens
 			}
 		}
 
-		private void OnMinimizeClick(object e, EventArgs s)
+		private void OnMinimizeClick(object sender, EventArgs e)
 		{
 			// When ExitOnClose is set, this button exits the application. Otherwise it sends the
 			// window to the tray.
@@ -1310,15 +1308,15 @@ namespace AV.Screens
 			this.ExitApplication();
 		}
 
-		private void OnCloseClick(object e, EventArgs s)
+		private void OnCloseClick(object sender, EventArgs e)
 		{
 			// The close button only sends the window to the tray, minimised.
 			this.SetMainWindowVisible(true, true);
 		}
 
-		private void OnMenuButtonClick(object e, EventArgs s)
+		private void OnMenuButtonClick(object sender, EventArgs e)
 		{
-			ImageTextButton button = e as ImageTextButton;
+			ImageTextButton button = sender as ImageTextButton;
 			if (button == this.homeButton)
 			{
 				this.NavigateToPanel(MainWindow.PanelId.Home, button, false);
@@ -1346,44 +1344,44 @@ namespace AV.Screens
 			}
 		}
 
-		private void OnBuyNowClick(object e, EventArgs s)
+		private void OnBuyNowClick(object sender, EventArgs e)
 		{
 			this.NavigateToPanel(MainWindow.PanelId.Registration, null, false);
 		}
 
-		public void RaiseLogMessage(string e)
+		public void RaiseLogMessage(string message)
 		{
 			if (this.logHandler != null)
 			{
-				this.logHandler(e);
+				this.logHandler(message);
 			}
 		}
 
-		public void RaiseProgressMessage(string e)
+		public void RaiseProgressMessage(string message)
 		{
 			if (this.progressHandler != null)
 			{
-				this.progressHandler(e);
+				this.progressHandler(message);
 			}
 		}
 
-		public void RaiseStatusMessage(string e)
+		public void RaiseStatusMessage(string message)
 		{
 			if (this.statusHandler != null)
 			{
-				this.statusHandler(e);
+				this.statusHandler(message);
 			}
 		}
 
 		private void StartUiWaitWorker()
 		{
-			BackgroundWorker e2 = new BackgroundWorker();
-			e2.RunWorkerCompleted += this.OnUiWaitCompleted;
-			e2.DoWork += this.WaitForUiSignal;
-			e2.RunWorkerAsync();
+			BackgroundWorker worker = new BackgroundWorker();
+			worker.RunWorkerCompleted += this.OnUiWaitCompleted;
+			worker.DoWork += this.WaitForUiSignal;
+			worker.RunWorkerAsync();
 		}
 
-		private void WaitForUiSignal(object e, DoWorkEventArgs s)
+		private void WaitForUiSignal(object sender, DoWorkEventArgs e)
 		{
 			string name = StringTable.GetString(600595492) + Process.GetCurrentProcess().Id.ToString();
 			// Blocks this worker thread until an event named with the process id is signalled.
@@ -1393,14 +1391,13 @@ namespace AV.Screens
 			ContextLog.Write(StringTable.GetString(600595492), false);
 		}
 
-		private static void OpenContextLog(bool e)
+		private static void OpenContextLog(bool useTempFolder)
 		{
 			try
 			{
-				string contextFilePath = string.Empty;
 				// true logs to the temp folder, false to the install data folder. An already-open
 				// log is kept.
-				contextFilePath = Path.Combine(e ? Path.GetTempPath() : Installation.AppData, StringTable.GetString(600587238));
+				string contextFilePath = Path.Combine(useTempFolder ? Path.GetTempPath() : Installation.AppData, StringTable.GetString(600587238));
 				if (!ContextLog.IsOpen)
 				{
 					ContextLog.Open(contextFilePath, false);
@@ -1411,7 +1408,7 @@ namespace AV.Screens
 			}
 		}
 
-		private void OnUiWaitCompleted(object e, RunWorkerCompletedEventArgs s)
+		private void OnUiWaitCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			ContextLog.Write("Scan remove after GUI close", false);
 			this.ForceExit();
@@ -1439,57 +1436,57 @@ namespace AV.Screens
 			}
 			else
 			{
-				string text;
-				string text2;
-				MainWindow.SplitContact(phoneNum, out text, out text2);
+				string phone;
+				string name;
+				MainWindow.SplitContact(phoneNum, out phone, out name);
 				// If only the phone part is non-empty, the name label still gets the trimmed
 				// second part, which is empty.
-				if (!string.IsNullOrEmpty(text2) && !string.IsNullOrEmpty(text))
+				if (!string.IsNullOrEmpty(name) && !string.IsNullOrEmpty(phone))
 				{
-					this.helpContactPhoneLabel.Text = text.Trim();
-					this.helpContactNameLabel.Text = text2.Trim();
+					this.helpContactPhoneLabel.Text = phone.Trim();
+					this.helpContactNameLabel.Text = name.Trim();
 				}
-				else if (!string.IsNullOrEmpty(text))
+				else if (!string.IsNullOrEmpty(phone))
 				{
-					this.helpContactPhoneLabel.Text = text.Trim();
-					this.helpContactNameLabel.Text = text2.Trim();
+					this.helpContactPhoneLabel.Text = phone.Trim();
+					this.helpContactNameLabel.Text = name.Trim();
 				}
 			}
 			this.helpContactNameLabel.Click += new EventHandler(this.OpenSupportPage);
 		}
 
-		private static void SplitContact(string e, out string e2, out string s)
+		private static void SplitContact(string contact, out string phone, out string name)
 		{
-			string[] array = e.Split(new string[]
+			string[] array = contact.Split(new string[]
 			{
 				" : "
 			}, StringSplitOptions.None);
 			// The caller has already checked for " : ", so index 1 exists. Any text after a second
 			// separator is dropped.
-			e2 = array[0].Trim();
-			s = array[1].Trim();
+			phone = array[0].Trim();
+			name = array[1].Trim();
 		}
 
-		public void OpenSupportPage(object e, EventArgs s)
+		public void OpenSupportPage(object sender, EventArgs e)
 		{
 			Reviver.OpenReviverUrl(ReviverType.avpCmSite, Helper.Global.Support);
 		}
 
-		public void SetControlsEnabled(bool e)
+		public void SetControlsEnabled(bool disabled)
 		{
 			foreach (ImageTextButton button in this.GetMenuButtons())
 			{
 				// The argument is inverted: true disables the menu buttons and hides Buy Now for
 				// unregistered installs.
-				button.Enabled = !e;
+				button.Enabled = !disabled;
 			}
 			if (!Helper.Global.IsRegistered)
 			{
-				this.buyNowButton.Visible = !e;
+				this.buyNowButton.Visible = !disabled;
 			}
 		}
 
-		public void NavigateToPanel(MainWindow.PanelId e, ImageTextButton button, bool promptPassword)
+		public void NavigateToPanel(MainWindow.PanelId panel, ImageTextButton button, bool promptPassword)
 		{
 			// Invoke makes the cursor change run on the UI thread even when navigation is called
 			// from a worker.
@@ -1525,7 +1522,7 @@ namespace AV.Screens
 				{
 					button.IsChecked = true;
 				}
-				switch (e)
+				switch (panel)
 				{
 				case MainWindow.PanelId.Home:
 					// During a boot scan, Home shows scan progress instead, and the recorded panel
@@ -1533,13 +1530,13 @@ namespace AV.Screens
 					if (Helper.Global.Proxy.AvState == SavapiHelper.SavapiState.BootScan)
 					{
 						this.scanProgressPanel.BringToFront();
-						e = MainWindow.PanelId.ScanProgress;
+						panel = MainWindow.PanelId.ScanProgress;
 					}
 					else
 					{
 						// Panels reload their content only when navigated to from a different
 						// panel. Re-selecting the current panel just brings it to the front.
-						if (this.currentPanel != e && this.dashboardPanel != null)
+						if (this.currentPanel != panel && this.dashboardPanel != null)
 						{
 							this.dashboardPanel.RefreshContent();
 						}
@@ -1558,28 +1555,28 @@ namespace AV.Screens
 				case MainWindow.PanelId.Settings:
 					this.SetPasswordPrompted(promptPassword);
 					this.settingsPanel.ApplyPasswordState();
-					if (this.currentPanel != e)
+					if (this.currentPanel != panel)
 					{
 						this.settingsPanel.RefreshContent();
 					}
 					this.settingsPanel.BringToFront();
 					break;
 				case MainWindow.PanelId.Help:
-					if (this.currentPanel != e)
+					if (this.currentPanel != panel)
 					{
 						this.helpPanel.RefreshContent();
 					}
 					this.helpPanel.BringToFront();
 					break;
 				case MainWindow.PanelId.UpdateStatus:
-					if (this.currentPanel != e)
+					if (this.currentPanel != panel)
 					{
 						this.updateStatusView.RefreshContent();
 					}
 					this.updateStatusView.BringToFront();
 					break;
 				case MainWindow.PanelId.Registration:
-					if (this.currentPanel != e)
+					if (this.currentPanel != panel)
 					{
 						this.registrationPanel.ClearKeyEntry();
 					}
@@ -1591,14 +1588,14 @@ namespace AV.Screens
 				case MainWindow.PanelId.Dashboard:
 					// The dashboard is brought to the front only when it was not already the
 					// current panel.
-					if (this.currentPanel != e && this.dashboardControl != null)
+					if (this.currentPanel != panel && this.dashboardControl != null)
 					{
 						this.dashboardControl.RefreshContent();
 						this.dashboardControl.BringToFront();
 					}
 					break;
 				case MainWindow.PanelId.ScanSummary:
-					if (this.currentPanel != e)
+					if (this.currentPanel != panel)
 					{
 						this.scanSummaryPanel.RefreshContent();
 					}
@@ -1609,11 +1606,11 @@ namespace AV.Screens
 					{
 						this.scanProgressPanel.BringToFront();
 						this.scanProgressPanel.BringToFront();
-						e = MainWindow.PanelId.ScanProgress;
+						panel = MainWindow.PanelId.ScanProgress;
 					}
 					else
 					{
-						if (this.currentPanel != e)
+						if (this.currentPanel != panel)
 						{
 							this.protectionPanel.RefreshContent();
 						}
@@ -1621,7 +1618,7 @@ namespace AV.Screens
 					}
 					break;
 				case MainWindow.PanelId.History:
-					if (this.currentPanel != e)
+					if (this.currentPanel != panel)
 					{
 						this.historyPanel.RefreshContent();
 					}
@@ -1661,7 +1658,7 @@ namespace AV.Screens
 					}
 					else
 					{
-						if (this.currentPanel != e)
+						if (this.currentPanel != panel)
 						{
 							this.scanProgressPanel.RefreshContent();
 						}
@@ -1675,14 +1672,14 @@ namespace AV.Screens
 					}
 					break;
 				case MainWindow.PanelId.AlwaysAllowed:
-					if (this.currentPanel != e)
+					if (this.currentPanel != panel)
 					{
 						this.alwaysAllowedPanel.RefreshContent();
 					}
 					this.alwaysAllowedPanel.BringToFront();
 					break;
 				case MainWindow.PanelId.Exclusions:
-					if (this.currentPanel != e)
+					if (this.currentPanel != panel)
 					{
 						this.exclusionsPanel.RefreshContent();
 					}
@@ -1697,7 +1694,7 @@ namespace AV.Screens
 						}
 						else
 						{
-							if (this.currentPanel != e)
+							if (this.currentPanel != panel)
 							{
 								this.scanResultsPanel.RefreshContent();
 							}
@@ -1707,7 +1704,7 @@ namespace AV.Screens
 					}
 					else
 					{
-						if (this.currentPanel != e)
+						if (this.currentPanel != panel)
 						{
 							this.scanResultsPanel.RefreshContent();
 						}
@@ -1716,7 +1713,7 @@ namespace AV.Screens
 					}
 					break;
 				case MainWindow.PanelId.AutoScanResults:
-					if (this.currentPanel != e)
+					if (this.currentPanel != panel)
 					{
 						// Returning from the quarantine keeps the auto-scan results as they are,
 						// instead of refreshing them.
@@ -1732,28 +1729,28 @@ namespace AV.Screens
 					this.autoScanResultsPanel.BringToFront();
 					break;
 				case MainWindow.PanelId.FirstLevelDetails:
-					if (this.currentPanel != e)
+					if (this.currentPanel != panel)
 					{
 						this.firstLevelDetailsPanel.RefreshContent();
 					}
 					this.firstLevelDetailsPanel.BringToFront();
 					break;
 				case MainWindow.PanelId.Details:
-					if (this.currentPanel != e)
+					if (this.currentPanel != panel)
 					{
 						this.detailsPanel.RefreshContent();
 					}
 					this.detailsPanel.BringToFront();
 					break;
 				case MainWindow.PanelId.Notification:
-					if (this.currentPanel != e)
+					if (this.currentPanel != panel)
 					{
 						this.notificationPanel.RefreshContent();
 					}
 					this.notificationPanel.BringToFront();
 					break;
 				case MainWindow.PanelId.InfoList:
-					if (this.currentPanel != e)
+					if (this.currentPanel != panel)
 					{
 						this.infoListPanel.RefreshContent();
 					}
@@ -1761,7 +1758,7 @@ namespace AV.Screens
 					break;
 				}
 				// Set after the switch, so each case above compares against the previous panel.
-				this.currentPanel = e;
+				this.currentPanel = panel;
 			}
 			catch (Exception ex)
 			{
@@ -1778,7 +1775,7 @@ namespace AV.Screens
 			}
 		}
 
-		private void WaitForTasks(object e, DoWorkEventArgs s)
+		private void WaitForTasks(object sender, DoWorkEventArgs e)
 		{
 			// Polls every 2 seconds until no task is running or pending. The stored command then
 			// runs on the UI thread and is cleared.
@@ -1877,28 +1874,28 @@ namespace AV.Screens
 			}
 		}
 
-		private void ExecuteCommand(string e)
+		private void ExecuteCommand(string command)
 		{
 			// While a task runs, the command is deferred. A later command replaces an earlier
 			// deferred one, so only the last is executed.
 			if (this.IsTaskRunning())
 			{
-				this.pendingCommand = e;
+				this.pendingCommand = command;
 				BackgroundWorker backgroundWorker = new BackgroundWorker();
 				backgroundWorker.DoWork += this.WaitForTasks;
 				backgroundWorker.RunWorkerAsync();
 				return;
 			}
-			string[] array = e.Split(new string[]
+			string[] array = command.Split(new string[]
 			{
 				StringTable.GetString(600594733)
 			}, StringSplitOptions.RemoveEmptyEntries);
 			// A command that splits into exactly one token is unwrapped to that token.
 			if (array.Length == 1)
 			{
-				e = array[0];
+				command = array[0];
 			}
-			if (e.StartsWith(StringTable.GetString(600573113)))
+			if (command.StartsWith(StringTable.GetString(600573113)))
 			{
 				if (!Helper.Global.Proxy.IsValidForScan)
 				{
@@ -1909,7 +1906,7 @@ namespace AV.Screens
 					// Expects at least three '|' fields: prefix, scan type and a GUID. A GUID that
 					// parses selects a scan of defined folders. Anything else is treated as a
 					// fix-time scan with an empty GUID.
-					string[] array2 = e.Split(new char[]
+					string[] array2 = command.Split(new char[]
 					{
 						'|'
 					});
@@ -1922,18 +1919,18 @@ namespace AV.Screens
 				}
 				return;
 			}
-			if (e == StringTable.GetString(600594855))
+			if (command == StringTable.GetString(600594855))
 			{
 				this.SetMainWindowVisible(false, this.ShowInTaskbar);
 				return;
 			}
-			if (e == StringTable.GetString(600594437))
+			if (command == StringTable.GetString(600594437))
 			{
 				this.SetMainWindowVisible(false, false);
 				this.NavigateToPanel(MainWindow.PanelId.Registration, null, false);
 				return;
 			}
-			if (e == StringTable.GetString(600573141))
+			if (command == StringTable.GetString(600573141))
 			{
 				if (!Helper.Global.Proxy.IsValidForScan)
 				{
@@ -1946,7 +1943,7 @@ namespace AV.Screens
 				this.NavigateToPanel(MainWindow.PanelId.ScanProgress, null, false);
 				return;
 			}
-			if (e == StringTable.GetString(600572962))
+			if (command == StringTable.GetString(600572962))
 			{
 				if (!Helper.Global.Proxy.IsValidForScan)
 				{
@@ -1959,24 +1956,24 @@ namespace AV.Screens
 				this.NavigateToPanel(MainWindow.PanelId.ScanProgress, null, false);
 				return;
 			}
-			if (e == StringTable.GetString(600581523))
+			if (command == StringTable.GetString(600581523))
 			{
 				this.GetStatusMonitor().Notify(false, true);
 				Helper.Global.Proxy.ReloadEngine();
 				return;
 			}
-			if (e == StringTable.GetString(600572976))
+			if (command == StringTable.GetString(600572976))
 			{
 				this.ReloadOptions();
 				return;
 			}
-			if (e == StringTable.GetString(600594501))
+			if (command == StringTable.GetString(600594501))
 			{
 				Logger.AppendLine(StringTable.GetString(600573436), string.Empty, false);
 				this.ShowOptionsDialog(true);
 				return;
 			}
-			if (e == StringTable.GetString(600594876))
+			if (command == StringTable.GetString(600594876))
 			{
 				// Protection toggles run on the UI thread when needed. Both paths refuse when the
 				// trial has expired and do nothing during a boot scan.
@@ -2027,7 +2024,7 @@ namespace AV.Screens
 				statusPanel.RefreshContent();
 				return;
 			}
-			if (e == StringTable.GetString(600594847))
+			if (command == StringTable.GetString(600594847))
 			{
 				if (this.InvokeRequired && this.IsHandleCreated && !this.IsDisposed && !this.Disposing)
 				{
@@ -2078,7 +2075,7 @@ namespace AV.Screens
 			}
 			else
 			{
-				if (!(e == StringTable.GetString(600594937)))
+				if (!(command == StringTable.GetString(600594937)))
 				{
 					return;
 				}
@@ -2127,14 +2124,14 @@ namespace AV.Screens
 			this.GetStatusMonitor().Notify(true, true);
 		}
 
-		public void SetMainWindowVisible(bool e, bool visible)
+		public void SetMainWindowVisible(bool inTray, bool visible)
 		{
-			bool flag = this.isInTray;
-			this.isInTray = e;
+			bool wasInTray = this.isInTray;
+			this.isInTray = inTray;
 			// The tray state is persisted on every visibility change, before the window itself is
 			// changed.
 			this.WriteTrayFlag(this.isInTray);
-			if (e)
+			if (inTray)
 			{
 				base.Opacity = 0.0;
 				if (visible)
@@ -2161,7 +2158,7 @@ namespace AV.Screens
 				Show();
 				// The fade-in runs only when leaving the tray or on the first show. It takes 5
 				// steps of 0.2.
-				if (flag || !this.wasShown)
+				if (wasInTray || !this.wasShown)
 				{
 					while (base.Opacity != 1.0)
 					{
@@ -2258,19 +2255,19 @@ namespace AV.Screens
 			return result;
 		}
 
-		public static bool IsWithinSeconds(DateTime e, int s)
+		public static bool IsWithinSeconds(DateTime time, int seconds)
 		{
-			// True when e lies less than s seconds in the past. A future time also counts, because
+			// True when time lies less than the given seconds in the past. A future time also counts, because
 			// the difference is then negative.
-			return DateTime.Now.Subtract(e).TotalSeconds < (double)s;
+			return DateTime.Now.Subtract(time).TotalSeconds < seconds;
 		}
 
-		public static bool IsProcessRunning(string e)
+		public static bool IsProcessRunning(string processName)
 		{
 			Process[] processesByName = null;
 			try
 			{
-				processesByName = Process.GetProcessesByName(e);
+				processesByName = Process.GetProcessesByName(processName);
 			}
 			catch (Exception ex)
 			{
@@ -2281,7 +2278,7 @@ namespace AV.Screens
 			return processesByName.Length != 0;
 		}
 
-		public void ShowOptionsDialog(bool e)
+		public void ShowOptionsDialog(bool productOptions)
 		{
 			// Re-entry guard: a second request while the dialog is open is ignored. The flag is
 			// always cleared in finally.
@@ -2298,7 +2295,7 @@ namespace AV.Screens
 				}
 				else
 				{
-					if (e)
+					if (productOptions)
 					{
 						if (this.IsAnotherInstanceRunning())
 						{
@@ -2310,7 +2307,7 @@ namespace AV.Screens
 						}
 					}
 					this.ShowFloatingBar();
-					using (ScanOptionsDialog optionsDialog = new ScanOptionsDialog(e, this))
+					using (ScanOptionsDialog optionsDialog = new ScanOptionsDialog(productOptions, this))
 					{
 						optionsDialog.ShowDialog(this);
 					}
@@ -2353,10 +2350,10 @@ namespace AV.Screens
 			return result;
 		}
 
-		public bool ShowPushUpdateDialog(bool e, bool showDialog)
+		public bool ShowPushUpdateDialog(bool prompt, bool showDialog)
 		{
 			// With false, only an information message is shown, and the result is always true.
-			if (!e)
+			if (!prompt)
 			{
 				new MessageDialog(string.Format(StringResources.GetLocalizedString502(), LabelSetup.LabelName), true)
 				{
@@ -2391,7 +2388,7 @@ namespace AV.Screens
 			this.ShowOptionsDialog(true);
 		}
 
-		private void WriteTrayFlag(bool e)
+		private void WriteTrayFlag(bool inTray)
 		{
 			string text = Helper.Helper.AppData + StringTable.GetString(600586957);
 			// Retries every 200 ms while the file stays locked (a plain IOException), so the caller
@@ -2400,7 +2397,7 @@ namespace AV.Screens
 			{
 				try
 				{
-					File.WriteAllText(text, Convert.ToString(e));
+					File.WriteAllText(text, Convert.ToString(inTray));
 					break;
 				}
 				catch (IOException ex) when (ex.GetType() == typeof(IOException))
@@ -2414,14 +2411,14 @@ namespace AV.Screens
 			}
 		}
 
-		public static void WriteVisibilityState(bool e, bool f)
+		public static void WriteVisibilityState(bool inTray, bool showInTaskbar)
 		{
 			string text = Helper.Helper.AppData + StringTable.GetString(600602226);
 			while (true)
 			{
 				try
 				{
-					File.WriteAllText(text, string.Format(StringTable.GetString(600573843), e, f));
+					File.WriteAllText(text, string.Format(StringTable.GetString(600573843), inTray, showInTaskbar));
 					break;
 				}
 				catch (IOException ex) when (ex.GetType() == typeof(IOException))
@@ -2445,11 +2442,11 @@ namespace AV.Screens
 			this.buyNowButton.Visible = !Helper.Global.IsRegistered;
 		}
 
-		public void ShowQuarantineItems(HashSet<FileStatusData> e)
+		public void ShowQuarantineItems(HashSet<FileStatusData> items)
 		{
 			if (this.quarantinePanel != null)
 			{
-				this.quarantinePanel.SetItems(e);
+				this.quarantinePanel.SetItems(items);
 				this.quarantineItemsShown = true;
 				this.NavigateToPanel(MainWindow.PanelId.Quarantine, null, false);
 			}
@@ -2461,13 +2458,13 @@ namespace AV.Screens
 			}
 		}
 
-		protected override void Dispose(bool e)
+		protected override void Dispose(bool disposing)
 		{
-			if (e && this.components != null)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
-			base.Dispose(e);
+			base.Dispose(disposing);
 		}
 
 		private void InitializeComponent()

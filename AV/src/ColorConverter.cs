@@ -4,7 +4,7 @@
 /// </summary>
 public static class ColorConverter
 {
-	public static System.Windows.Media.Color ToDrawingColor(System.Drawing.Color color)
+	public static System.Windows.Media.Color ToMediaColor(System.Drawing.Color color)
 	{
 		return System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B);
 	}

@@ -85,9 +85,9 @@ public sealed class FolderScanDialog : Form
     }
 
     /// <summary>
-    /// Despite its name, this overload only stores the folder path that the scan will use.
+    /// Stores the folder path that the scan will use.
     /// </summary>
-    public void CreateRoundRectRgn(string path)
+    public void SetFolderPath(string path)
     {
         m_Path = path;
     }
@@ -119,9 +119,8 @@ public sealed class FolderScanDialog : Form
 
     private void button1_Click()
     {
-        // The scan starts before the dialog hides, using the path set through
-        // CreateRoundRectRgn(string).
-        new Action<string>(StartCustomScan).Invoke(GetFolderPath());
+        // The scan starts before the dialog hides, using the path set through SetFolderPath.
+        StartCustomScan(GetFolderPath());
         DialogResult = DialogResult.Yes;
         this.Hide();
         Dispose();

@@ -141,7 +141,7 @@ public sealed class HistoryRetentionDialog : Form
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void DeleteAcccordingtoDay_Click(object sender, EventArgs e)
+    private void DeleteAccordingToDay_Click(object sender, EventArgs e)
     {
         rbDeleteDown.Checked = false;
         counter.IsEnabled = true;
@@ -345,7 +345,7 @@ public sealed class HistoryRetentionDialog : Form
         rbDeleteDown1.Text = StringTable.GetString(600577413);
         rbDeleteDown1.BorderColor(Color.FromArgb(176, 199, 213));
         rbDeleteDown1.UseVisualStyleBackColor = false;
-        rbDeleteDown1.Click += new EventHandler(DeleteAcccordingtoDay_Click);
+        rbDeleteDown1.Click += new EventHandler(DeleteAccordingToDay_Click);
         // 
         // tableLayoutPanel2
         // 

@@ -21,10 +21,10 @@ public sealed class ImageTextButton : PictureBox
     /// HoverColorEnabled and IsToggle do not.
     /// </summary>
     private Font textFont = new Font(StringTable.GetString(600583979), 9.0f, FontStyle.Regular, GraphicsUnit.Point);
-    private Color textColor = Theme.ButtonTheme.LabelText;
-    private Color checkedTextColor = Theme.ButtonTheme.ButtonText;
-    private Color disabledTextColor = Theme.ButtonTheme.HoverOverlay;
-    private Color hoverTextColor = Theme.ButtonTheme.IconTint;
+    private Color textColor = Theme.ButtonTheme.Text;
+    private Color checkedTextColor = Theme.ButtonTheme.CheckedText;
+    private Color disabledTextColor = Theme.ButtonTheme.DisabledText;
+    private Color hoverTextColor = Theme.ButtonTheme.HoverText;
     private System.Drawing.ContentAlignment textAlignment = ContentAlignment.MiddleCenter;
     private System.Drawing.Image hoverImage;
     private System.Drawing.Image checkedImage;

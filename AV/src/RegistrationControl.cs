@@ -121,8 +121,8 @@ public sealed partial class RegistrationControl : UserControl, IContentPanel
 	{
 		this.lblHint.Text = StringResources.GetLocalizedString246() + ":";
 		this.lblSelectFile.Text = StringResources.GetLocalizedString247();
-		this.btnBuy.Configure(120, 34, 14, StringResources.GetLocalizedString296(), System.Windows.Media.Colors.White, ColorConverter.ToDrawingColor(Theme.OrangeHover), ColorConverter.ToDrawingColor(Theme.OrangeHover), 0, ColorConverter.ToDrawingColor(Theme.OrangeLight), ColorConverter.ToDrawingColor(Theme.OrangeLight), ColorConverter.ToDrawingColor(Theme.OrangePressed), ColorConverter.ToDrawingColor(Theme.OrangePressed));
-		this.btnActivate.Configure(120, 34, 14, StringResources.GetLocalizedString024(), ColorConverter.ToDrawingColor(Theme.OrangeHover), Theme.MediaWhite, ColorConverter.ToDrawingColor(Theme.OrangeHover), 1, ColorConverter.ToDrawingColor(Theme.OrangeLight), Theme.MediaWhite, Theme.MediaWhite, ColorConverter.ToDrawingColor(Theme.OrangePressed));
+		this.btnBuy.Configure(120, 34, 14, StringResources.GetLocalizedString296(), System.Windows.Media.Colors.White, ColorConverter.ToMediaColor(Theme.OrangeHover), ColorConverter.ToMediaColor(Theme.OrangeHover), 0, ColorConverter.ToMediaColor(Theme.OrangeLight), ColorConverter.ToMediaColor(Theme.OrangeLight), ColorConverter.ToMediaColor(Theme.OrangePressed), ColorConverter.ToMediaColor(Theme.OrangePressed));
+		this.btnActivate.Configure(120, 34, 14, StringResources.GetLocalizedString024(), ColorConverter.ToMediaColor(Theme.OrangeHover), Theme.MediaWhite, ColorConverter.ToMediaColor(Theme.OrangeHover), 1, ColorConverter.ToMediaColor(Theme.OrangeLight), Theme.MediaWhite, Theme.MediaWhite, ColorConverter.ToMediaColor(Theme.OrangePressed));
 		this.tbInput.Configure(433, 34, 7, false, false, string.Empty, false);
 	}
 
@@ -234,21 +234,21 @@ public sealed partial class RegistrationControl : UserControl, IContentPanel
 			// 29-character form typed with dashes.
 			if (tbInput.GetText().Length == 25)
 			{
-				int homedown = 0;
+				int groupLength = 0;
 				foreach (char d in tbInput.GetText())
 				{
 					// After five characters the counter restarts at 1, not 0, because the current
 					// character is already written after the dash.
-					if (homedown == 5)
+					if (groupLength == 5)
 					{
 						tbText += @"-";
 						tbText += d.ToString();
-						homedown = 1;
+						groupLength = 1;
 					}
 					else
 					{
 						tbText += d.ToString();
-						homedown++;
+						groupLength++;
 					}
 				}
 			}

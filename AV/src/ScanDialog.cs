@@ -23,14 +23,14 @@ public sealed partial class ScanDialog : Form {
     /// no other thread changed the field meanwhile; otherwise it retries with the newer value.
     /// </summary>
     public void AddResultHandler(ResultHandler handler) {
-        ResultHandler keyDownHanlder = resultHandler;
-        ResultHandler tmp;
+        ResultHandler current = resultHandler;
+        ResultHandler expected;
 
         do { // Thread Safe
-            tmp = keyDownHanlder;
-            ResultHandler newDelegate = (ResultHandler)Delegate.Combine(tmp, handler);
-            keyDownHanlder = System.Threading.Interlocked.CompareExchange(ref resultHandler, newDelegate, tmp);
-        } while (keyDownHanlder != tmp);
+            expected = current;
+            ResultHandler newDelegate = (ResultHandler)Delegate.Combine(expected, handler);
+            current = System.Threading.Interlocked.CompareExchange(ref resultHandler, newDelegate, expected);
+        } while (current != expected);
     }
 
     /// <summary>
@@ -38,14 +38,14 @@ public sealed partial class ScanDialog : Form {
     /// handler leaves the list unchanged.
     /// </summary>
     public void RemoveResultHandler(ResultHandler handler) {
-        ResultHandler keyDownHanlder = resultHandler;
-        ResultHandler tmp;
+        ResultHandler current = resultHandler;
+        ResultHandler expected;
 
         do { // Thread Safe
-            tmp = keyDownHanlder;
-            ResultHandler newDelegate = (ResultHandler)Delegate.Remove(tmp, handler);
-            keyDownHanlder = System.Threading.Interlocked.CompareExchange(ref resultHandler, newDelegate, tmp);
-        } while (keyDownHanlder != tmp);
+            expected = current;
+            ResultHandler newDelegate = (ResultHandler)Delegate.Remove(expected, handler);
+            current = System.Threading.Interlocked.CompareExchange(ref resultHandler, newDelegate, expected);
+        } while (current != expected);
     }
 
     #region Constructors and Destructors

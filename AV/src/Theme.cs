@@ -32,10 +32,10 @@ public static class Theme
 	/// <summary>Text colours of ImageTextButton: normal, checked, disabled, hover.</summary>
 	public static class ButtonTheme
 	{
-		public static readonly Color LabelText = Color.FromArgb(64, 64, 64);
-		public static readonly Color ButtonText = Color.FromArgb(214, 40, 40);
-		public static readonly Color HoverOverlay = Color.FromArgb(160, 160, 160);
-		public static readonly Color IconTint = Color.FromArgb(214, 40, 40);
+		public static readonly Color Text = Color.FromArgb(64, 64, 64);
+		public static readonly Color CheckedText = Color.FromArgb(214, 40, 40);
+		public static readonly Color DisabledText = Color.FromArgb(160, 160, 160);
+		public static readonly Color HoverText = Color.FromArgb(214, 40, 40);
 	}
 
 	public static StringAlignment ToHorizontalAlignment(ContentAlignment alignment)

@@ -38,12 +38,12 @@ public sealed class TrialDialog : Form
 	{
 		InitializeComponent();
 		this.main = main;
-		// The culture must be set before SetValues so the localized strings load in the user's
+		// The culture must be set before SetTexts so the localized strings load in the user's
 		// language.
 		StringResources.SetResourceCulture(new CultureInfo(Helper.Helper.MyCultureInfo()));
 		Icon = ImageResources.GetIconResource22();
 		BackColor = pnlMain.BackColor = Theme.PanelBackground;
-		SetValues();
+		SetTexts();
 		// A failure to create History is logged and swallowed so that the dialog still opens.
 		try
 		{
@@ -56,7 +56,7 @@ public sealed class TrialDialog : Form
 		btnLater.SetClickAction(btnLater_Click);
 		btnTrial.SetClickAction(btnTrial_Click);
 		btnBuy.SetClickAction(btnBuy_Click);
-		TranslateText();
+		SetColors();
 	}
 
 	private MainWindow _main;
@@ -72,14 +72,14 @@ public sealed class TrialDialog : Form
 		}
 	}
 
-	private void TranslateText()
+	private void SetColors()
 	{
 		pnlBadge.BackColor = Theme.PanelAccent;
 		lblTitleTop.ForeColor = Color.White;
 		lblUpgrade.ForeColor = lblTitle.ForeColor = Theme.DarkBase;
 	}
 
-	private void SetValues()
+	private void SetTexts()
 	{
 		lblUpgrade.Text = StringResources.GetLocalizedString226();
 		lblTitle.Text = StringResources.GetLocalizedString227() + Environment.NewLine + string.Format(StringResources.GetLocalizedString224(), LabelSetup.LabelName);

@@ -196,18 +196,18 @@ public sealed class UpdateStatusView : UserControl, IContentPanel
 
         // The singular unit string is used for any count of 1 or less, including 0. Only counts
         // above 1 get the plural string.
-        string text3 = string.Format(Strings.w04, days, days > 1 ? StringResources.GetLocalizedString160() : StringResources.GetLocalizedString159());
-        string text2 = string.Format(Strings.w04, hours, hours > 1 ? StringResources.GetLocalizedString162() : StringResources.GetLocalizedString161());
-        string text1 = string.Format(Strings.w04, mins, mins > 1 ? StringResources.GetLocalizedString164() : StringResources.GetLocalizedString163());
+        string daysText = string.Format(Strings.w04, days, days > 1 ? StringResources.GetLocalizedString160() : StringResources.GetLocalizedString159());
+        string hoursText = string.Format(Strings.w04, hours, hours > 1 ? StringResources.GetLocalizedString162() : StringResources.GetLocalizedString161());
+        string minutesText = string.Format(Strings.w04, mins, mins > 1 ? StringResources.GetLocalizedString164() : StringResources.GetLocalizedString163());
 
         // Checks run from the largest unit down, so a non-zero day count always wins over hours
         // and minutes.
         if (days > 0)
-            lblLastUpdateValue.Text = text3;
+            lblLastUpdateValue.Text = daysText;
         else if (hours > 0)
-            lblLastUpdateValue.Text = text2;
+            lblLastUpdateValue.Text = hoursText;
         else
-            lblLastUpdateValue.Text = text1;
+            lblLastUpdateValue.Text = minutesText;
 
 
         // Update interval string

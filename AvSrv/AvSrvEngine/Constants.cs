@@ -5,9 +5,9 @@ namespace AvSrvEngine
     public const string SERVICE_NAME = "AvSrv";
     public const string SERVICE_DESCRIPTION = nameof(SERVICE_DESCRIPTION);
 
-    /// <summary>The outside updater's executable; PRORAM_NAME_UPDATE is the same name without extension.</summary>
+    /// <summary>The outside updater's executable; PROGRAM_NAME_UPDATE is the same name without extension.</summary>
     public const string AV_UPDATE_PROCESS = "AvUpdate.exe";
-    public const string PRORAM_NAME_UPDATE = "AvUpdate";
+    public const string PROGRAM_NAME_UPDATE = "AvUpdate";
 
     /// <summary>Start argument that says a licence tool name follows among the arguments.</summary>
     public const string LICENCE_CAP = "/licence";

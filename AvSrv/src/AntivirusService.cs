@@ -49,7 +49,7 @@ public sealed class AntivirusService : ServiceBase
         {
             // A failure here is logged and leaves _processWatcher null; OnStop then throws on
             // Dispose, but that exception is caught and logged.
-            this._processWatcher = new ProcessWatcher(Constants.AV_UPDATE_PROCESS, Constants.PRORAM_NAME_UPDATE);
+            this._processWatcher = new ProcessWatcher(Constants.AV_UPDATE_PROCESS, Constants.PROGRAM_NAME_UPDATE);
             this._processWatcher.ProcessChangedEvent += this._processWatcher_ProcessChangedEvent;
         }
         catch (Exception ex)
@@ -340,12 +340,12 @@ public sealed class AntivirusService : ServiceBase
             ex.Code == Status.E_DB_CANNOT_BE_READ)
         {
             AvServiceEng.Log.Write($"Error catched SavapiException, Code = {ex.Code}  err interval {(i - cnt)}", false);
-            var _updateIsRunning = IsProcessRunning(Constants.PRORAM_NAME_UPDATE);
+            var _updateIsRunning = IsProcessRunning(Constants.PROGRAM_NAME_UPDATE);
             AvServiceEng.Log.Write("Check if update is running", false);
             // Polls every 2 s with no time limit until no updater process is found.
             while (_updateIsRunning)
             {
-                _updateIsRunning = IsProcessRunning(Constants.PRORAM_NAME_UPDATE);
+                _updateIsRunning = IsProcessRunning(Constants.PROGRAM_NAME_UPDATE);
                 Thread.Sleep(2000);
             }
             // Replaces the event of the pass before, which is closed first.

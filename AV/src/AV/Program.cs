@@ -396,7 +396,7 @@ namespace AV
                     cancelSource = new CancellationTokenSource();
                     cancelToken = cancelSource.Token;
               var time = DateTime.Now;
-              while (Helper.Global.LicenseExpired && Helper.Helper.TimeoutNotExpiredMiliSeconds(time, 9999))
+              while (Helper.Global.LicenseExpired && Helper.Helper.TimeoutNotExpiredMilliseconds(time, 9999))
               {
                 Thread.Sleep(200);
               }

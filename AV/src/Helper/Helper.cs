@@ -44,7 +44,7 @@ namespace Helper
             return DateTime.Now.Subtract(start).TotalSeconds < seconds;
         }
 
-        public static bool TimeoutNotExpiredMiliSeconds(DateTime start, int milliseconds)
+        public static bool TimeoutNotExpiredMilliseconds(DateTime start, int milliseconds)
         {
             return DateTime.Now.Subtract(start).TotalMilliseconds < milliseconds;
         }

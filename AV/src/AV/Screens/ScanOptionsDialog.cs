@@ -69,7 +69,7 @@ namespace AV.Screens
 				Hide();
 				FolderScanDialog confirm = new FolderScanDialog(browser.SelectedPath);
 				confirm.SetMainWindow(mainWindow);
-				confirm.CreateRoundRectRgn(browser.SelectedPath);
+				confirm.SetFolderPath(browser.SelectedPath);
 				confirm.ShowDialog(mainWindow);
 			}
 		}

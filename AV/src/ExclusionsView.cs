@@ -70,11 +70,11 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 	private void InitializeColors()
 	{
 		// Accent colors of the options
-		fileNameOption.CheckColor = Theme.PanelAccentAlias;
+		fileNameOption.CheckColor = Theme.PanelAccent;
 		// The option colours are applied after the designer values, so the theme overrides the
 		// fixed orange and blue set in InitializeComponent.
-		fileOption.CheckColor = Theme.PanelAccentAlias;
-		folderOption.CheckColor = Theme.PanelAccentAlias;
+		fileOption.CheckColor = Theme.PanelAccent;
+		folderOption.CheckColor = Theme.PanelAccent;
 
 		// Secondary colors of the options
 		fileNameOption.BorderColor(Theme.PanelBorder);
@@ -137,7 +137,7 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		fileOption.Checked = false;
 		// The three option handlers keep the rule that exactly one option is checked and only its
 		// box and browse button are enabled; a new option type needs the same three blocks of
-		// changes in every handler and in RefreshView.
+		// changes in every handler and in RefreshContent.
 		fileNameOption.Checked = false;
 		// Enabling only the browse button of this option
 		folderBrowseButton.IsEnabled = true;
@@ -274,12 +274,11 @@ public sealed class ExclusionsView : System.Windows.Forms.UserControl, IContentP
 		// Shows the name of the selected file
 		fileNameBox.Configure(330, 34, 7, false, true, System.IO.Path.GetFileName(openFileDialog.FileName), false);
 	}
-	public void RefreshContent() { RefreshView(); }
 
 	// <summary>
 	// Resets the options and the fields to their initial state
 	// </summary>
-	public void RefreshView()
+	public void RefreshContent()
 	{
 		// The text of the label
 		footerLabel.Text = AppInfo.BuildTitle();

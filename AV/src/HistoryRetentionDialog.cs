@@ -70,7 +70,7 @@ public sealed class HistoryRetentionDialog : Form
     private void SetThemeColor()
     {
         label2.ForeColor = lblDays.ForeColor = rbDeleteDown.ForeColor = rbDeleteDown1.ForeColor = Theme.DarkBase;
-        rbDeleteDown.CheckColor = rbDeleteDown1.CheckColor = Theme.PanelAccentAlias;
+        rbDeleteDown.CheckColor = rbDeleteDown1.CheckColor = Theme.PanelAccent;
         rbDeleteDown.BorderColor(Theme.PanelBorder); rbDeleteDown1.BorderColor(Theme.PanelBorder);
     }
 

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using AV.Screens.Buttons;
 using Helper;
 using Microsoft.Win32.TaskScheduler;
-using Helper.RegistryWatcher;
 
 public sealed partial class QuarantineRetentionDialog : Form
 {
@@ -67,7 +66,7 @@ public sealed partial class QuarantineRetentionDialog : Form
 		daysText.ForeColor = color;
 		title.ForeColor = color;
 
-		this.keepForeverOption.CheckColor = color = Theme.PanelAccentAlias;
+		this.keepForeverOption.CheckColor = color = Theme.PanelAccent;
 		this.deleteAfterOption.CheckColor = color;
 		this.keepForeverOption.BorderColor(color = Theme.PanelBorder);
 		this.deleteAfterOption.BorderColor(color);

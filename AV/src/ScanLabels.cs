@@ -1,7 +1,6 @@
 using System;
 using AvSrvEngine;
 using Helper;
-using Savapi.NET;
 
 public static class ScanLabels
 {

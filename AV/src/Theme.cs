@@ -10,7 +10,6 @@ public static class Theme
 	public static readonly Color DarkBase = Color.FromArgb(64, 64, 64);
 	public static readonly Color DarkSurface = Color.FromArgb(80, 80, 80);
 	public static readonly Color PanelAccent = Color.FromArgb(214, 40, 40);
-	public static readonly Color PanelAccentAlias = Color.FromArgb(214, 40, 40);
 	public static readonly Color PanelBorder = Color.FromArgb(190, 190, 190);
 	public static readonly Color OrangeHover = Color.FromArgb(245, 130, 32);
 	public static readonly Color OrangeLight = Color.FromArgb(250, 160, 80);

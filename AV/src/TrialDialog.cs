@@ -145,7 +145,7 @@ public sealed class TrialDialog : Form
 	private void OnMouseDownMove(object sender, MouseEventArgs e)
 	{
 		// The form is borderless, so dragging anywhere on its surface is the only way to move it.
-		WindowMover.ReleaseCapture(this.Handle, e.X, e.Y);
+		WindowMover.Move(this.Handle, e.X, e.Y);
 	}
 
 	private void OnShown(object sender, EventArgs e)

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using AV.Screens;
-using AV.Common.Controls;
-using AV.ScreenShowManager.Localization;
 using AV.Screens.Buttons;
 using Helper;
 
@@ -170,13 +168,12 @@ public sealed class UpdateStatusView : UserControl, IContentPanel
     #endregion
 
     #region IContentPanel
-    public void RefreshContent() { UpdateData(); }
 
     /// <summary>
     /// Refreshes every displayed value from Global state. It reads Global.Settings without a null
     /// check, so settings must exist before this is called.
     /// </summary>
-    public void UpdateData()
+    public void RefreshContent()
     {
         lblProductNameValue.Text = AppInfo.BuildTitle();
         // An empty version label is shown when there is no proxy or when the proxy reports a blank
@@ -236,7 +233,7 @@ public sealed class UpdateStatusView : UserControl, IContentPanel
 
     /// <summary>
     /// Maps the stored update interval to display text. -1, 360, 720 and 1440 have their own
-    /// strings. Any other value is shown as a number with the unit strings that UpdateData uses for
+    /// strings. Any other value is shown as a number with the unit strings that RefreshContent uses for
     /// minutes, singular only for exactly 1.
     /// </summary>
     public string FormatUpdateInterval(int updateInterval)

@@ -434,7 +434,7 @@ public sealed class AntivirusService : ServiceBase
         }
         catch (Exception ex)
         {
-            Logger.Write("EXCEPTION in the IsProcessRunning", ex.StackTrace);
+            AvServiceEng.Log.Write("EXCEPTION in the IsProcessRunning: " + ex.StackTrace, true);
             return false;
         }
 

@@ -232,7 +232,7 @@ namespace Tests
         {
             FileStatusData detection = Scan(Folder("trojan.exe")).Record.Detections.Single();
             AV.Screens.Quarantine quarantine = new AV.Screens.Quarantine();
-            quarantine.ReloadItems();
+            quarantine.RefreshContent();
             // Labelled by the threat's type, as in the scan's results.
             string labels = ScanLabels.LocalizeStatusText(detection.MalwareInfo.Type) + "  " + ScanLabels.GetSeverityLabel(detection.MalwareInfo.Type);
             Assert.Equal(StringResources.GetLocalizedString443(), ScanLabels.LocalizeStatusText(detection.MalwareInfo.Type));

@@ -272,7 +272,7 @@ namespace AV
         }
         Logger.AppendLine(StringTable.GetString(600596262) + Helper.Helper.OsVersionString, string.Empty);
         Logger.AppendLine("The Application was run with argument: " + (args != null && args.Length > 0 ? string.Join(" ", args) : "none"), string.Empty);
-        Logger.AppendLine("The User is an administrator: " + Helper.Helper.IsAdmin.ToString(), string.Empty);
+        Logger.AppendLine("The User is an administrator: " + Permissions.IsUserAdministrator.ToString(), string.Empty);
         var startTime = DateTime.Now;
 
         var filename = Path.Combine(Helper.Helper.AppData, @"CrashFixed");

@@ -30,7 +30,7 @@ namespace Helper
             {
                 if (!IsOpen)
                 {
-                    Open(Path.Combine(Installation.AppData, StringTable.GetString(600587238)), false);
+                    Open(Path.Combine(Helper.AppData, StringTable.GetString(600587238)), false);
                 }
                 lock (Sync)
                 {

@@ -30,8 +30,6 @@ namespace Helper
 
         public static string OsVersionString => Environment.OSVersion.VersionString;
 
-        public static bool IsAdmin => Permissions.IsUserAdministrator;
-
         public static string MasterTaskFilePath => Path.Combine(AppData, "MasterTask.xml");
 
         /// <summary>Prefix of the folder-list files of scheduled scans; the list's Guid completes the name.</summary>
@@ -76,11 +74,6 @@ namespace Helper
         public static string MyCultureInfo()
         {
             return CultureInfo.CurrentUICulture.Name;
-        }
-
-        public static void DeleteFile(string path)
-        {
-            FileOperation.SilentDelete(path);
         }
 
         /// <summary>The location that centres <paramref name="dialog"/> on <paramref name="owner"/>.</summary>

@@ -33,11 +33,5 @@ namespace Helper
                 // No user32 (not Windows): the window stays where it is.
             }
         }
-
-        /// <summary>The same drag under the name TrialDialog calls.</summary>
-        public static void ReleaseCapture(IntPtr hwnd, int x, int y)
-        {
-            Move(hwnd, x, y);
-        }
     }
 }

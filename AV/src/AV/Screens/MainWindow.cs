@@ -303,7 +303,7 @@ namespace AV.Screens
 			// The background worker waits on a named event. Once that event is signalled, the
 			// window force-exits (see OnUiWaitCompleted).
 			this.StartUiWaitWorker();
-			Helper.Helper.DeleteFile(Helper.Helper.MasterTaskFilePath);
+			FileOperation.SilentDelete(Helper.Helper.MasterTaskFilePath);
 			bool splashPopup = !Helper.Global.IsRegistered && Helper.Global.Settings.ExpNotification;
 			bool trialExpirePopup = !Helper.Global.IsRegistered && Helper.Global.TrialExpired;
 			ScheduledTasks.RunSkipUac();
@@ -1397,7 +1397,7 @@ namespace AV.Screens
 			{
 				// true logs to the temp folder, false to the install data folder. An already-open
 				// log is kept.
-				string contextFilePath = Path.Combine(useTempFolder ? Path.GetTempPath() : Installation.AppData, StringTable.GetString(600587238));
+				string contextFilePath = Path.Combine(useTempFolder ? Path.GetTempPath() : Helper.Helper.AppData, StringTable.GetString(600587238));
 				if (!ContextLog.IsOpen)
 				{
 					ContextLog.Open(contextFilePath, false);
@@ -1630,7 +1630,7 @@ namespace AV.Screens
 					// is shown once and the flags are cleared. Otherwise the content is refreshed.
 					if (this.currentPanel != MainWindow.PanelId.Details && !this.quarantineItemsShown && this.currentPanel != MainWindow.PanelId.Home)
 					{
-						this.quarantinePanel.ReloadItems();
+						this.quarantinePanel.RefreshContent();
 						this.quarantinePanel.BringToFront();
 					}
 					else if (this.quarantineItemsShown)

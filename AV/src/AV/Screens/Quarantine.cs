@@ -6,7 +6,7 @@ using Helper;
 namespace AV.Screens
 {
 	/// <summary>
-	/// The quarantined files: all of them from the store (ReloadItems), or the set a scan result
+	/// The quarantined files: all of them from the store (RefreshContent), or the set a scan result
 	/// hands over (SetItems, through MainWindow.ShowQuarantineItems) with the way back to that
 	/// result; and the quarantine retention dialog, whose setting is applied when it is saved (and
 	/// by each scan, ScanRunner.Run).
@@ -18,13 +18,8 @@ namespace AV.Screens
 
 		public Quarantine()
 		{
-			AddLink(StringResources.GetLocalizedString293(), () => { if (ShowRetention(MainWindow)) ReloadItems(); });
+			AddLink(StringResources.GetLocalizedString293(), () => { if (ShowRetention(MainWindow)) RefreshContent(); });
 			backLink = AddLink(string.Empty, GoBack);
-		}
-
-		public void ReloadItems()
-		{
-			RefreshContent();
 		}
 
 		/// <summary>Shows the handed-over set with the way back; only this opening shows it.</summary>

@@ -41,14 +41,14 @@ public sealed class HistoryRetentionDialog : Form
         LoadLanguage();
 
         // Zero days means "delete completely", so exactly one of the two options starts checked.
-        rbDeleteDown.Checked = Global.Settings.DaysToKeepHistoryItems == 0 ? true : false;
-        rbDeleteDown1.Checked = Global.Settings.DaysToKeepHistoryItems != 0 ? true : false;
+        rbDeleteDown.Checked = Global.Settings.DaysToKeepHistoryItems == 0;
+        rbDeleteDown1.Checked = Global.Settings.DaysToKeepHistoryItems != 0;
         counter.SetMaximum(365);
         // With the delete-all option stored, the counter still shows 30 so switching options
         // offers a usable default instead of 0.
         counter.SetValue(Global.Settings.DaysToKeepHistoryItems == 0 ? 30 : Global.Settings.DaysToKeepHistoryItems);
         // The counter is only editable while the keep-for-days option is checked.
-        counter.IsEnabled = rbDeleteDown1.Checked ? true : false;
+        counter.IsEnabled = rbDeleteDown1.Checked;
 
         // Clips the borderless window to rounded corners of radius 20; it uses the size after
         // InitializeComponent, so resizing later would leave the old shape.

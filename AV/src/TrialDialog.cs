@@ -99,7 +99,7 @@ public sealed class TrialDialog : Form
 	{
 		// main is dereferenced here before any null check, so the later null test cannot stop a
 		// null main from throwing at this point.
-		if (main.isInTray == true)
+		if (main.isInTray)
 		{
 			main.SetMainWindowVisible(false, false);
 		}
@@ -111,7 +111,7 @@ public sealed class TrialDialog : Form
 		// The purchase page opens first, so it is launched even if restoring or navigating the
 		// main window fails afterwards.
 		Reviver.OpenReviverUrl(ReviverType.PromotionClick_TrialOnly, Helper.Global.BuyLink);
-		if (main.isInTray == true)
+		if (main.isInTray)
 		{
 			main.SetMainWindowVisible(false, false);
 		}
@@ -126,7 +126,7 @@ public sealed class TrialDialog : Form
 
 	private void btnLater_Click()
 	{
-		if (main.isInTray == true)
+		if (main.isInTray)
 		{
 			main.SetMainWindowVisible(false, false);
 		}

@@ -63,7 +63,7 @@ public sealed class UpdateStatusView : UserControl, IContentPanel
         // itself.
         BackColor = panelStatus.BackColor = Theme.PanelBackground;
         AssignTranslatedStrings();
-        DefaultFontStyle();
+        SetButtonStyles();
         // The option buttons are WPF controls hosted in ElementHost. Their clicks are wired
         // through OnClick rather than the WinForms Click event.
         buttonProductOptions.SetClickAction(ShowProductOptions);
@@ -130,7 +130,7 @@ public sealed class UpdateStatusView : UserControl, IContentPanel
         lblSecurityEvents.Text = StringResources.GetLocalizedString158();
     }
 
-    void DefaultFontStyle()
+    void SetButtonStyles()
     {
         buttonProtectionOptions.Configure(100, 34, 12, StringResources.GetLocalizedString431(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);
         buttonProductOptions.Configure(100, 34, 12, StringResources.GetLocalizedString431(), System.Windows.Media.Colors.White, Theme.MediaRed, Theme.MediaRed, 0, Theme.MediaRedHover, Theme.MediaRedHover, Theme.MediaRedActive, Theme.MediaRedActive);

@@ -462,7 +462,7 @@ public sealed class AntivirusService : ServiceBase
 
     private bool RunUiProcess()
     {
-        bool sucessfull = false;
+        bool successful = false;
 
         // 3 immediate attempts with no delay. Exceptions are logged, and after the last one false
         // is returned.
@@ -470,8 +470,8 @@ public sealed class AntivirusService : ServiceBase
         {
             try
             {
-                sucessfull = this.New_AvService.ConnectHost();
-                if (sucessfull)
+                successful = this.New_AvService.ConnectHost();
+                if (successful)
                     break;
             }
             catch (Exception ex)
@@ -479,7 +479,7 @@ public sealed class AntivirusService : ServiceBase
                 AvServiceEng.Log.Write("Catch => AvSrvUi process has exited, retrying... : " + ex.StackTrace, false);
             }
         }
-        return sucessfull;
+        return successful;
     }
 
     private static void DisableServiceSystemRedirection()

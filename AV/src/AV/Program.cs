@@ -33,8 +33,6 @@ namespace AV
 
     public static CancellationToken cancelToken;
 
-    public static CancellationTokenSource StartupCancellation => cancelSource;
-
     #endregion
 
     [DllImport("kernel32.dll", SetLastError = true)]

@@ -23,11 +23,11 @@ namespace AV.Screens
 {
 	public sealed partial class MainWindow : Form
 	{
-        public delegate void LogHandler(string p0);
+        public delegate void LogHandler(string message);
 
-		public delegate void ProgressHandler(string p0);
+		public delegate void ProgressHandler(string message);
 
-		public delegate void StatusHandler(string p0);
+		public delegate void StatusHandler(string message);
 		private readonly object syncRoot = new object();
 		public static float dpiScale = 1f;
 		private bool isDragging;
@@ -1011,9 +1011,9 @@ namespace AV.Screens
 			{
 				this.waitCancelSource.Cancel();
 			}
-			if (Program.StartupCancellation != null)
+			if (Program.cancelSource != null)
 			{
-				Program.StartupCancellation.Cancel();
+				Program.cancelSource.Cancel();
 			}
 			if (base.Visible)
 			{
@@ -1886,14 +1886,14 @@ namespace AV.Screens
 				backgroundWorker.RunWorkerAsync();
 				return;
 			}
-			string[] array = command.Split(new string[]
+			string[] tokens = command.Split(new string[]
 			{
 				StringTable.GetString(600594733)
 			}, StringSplitOptions.RemoveEmptyEntries);
 			// A command that splits into exactly one token is unwrapped to that token.
-			if (array.Length == 1)
+			if (tokens.Length == 1)
 			{
-				command = array[0];
+				command = tokens[0];
 			}
 			if (command.StartsWith(StringTable.GetString(600573113)))
 			{
@@ -1906,15 +1906,15 @@ namespace AV.Screens
 					// Expects at least three '|' fields: prefix, scan type and a GUID. A GUID that
 					// parses selects a scan of defined folders. Anything else is treated as a
 					// fix-time scan with an empty GUID.
-					string[] array2 = command.Split(new char[]
+					string[] fields = command.Split(new char[]
 					{
 						'|'
 					});
-					Helper.Global.ScanType = Helper.ScanType.StringToTypeOfScan(array2[1]);
-					Guid guid;
-					bool flag = Guid.TryParse(array2[2], out guid);
-					this.SetScanType(new Helper.ScanType(Helper.Global.ScanType, flag ? guid : Guid.Empty));
-					this.SetRunType(flag ? RunTypes.DefinedTouchedFolders : RunTypes.DuringFix);
+					Helper.Global.ScanType = Helper.ScanType.StringToTypeOfScan(fields[1]);
+					Guid folderId;
+					bool hasFolderId = Guid.TryParse(fields[2], out folderId);
+					this.SetScanType(new Helper.ScanType(Helper.Global.ScanType, hasFolderId ? folderId : Guid.Empty));
+					this.SetRunType(hasFolderId ? RunTypes.DefinedTouchedFolders : RunTypes.DuringFix);
 					this.NavigateToPanel(MainWindow.PanelId.ScanProgress, null, false);
 				}
 				return;
